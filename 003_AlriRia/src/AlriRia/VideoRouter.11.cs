@@ -1,0 +1,681 @@
+using WelsaLio._TcpIp;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO.Ports;
+using System.Linq;
+using System.Threading;
+namespace AlriRia
+{
+    public partial class VideoRouter
+    {
+        /// <summary>
+        /// Contract each router model's driver implements so the owning router can enable, connect,
+        /// queue writes and poll one device type the same way. Process is the periodic pump that
+        /// does all protocol work.
+        /// </summary>
+        private interface IRouterDriver
+        {
+            bool GetEnabled();
+            void SetEnabled(bool value);
+            long GetStatusInterval();
+            void SetStatusInterval(long value);
+            int GetMaxInput();
+            void SetMaxInput(int value);
+            int GetMaxOutput();
+            void SetMaxOutput(int value);
+            int GetMaxPreset();
+            void SetMaxPreset(int value);
+            bool GetOnlyAudioFollowVideo();
+            void SetOnlyAudioFollowVideo(bool value);
+            bool IsConnected();
+            bool Connect(string address, int port, long waitAfterWrite);
+            void Disconnect();
+            void Write(EnumWriteType type, int input, int output);
+            void Process();
+            void AddStatusHandler(StatusCallback handler);
+            void RemoveStatusHandler(StatusCallback handler);
+            void AddErrorHandler(ErrorCallback handler);
+            void RemoveErrorHandler(ErrorCallback handler);
+            void AddLogHandler(LogCallback handler);
+            void RemoveLogHandler(LogCallback handler);
+        }
+
+        private sealed partial class VideohubDriver : VideoRouter.IRouterDriver
+        {
+            /// <summary>
+            /// Called repeatedly by the host. Runs as a state machine over the startup header, then
+            /// the write queue, then status polling, and never throws because every stage swallows
+            /// its own exceptions.
+            /// </summary>
+            public void Process()
+            {
+                int index = 0;
+                bool headerDone = false;
+                string line;
+                string[] lines = new string[0];
+                bool ready = false;
+                VideohubDriver.Command command = default(VideohubDriver.Command);
+                string value = string.Empty;
+                // Until the startup block ends with a blank line, only the header is parsed and no
+                // writes or polls are sent.
+                if (bbs.ReadingHeader)
+                {
+                    try
+                    {
+                        switch (bbs.Type)
+                        {
+                        case EnumType.BLACKMAGIC_VHM16:
+                        case EnumType.BLACKMAGIC_VHM12:
+                        case EnumType.BLACKMAGIC_VHM40:
+                            if (bbs.ReadingHeader)
+                            {
+                                // The whole receive buffer is re-split on every call, so header
+                                // lines seen earlier are parsed again until the header finishes.
+                                lines = bbs.Received.Split(new string[1]
+                                {
+                                    bbs.NewLine
+                                }, StringSplitOptions.None);
+                                headerDone = false;
+                                index = 0;
+                                while (index <= lines.Length - 1 && !headerDone)
+                                {
+                                    line = lines[index];
+                                    if (line == u.ib(-1556850459))
+                                    {
+                                        bbs.CurrentBlock = lines[index];
+                                    }
+                                    if (lines[index].ToLower().StartsWith(u.ib(-1556850546)))
+                                    {
+                                        // The prefix is nine characters long, so everything after
+                                        // it is kept as the protocol version text.
+                                        bbs.ProtocolVersion = lines[index].Substring(9);
+                                    }
+                                    if (lines[index].ToLower().StartsWith(u.ib(-1556850529)))
+                                    {
+                                        // Skips a sixteen-character prefix. Only the two accepted
+                                        // answers mark the device present, and any other value
+                                        // clears it.
+                                        value = lines[index].Substring(16);
+                                        string trimmed = value.Trim();
+                                        if (trimmed == u.ib(-1556850519) || trimmed == u.ib(-1556850498))
+                                        {
+                                            bbs.DevicePresent = true;
+                                        }
+                                        else
+                                        {
+                                            bbs.DevicePresent = false;
+                                        }
+                                    }
+                                    // A blank line ends the current block. Only the end of the
+                                    // startup block finishes the header, and any other block keeps
+                                    // header reading on.
+                                    if (string.IsNullOrEmpty(lines[index]))
+                                    {
+                                        string block = bbs.CurrentBlock;
+                                        if (block == u.ib(-1556850459))
+                                        {
+                                            bbs.ReadingHeader = false;
+                                            bbs.CurrentBlock = string.Empty;
+                                            if (bbs.DevicePresent)
+                                            {
+                                                // The header timer is reset only when a device was
+                                                // reported. With no device it keeps running, so the
+                                                // absent-device branch below can time out.
+                                                bbs.HeaderTimer.Reset();
+                                            }
+                                            headerDone = true;
+                                        }
+                                    }
+                                    index++;
+                                }
+                            }
+                            break;
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    // When no complete header arrives within 30 s, the error is reported and the
+                    // link is dropped. The timer is reset first so the error fires once per
+                    // attempt.
+                    if (bbs.ReadingHeader && bbs.HeaderTimer.ElapsedMilliseconds >= 30000L)
+                    {
+                        bbs.HeaderTimer.Reset();
+                        bbv?.Invoke(EnumError.StatusNotReceived, string.Empty);
+                        Disconnect();
+                    }
+                }
+                else if (bbs.DevicePresent)
+                {
+                    try
+                    {
+                        // With an empty queue a status poll runs, but only when polling is
+                        // switched on by an interval above zero.
+                        if (bbs.Queue.Count < 1)
+                        {
+                            if (GetStatusInterval() > 0L)
+                            {
+                                command.Stage = VideohubDriver.CommandStage.Status;
+                                ready = true;
+                            }
+                        }
+                        else
+                        {
+                            try
+                            {
+                                // Only the head of the queue is processed, so writes go out
+                                // strictly in the order they were queued.
+                                command = bbs.Queue[0];
+                            }
+                            catch (Exception)
+                            {
+                            }
+                            VideohubDriver.CommandStage stage = command.Stage;
+                            // An entry waiting for acknowledgement bypasses the write spacing so
+                            // its reply can be checked on every call.
+                            if (stage == VideohubDriver.CommandStage.WaitAck)
+                            {
+                                ready = true;
+                            }
+                            else if (bbs.WaitAfterWrite == 0L || !bbs.WriteTimer.IsRunning || bbs.WriteTimer.ElapsedMilliseconds >= bbs.WaitAfterWrite)
+                            {
+                                // A new write goes out only after WaitAfterWrite ms since the last
+                                // send. A value of 0 or a stopped timer lets it go at once.
+                                bbs.WriteTimer.Reset();
+                                ready = true;
+                            }
+                        }
+                        if (ready)
+                        {
+                            switch (command.Stage)
+                            {
+                            case VideohubDriver.CommandStage.Status:
+                                RequestStatus();
+                                break;
+                            case VideohubDriver.CommandStage.Write:
+                                WriteCommand(command);
+                                // The command is a struct copy, so the new stage must be stored
+                                // back into the queue or the write would be sent again.
+                                command.Stage = VideohubDriver.CommandStage.WaitAck;
+                                try
+                                {
+                                    bbs.Queue[0] = command;
+                                }
+                                catch (Exception)
+                                {
+                                }
+                                break;
+                            case VideohubDriver.CommandStage.WaitAck:
+                                {
+                                    ready = false;
+                                    // Either of the two reply tokens, followed by a line break,
+                                    // completes the write. Otherwise the entry is dropped once the
+                                    // write spacing has elapsed, so a missing reply never blocks
+                                    // the queue.
+                                    if (bbs.Received.IndexOf(u.ib(-1556850613) + bbs.NewLine) >= 0 || bbs.Received.IndexOf(u.ib(-1556850623) + bbs.NewLine) >= 0)
+                                    {
+                                        ready = true;
+                                    }
+                                    else if (bbs.WriteTimer.ElapsedMilliseconds >= bbs.WaitAfterWrite)
+                                    {
+                                        ready = true;
+                                    }
+                                    if (ready)
+                                    {
+                                        bbs.Queue.RemoveAt(0);
+                                        // After each completed write the poll cycle starts over
+                                        // and the status timer is reset, so the next poll waits a
+                                        // full interval.
+                                        bbr.Step = VideohubDriver.PollStep.Idle;
+                                        bbs.StatusTimer.Reset();
+                                    }
+                                    break;
+                                }
+                            }
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                else if (bbs.HeaderTimer.ElapsedMilliseconds >= 30000L)
+                {
+                    bbs.HeaderTimer.Reset();
+                    bbv?.Invoke(EnumError.StatusNotReceived, string.Empty);
+                    Disconnect();
+                }
+            }
+
+            /// <summary>
+            /// Sends one queued write. Raw text is passed through as is; otherwise a routing block
+            /// is built and the local routing table is updated optimistically before any reply
+            /// arrives.
+            /// </summary>
+            private void WriteCommand(VideohubDriver.Command command)
+            {
+                bool changed = false;
+                if (IsConnected())
+                {
+                    string text = string.Empty;
+                    if (string.IsNullOrEmpty(command.RawText))
+                    {
+                        text = u.ib(-1556850601) + bbs.NewLine;
+                        string[] parts = new string[5];
+                        parts[0] = text;
+                        // The device counts ports from zero while this code counts from one. For
+                        // example, output 3 from input 5 is sent as "2", the separator, then "4".
+                        parts[1] = (command.Output - 1).ToString();
+                        parts[2] = u.ib(-1556853249);
+                        parts[3] = (command.Input - 1).ToString();
+                        parts[4] = bbs.NewLine;
+                        text = string.Concat(parts);
+                        // The extra line break sends a blank line, which ends the block for the
+                        // device.
+                        text += bbs.NewLine;
+                        Send(text, true);
+                        // Routing is indexed by the 1-based output, so the array must hold at
+                        // least MaxOutput + 1 entries.
+                        S_OutputInput route = bbs.Routing[command.Output];
+                        switch (command.WriteType)
+                        {
+                        case EnumWriteType.Audio:
+                            if (route.Audio != command.Input)
+                            {
+                                route.Audio = command.Input;
+                                changed = true;
+                            }
+                            break;
+                        case EnumWriteType.Video:
+                            if (route.Video != command.Input)
+                            {
+                                route.Video = command.Input;
+                                changed = true;
+                            }
+                            break;
+                        case EnumWriteType.AudioFollowVideo:
+                            if (route.Video != command.Input)
+                            {
+                                route.Video = command.Input;
+                                changed = true;
+                            }
+                            if (route.Audio != command.Input)
+                            {
+                                route.Audio = command.Input;
+                                changed = true;
+                            }
+                            break;
+                        }
+                        bbs.Routing[command.Output] = route;
+                        // Listeners hear only about real changes, and a repeat of the current
+                        // route raises no event.
+                        if (changed)
+                        {
+                            bbu?.Invoke(bbs.Routing);
+                        }
+                    }
+                    else
+                    {
+                        text = command.RawText;
+                        Send(text, true);
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Runs the poll cycle Idle → Send → WaitReply → Idle. It sends the routing block name
+            /// with an empty body as a query and parses the output/input pairs from the reply.
+            /// </summary>
+            private void RequestStatus()
+            {
+                string text = null;
+                bool found = false;
+                int index, input;
+                List<int> values = new List<int>();
+                int output;
+                string[] parts = new string[0];
+                try
+                {
+                    if (IsConnected())
+                    {
+                        if (bbr.Step == VideohubDriver.PollStep.Idle && GetStatusInterval() > 0L)
+                        {
+                            if (!bbs.StatusTimer.IsRunning || bbs.StatusTimer.ElapsedMilliseconds >= GetStatusInterval())
+                            {
+                                bbr.Step = VideohubDriver.PollStep.Send;
+                            }
+                        }
+                        if (bbr.Step == VideohubDriver.PollStep.Send && (bbs.WaitAfterWrite == 0L || !bbs.WriteTimer.IsRunning || bbs.WriteTimer.ElapsedMilliseconds >= bbs.WaitAfterWrite))
+                        {
+                            // The receive buffer is cleared before the query, so the reply parsed
+                            // below cannot be mixed with earlier data.
+                            bbs.Received = string.Empty;
+                            bbr.Buffer.Clear();
+                            text = u.ib(-1556850601) + bbs.NewLine;
+                            text = text + bbs.NewLine;
+                            Send(text, false);
+                            bbr.Step = VideohubDriver.PollStep.WaitReply;
+                            bbr.Timer.Restart();
+                        }
+                        if (bbr.Step == VideohubDriver.PollStep.WaitReply)
+                        {
+                            found = false;
+                            text = bbs.Received;
+                            if (!string.IsNullOrEmpty(text))
+                            {
+                                // Parsing waits for the acknowledgement token, then finds the
+                                // block name and skips 21 characters past it to reach the pair
+                                // list.
+                                index = text.IndexOf(u.ib(-1556850613) + bbs.NewLine);
+                                if (index >= 0)
+                                {
+                                    index = text.IndexOf(u.ib(-1556850601));
+                                    if (index >= 0)
+                                    {
+                                        text = text.Substring(index + 21).Replace(bbs.NewLine, u.ib(-1556853249)).Trim()
+                                            .Replace('\n', ' ');
+                                        parts = text.Split(' ', StringSplitOptions.None);
+                                        // A complete reply holds one "output input" pair per
+                                        // output. Shorter replies are ignored until the timeout.
+                                        if (parts.Length >= GetMaxOutput() * 2)
+                                        {
+                                            found = true;
+                                        }
+                                    }
+                                }
+                            }
+                            if (found)
+                            {
+                                bool changed = false;
+                                values.Clear();
+                                index = 0;
+                                while (index <= GetMaxOutput() * 2 - 1)
+                                {
+                                    // Each number is converted back to 1-based. A non-numeric
+                                    // token throws here and abandons this reply without changing
+                                    // any state.
+                                    values.Add(Convert.ToInt32(parts[index]) + 1);
+                                    index++;
+                                }
+                                output = 0;
+                                index = 0;
+                                while (index <= values.Count - 1)
+                                {
+                                    try
+                                    {
+                                        output = values[index];
+                                        input = values[index + 1];
+                                        // Inputs outside 1..MaxInput are stored as 0. An
+                                        // out-of-range output throws and only that pair is
+                                        // skipped.
+                                        if (input < 1 || input > GetMaxInput())
+                                        {
+                                            input = 0;
+                                        }
+                                        if (bbs.Routing[output].Video != input)
+                                        {
+                                            bbs.Routing[output].Video = input;
+                                            // The device reports a single route per output, so
+                                            // audio is assumed to follow video.
+                                            bbs.Routing[output].Audio = input;
+                                            changed = true;
+                                        }
+                                    }
+                                    catch (Exception)
+                                    {
+                                    }
+                                    index += 2;
+                                }
+                                if (changed)
+                                {
+                                    bbu?.Invoke(bbs.Routing);
+                                }
+                                bbr.Step = VideohubDriver.PollStep.Idle;
+                                bbs.StatusTimer.Restart();
+                            }
+                            else if (bbr.Timer.ElapsedMilliseconds >= GetStatusInterval())
+                            {
+                                bbr.Step = VideohubDriver.PollStep.Send;
+                                bbv?.Invoke(EnumError.StatusNotReceived, string.Empty);
+                                bbr.Timer.Stop();
+                                Disconnect();
+                            }
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                }
+
+                values.Clear();
+            }
+
+            private bool Send(string text, bool reportError)
+            {
+                bool result;
+                try
+                {
+                    bbt._Send(text);
+                    // The write spacing is measured from the last successful send, whether it was
+                    // a write or a status query.
+                    bbs.WriteTimer.Restart();
+                    result = true;
+                }
+                catch (Exception ex)
+                {
+                    // Failures of status queries are not reported, so only failed route writes
+                    // raise the Write error.
+                    if (reportError)
+                    {
+                        bbv?.Invoke(EnumError.Write, ex.Message);
+                    }
+                    result = false;
+                }
+                return result;
+            }
+
+            private void OnDataReceived(string key, WelsaLio._TcpIp.CSend.S_ReceiveData data)
+            {
+                try
+                {
+                    // Data only ever accumulates here. The buffer is cleared only when a status
+                    // query is sent.
+                    bbs.Received = bbs.Received + data.Value;
+                }
+                catch (Exception)
+                {
+                }
+            }
+
+            internal struct PollState
+            {
+                public PollStep Step;
+
+                public Stopwatch Timer;
+
+                public List<byte> Buffer;
+            }
+
+            internal struct DriverState
+            {
+                public int Port;
+
+                public int BaudRate;
+
+                public bool UseSerial;
+
+                public EnumType Type;
+
+                public string Address;
+
+                public int Index;
+
+                public long WaitAfterWrite;
+
+                public string Received;
+
+                public List<Command> Queue;
+
+                public bool Busy;
+
+                public bool DevicePresent;
+
+                public bool ReadingHeader;
+
+                public string CurrentBlock;
+
+                public Stopwatch WriteTimer;
+
+                public Stopwatch StatusTimer;
+
+                public Stopwatch HeaderTimer;
+
+                public S_OutputInput[] Routing;
+
+                public string ProtocolVersion;
+
+                public string NewLine;
+            }
+
+            /// <summary>
+            /// Queue entry. It is a value type, so any change must be written back to its queue
+            /// slot.
+            /// </summary>
+            internal struct Command
+            {
+                public CommandStage Stage;
+
+                public EnumWriteType WriteType;
+
+                public int Input;
+
+                public int Output;
+
+                public string RawText;
+            }
+        }
+
+        public enum EnumType
+        {
+            GBXPOINT_MSX8,
+            GBXPOINT_MSX4,
+            Elpro_TZ09,
+            Elpro_TZ16,
+            Savis_204R,
+            GBXPOINT_MSX16,
+            GBXPOINT_MSX48,
+            GBXPOINT_MSX64,
+            GBXPOINT_MSX72,
+            GBXPOINT_MSX32,
+            ELCA_MX44,
+            ELCA_MX88,
+            ELCA_MX1616,
+            ELCA_MX2424,
+            ELCA_MX3232,
+            BLACKMAGIC_VHM16,
+            NULL,
+            BLACKMAGIC_VHM12,
+            KRAMER_VS1616A,
+            BLACKMAGIC_VHM40,
+            IDATA_HDMI4x2,
+            SIERRA_ASPEN1616,
+            SIERRA_ASPEN3232,
+            LEITCH_8x8,
+            LEITCH_16x16,
+            LEITCH_32x32,
+            KRAMER_VS1616A_PROTOCOL2000,
+            KRAMER_VS88A,
+            KRAMER_VS88A_PROTOCOL2000,
+            KRAMER_VS81A,
+            KRAMER_VS81A_PROTOCOL2000,
+            IDATA_HDMI4x4,
+            KRAMER_VS81H_PROTOCOL2000_SERIAL,
+            KRAMER_VS81H_PROTOCOL2000,
+            KANEX_PROHDMX42
+        }
+
+        public enum EnumPortType
+        {
+            Serial,
+            TcpIp,
+            Udp
+        }
+
+        public enum EnumWriteType
+        {
+            Video,
+            Audio,
+            AudioFollowVideo,
+            Preset,
+            Preview
+        }
+
+        public struct S_TypeList
+        {
+            public EnumType Type;
+
+            public string Description;
+
+            public int BaudRate;
+
+            public long WaitAfterWrite;
+
+            public int MaxInput;
+
+            public int MaxOutput;
+
+            public int MaxPreset;
+
+            public bool ExistOnlyAudioFollowVideo;
+
+            public EnumPortType PortType;
+
+            public int PortDefault;
+
+            public bool HasPreview;
+        }
+
+        private struct DeviceInfo
+        {
+            public EnumType Type;
+
+            public bool Enabled;
+
+            public long WaitAfterWrite;
+
+            public List<S_TypeList> TypeList;
+
+            public int Index;
+        }
+
+        public enum EnumError
+        {
+            Open,
+            Read,
+            Write,
+            StatusNotReceived
+        }
+
+        /// <summary>
+        /// Input currently routed to one output, with 0 meaning unknown or out of range.
+        /// </summary>
+        public struct S_OutputInput
+        {
+            public int Audio;
+
+            public int Video;
+        }
+
+        public delegate void _evErrorEventHandler(string Key, EnumError Type, string Description);
+
+        public delegate void _evLogEventHandler(string Key, string Description);
+
+        public delegate void _evStatusEventHandler(string Key, S_OutputInput[] vVideoAudio);
+
+        internal delegate void ErrorCallback(EnumError err, string Description);
+
+        internal delegate void StatusCallback(S_OutputInput[] vVideoAudio);
+
+        internal delegate void LogCallback(string _LogData);
+    }
+}

@@ -1,0 +1,895 @@
+using WelsaLio._TcpIp;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO.Ports;
+using System.Text;
+
+namespace AlriRia
+{
+    public partial class VideoRouter
+    {
+        private sealed partial class SerialSwitcher : em
+        {
+            private void ProcessStatus()
+            {
+                int index;
+
+                byte[] data;
+
+                int value;
+
+                bool found = false;
+                index = 0;
+                data = new byte[0];
+                int output;
+
+                int[] values = new int[2];
+                try
+                {
+                    if (__nb9071b89a86e2659ed2dfe5e())
+                    {
+
+                        // Polling happens only when the interval is positive, and at most once per
+                        // interval measured from ali.LastStatus. That timestamp advances only
+                        // after a successful reply, so a failing switcher is asked again on every
+                        // pass once the interval has elapsed.
+                        if (alh.Step == ed.Idle && __n2f5b69b4827a3227a9f06358() > 0 && ElapsedMilliseconds(ali.LastStatus) >= __n2f5b69b4827a3227a9f06358())
+                        {
+                            alh.Step = ed.Request;
+                        }
+
+                        if (alh.Step == ed.Request)
+                        {
+
+                            // A status request is held back until WriteDelay ms have passed since
+                            // the last write of any kind. A WriteDelay of 0 disables the hold.
+                            if (ali.WriteDelay == 0 || ElapsedMilliseconds(ali.LastWrite) >= ali.WriteDelay)
+                            {
+                                // Stale serial data and both buffers are discarded before the
+                                // request goes out, so the parser only sees bytes that arrived
+                                // after this request.
+                                ReadExisting();
+                                ali.Received.Clear();
+                                alh.Buffer.Clear();
+                                data = new byte[3]
+                                {1, 66, 67};
+                                // reportError is false, so a failed status write raises no Write
+                                // error. The state still moves to Wait, and the timeout branch
+                                // below reports StatusNotReceived instead.
+                                Send(data, false);
+                                alh.Step = ed.Wait;
+                                alh.RequestTime = DateTime.UtcNow;
+                            }
+                        }
+                        if (alh.Step == ed.Wait)
+                        {
+
+                            data = ali.Received.ToArray();
+                            if (data.Length != 0)
+                            {
+                                alh.Buffer.AddRange(data);
+                            }
+                            found = false;
+                            if (alh.Buffer.Count >= 5)
+                            {
+                                index = 0;
+                                // The scan stops at Count - 2, but the bounds test inside the
+                                // condition keeps index + 4 within the buffer. The first matching
+                                // frame wins, and later frames in the same buffer are ignored.
+                                while (index <= alh.Buffer.Count - 2)
+                                {
+                                    // A frame is accepted only when bytes 0 and 1 hold 3 and 66,
+                                    // all five bytes are present, and the int sum of bytes 0 to 3
+                                    // equals byte 4. The sum is not wrapped to a byte, so a frame
+                                    // whose first four bytes add up to more than 255 can never
+                                    // match.
+                                    if (alh.Buffer[index] == 3 && alh.Buffer[index + 1] == 66 && index + 4 <= alh.Buffer.Count - 1 && alh.Buffer[index] + alh.Buffer[index + 1] + alh.Buffer[index + 2] + alh.Buffer[index + 3] == alh.Buffer[index + 4])
+                                    {
+                                        found = true;
+                                        break;
+                                    }
+                                    index++;
+                                }
+                            }
+                            if (found)
+                            {
+                                found = false;
+                                values[0] = alh.Buffer[index + 3];
+                                values[1] = alh.Buffer[index + 4];
+                                output = 0;
+                                index = 0;
+                                // With two values this loop runs once (index 0) and fills only
+                                // output 1. values[0] becomes the Video route and values[1]
+                                // becomes the Audio route.
+                                while (index <= values.Length - 2)
+                                {
+                                    output++;
+                                    value = values[index];
+                                    // Any value outside 1.._n0b0387501b9b2eb648321558() is stored
+                                    // as 0, so out-of-range replies still overwrite the route
+                                    // instead of being skipped.
+                                    if (value < 1 || value > __n0b0387501b9b2eb648321558())
+                                    {
+                                        value = 0;
+                                    }
+                                    // found is reused here to mean "a route changed", so alk fires
+                                    // only on a real change. It is raised once, after the whole
+                                    // loop.
+                                    if (ali.Routes[output].Video != value)
+                                    {
+                                        ali.Routes[output].Video = value;
+                                        found = true;
+                                    }
+                                    value = values[index + 1];
+                                    if (value < 1 || value > __n0b0387501b9b2eb648321558())
+                                    {
+                                        value = 0;
+                                    }
+                                    if (ali.Routes[output].Audio != value)
+                                    {
+                                        ali.Routes[output].Audio = value;
+                                        found = true;
+                                    }
+                                    index += 2;
+                                }
+
+                                if (found)
+                                {
+                                    alk?.Invoke(ali.Routes);
+                                }
+                                alh.Step = ed.Idle;
+                                ali.LastStatus = DateTime.UtcNow;
+                            }
+                            else if (ElapsedMilliseconds(alh.RequestTime) >= __n2f5b69b4827a3227a9f06358())
+                            {
+                                alh.Step = ed.Request;
+                                all?.Invoke(EnumError.StatusNotReceived, string.Empty);
+                            }
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+
+            private void OnDataReceived(object sender, SerialDataReceivedEventArgs e)
+            {
+                try
+                {
+                    // This handler runs on the serial port's event thread while ProcessStatus
+                    // reads ali.Received on the caller's thread. Exceptions are swallowed so a
+                    // read failure never escapes the event.
+                    ali.Received.AddRange(ReadBytes());
+                }
+                catch (Exception)
+                {
+                }
+            }
+
+            private bool Send(byte[] data, bool reportError)
+            {
+
+                bool result;
+                try
+                {
+
+                    alj.Write(data, 0, data.Length);
+                    ali.LastWrite = DateTime.UtcNow;
+
+                    result = true;
+                }
+                catch (Exception ex)
+                {
+                    if (reportError)
+                    {
+
+                        all?.Invoke(EnumError.Write, ex.Message);
+                    }
+
+                    result = false;
+                }
+                return result;
+            }
+
+            private string ReadExisting()
+            {
+                string text = string.Empty;
+                if (__nb9071b89a86e2659ed2dfe5e())
+                {
+                    try
+                    {
+                        text = alj.ReadExisting();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                return text;
+            }
+
+            private byte[] ReadExisting(ref string text)
+            {
+
+                text = ReadExisting();
+
+                byte[] data = ToBytes(text);
+                return data;
+            }
+
+            /// <summary>
+            /// This returns an empty array when the port is not ready, no bytes are pending, or the
+            /// read throws. Callers can therefore always take Length without a null check.
+            /// </summary>
+            private byte[] ReadBytes()
+            {
+                int count = default(int);
+                byte[] data = new byte[0];
+                if (__nb9071b89a86e2659ed2dfe5e())
+                {
+                    try
+                    {
+                        count = alj.BytesToRead;
+                        if (count > 0)
+                        {
+                            data = new byte[count];
+
+                            alj.Read(data, 0, count);
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                return data;
+            }
+
+            private byte[] ReadBytes(ref string text)
+            {
+                byte[] data = new byte[0];
+
+                data = ReadBytes();
+                text = ToText(data);
+                return data;
+            }
+
+            /// <summary>
+            /// Null or empty text gives an empty array without touching the port encoding.
+            /// </summary>
+            private byte[] ToBytes(string text)
+            {
+                byte[] data = new byte[0];
+                if (!string.IsNullOrEmpty(text))
+                {
+                    data = alj.Encoding.GetBytes(text);
+                }
+                return data;
+            }
+
+            private string ToText(byte[] data)
+            {
+                string text = string.Empty;
+                if (data.Length != 0)
+                {
+                    text = alj.Encoding.GetString(data);
+                }
+                return text;
+            }
+
+            private long ElapsedMilliseconds(DateTime since)
+            {
+
+                DateTime start = since;
+
+                long elapsed = ElapsedMilliseconds(start, DateTime.UtcNow);
+                return elapsed;
+            }
+
+            /// <summary>
+            /// If the subtraction throws, the fallback is 31,536,000,000 ms (365 × 24 × 3600 ×
+            /// 1000), large enough to pass any elapsed-time check.
+            /// </summary>
+            private long ElapsedMilliseconds(DateTime since, DateTime now)
+            {
+
+                long elapsed = 31536000000L;
+
+                TimeSpan span = default(TimeSpan);
+                try
+                {
+                    span = now.Subtract(since);
+                    elapsed = (long)Math.Truncate(span.TotalMilliseconds);
+                }
+                catch (Exception)
+                {
+                }
+
+                // Abs makes a clock that moved backwards count as elapsed time. For example, now 2
+                // s before since yields 2000, not -2000.
+                return Math.Abs(elapsed);
+            }
+
+            internal struct StatusRequest
+            {
+                public ed Step;
+
+                public DateTime RequestTime;
+
+                public List<byte> Buffer;
+            }
+
+            internal struct Settings
+            {
+                public int InputCount;
+
+                public int OutputCount;
+
+                public bool Active;
+
+                public EnumType Type;
+
+                public string PortName;
+
+                public int BaudRate;
+
+                public long WriteDelay;
+
+                public List<byte> Received;
+
+                public List<WriteCommand> Queue;
+
+                public bool Pending;
+
+                public DateTime LastWrite;
+
+                public DateTime LastStatus;
+
+                public S_OutputInput[] Routes;
+            }
+            internal struct WriteCommand
+            {
+                public ec State;
+
+                public EnumWriteType Type;
+
+                public int Input;
+
+                public int Output;
+            }
+
+        }
+        private sealed partial class Protocol2000Switcher : em
+        {
+            private eh receiveState;
+
+            private ek state;
+
+            private SerialPort serialPort;
+
+            private CSend tcpClient;
+
+            private bool hasError;
+
+            public event gg OutputsChanged;
+
+            public event fg ErrorOccurred;
+
+            public event gu DebugMessage;
+
+            public Protocol2000Switcher(EnumType type)
+            {
+                receiveState.anv = new List<byte>();
+                receiveState.anu = new Stopwatch();
+                state.aoh = new Stopwatch();
+                state.aoe = new List<byte>();
+                state.anz = true;
+                state.aoa = type;
+                state.aoi = new Stopwatch();
+                state.aof = new List<el>();
+                serialPort = null;
+                state.aoj = new S_OutputInput[5];
+            }
+
+            /// <summary>
+            /// The finalizer closes the connection first and then drops the queue, the port and the
+            /// buffers.
+            /// </summary>
+            ~Protocol2000Switcher()
+            {
+                Close();
+                try
+                {
+                    if (state.aof != null)
+                    {
+                        state.aof.Clear();
+                        state.aof = null;
+                    }
+                    if (serialPort != null)
+                    {
+                        serialPort.Dispose();
+                        serialPort = null;
+                    }
+                }
+                catch (Exception)
+                {
+                }
+                state.aoe.Clear();
+                state.aoe = null;
+                state.aoj = null;
+                state.aoi.Reset();
+                state.aoi = null;
+                receiveState.anu.Reset();
+            }
+
+            public long StatusInterval { get; set; }
+
+            public bool OptionA { get; set; }
+
+            public int InputCount
+            {
+                get
+                {
+                    return state.anx;
+                }
+                set
+                {
+                    if (state.anx != value)
+                    {
+                        state.anx = value;
+                    }
+                }
+            }
+
+            public int OutputCount
+            {
+                get
+                {
+                    return state.any;
+                }
+                set
+                {
+                    if (state.any != value)
+                    {
+                        state.any = value;
+                        S_OutputInput[] previous = state.aoj;
+
+                        // Routes are indexed directly by output number, so the array has
+                        // OutputCount + 1 slots and slot 0 is unused. For example, OutputCount 4
+                        // gives indices 0..4.
+                        state.aoj = new S_OutputInput[state.any + 1];
+                        if (previous != null)
+                        {
+
+                            // Existing routes are kept when resizing. Min trims the copy when the
+                            // output count shrinks, for example from 8 outputs (9 slots) to 4 (5
+                            // slots).
+                            Array.Copy(previous, state.aoj, Math.Min(state.any + 1, previous.Length));
+                        }
+                    }
+                }
+            }
+
+            public int PresetCount { get; set; }
+
+            public bool OptionB { get; set; }
+
+            public bool IsConnected()
+            {
+                bool connected = false;
+                if (tcpClient != null)
+                {
+                    try
+                    {
+                        CSend.EnumIpStatus status = tcpClient._Status;
+                        // The unsigned cast turns the range test into one comparison: it is true
+                        // only for status values 2 and 3.
+                        if ((uint)((int)status - 2) <= 1u)
+                        {
+                            connected = true;
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                // When a serial port exists, its IsOpen result replaces the TCP result.
+                if (serialPort != null)
+                {
+                    try
+                    {
+                        connected = serialPort.IsOpen;
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                return connected;
+            }
+
+            private void RaiseError(EnumError error, string message)
+            {
+
+                // hasError is set before handlers run, so handlers already see it set.
+                hasError = true;
+                ErrorOccurred?.Invoke(error, message);
+            }
+
+            public bool Open(string port, int baudRate, long timeout)
+            {
+
+                state.aod = timeout;
+                // A change of baud rate or port, with the port compared case-insensitively, closes
+                // the current connection first so it reopens with the new settings. The timeout is
+                // updated either way.
+                if (state.aoc != baudRate || string.Compare(state.aob, port, ignoreCase: true) != 0)
+                {
+
+                    Close();
+                    state.aoc = baudRate;
+                    state.aob = port;
+                }
+                bool result;
+                if (!IsConnected() && !string.IsNullOrEmpty(state.aob))
+                {
+                    EnumType type = state.aoa;
+                    if (type == EnumType.KRAMER_VS81H_PROTOCOL2000)
+                    {
+                        string[] parts = new string[2];
+                        state.aoe.Clear();
+                        try
+                        {
+                            if (tcpClient == null)
+                            {
+                                // The client and its handlers are created once and reused across
+                                // reconnects. Received bytes go into state.aoe for ProcessQueue to
+                                // match.
+                                tcpClient = new CSend(Encoding.Default);
+                                tcpClient._evDisconnect += anq;
+                                tcpClient._evError += anr;
+                                tcpClient._evReceive += delegate (string _, CSend.S_ReceiveData received)
+                                {
+                                    try
+                                    {
+                                        state.aoe.AddRange(received.vArray);
+                                    }
+                                    catch (Exception)
+                                    {
+                                    }
+                                };
+
+                                tcpClient._BinaryMode = true;
+                            }
+                            if (!string.IsNullOrEmpty(port))
+                            {
+                                // For TCP the port string is split on ':'. The part before the
+                                // colon must parse as an int and is passed as the second _Connect
+                                // argument, and the part after is the first. A string without a
+                                // colon throws, and the catch reports it as an Open error.
+                                parts = port.Split(':');
+                                tcpClient._Connect(parts[1], Convert.ToInt32(parts[0]), 2000, true);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            // After any failure the reference is dropped so the next Open builds a
+                            // new client.
+                            tcpClient = null;
+                            RaiseError(EnumError.Open, ex.Message);
+                        }
+                    }
+                    else
+                    {
+                        try
+                        {
+                            serialPort = new SerialPort();
+                            serialPort.DataReceived += ank;
+                            serialPort.PortName = state.aob;
+                            serialPort.BaudRate = state.aoc;
+                            serialPort.Parity = Parity.None;
+                            serialPort.DataBits = 8;
+                            serialPort.StopBits = StopBits.One;
+                            serialPort.DtrEnable = false;
+                            serialPort.RtsEnable = false;
+                            serialPort.Open();
+                        }
+                        catch (Exception ex)
+                        {
+                            serialPort = null;
+                            RaiseError(EnumError.Open, ex.Message);
+                        }
+                    }
+                }
+                // The result is always re-read from the live connection state, so an unchanged,
+                // already connected port returns true without reopening.
+                result = IsConnected();
+                return result;
+            }
+
+            public void Close()
+            {
+
+                // Nothing is released unless IsConnected() reports true, so a port that exists but
+                // is not open is left in place.
+                if (IsConnected())
+                {
+                    if (tcpClient != null)
+                    {
+                        try
+                        {
+                            tcpClient._Disconnect();
+                        }
+                        catch (Exception)
+                        {
+                        }
+                        try
+                        {
+                            tcpClient.Dispose();
+                        }
+                        catch (Exception)
+                        {
+                        }
+                        tcpClient = null;
+                    }
+                    if (serialPort != null)
+                    {
+                        try
+                        {
+                            serialPort.Close();
+                        }
+                        catch (Exception)
+                        {
+                        }
+                        try
+                        {
+                            serialPort.Dispose();
+                        }
+                        catch (Exception)
+                        {
+                        }
+                        serialPort = null;
+                    }
+                }
+            }
+
+            public void Write(EnumWriteType type, int input, int output)
+            {
+
+                bool valid = false;
+
+                el command = default(el);
+                // Presets validate only input against PresetCount, and output is left as given.
+                // Preview commands are never queued. Any other invalid request is dropped
+                // silently.
+                if (type == EnumWriteType.Preset)
+                {
+                    if (input >= 1 && input <= PresetCount)
+                    {
+                        valid = true;
+                    }
+                }
+                else if (type != EnumWriteType.Preview)
+                {
+                    if (input >= 1 && input <= InputCount && output >= 1 && output <= OutputCount)
+                    {
+
+                        valid = true;
+                    }
+                }
+                if (valid)
+                {
+                    command.aol = ei.Send;
+                    command.aom = type;
+                    command.aon = input;
+                    command.aoo = output;
+                    state.aof.Add(command);
+                }
+            }
+
+            public void ProcessQueue()
+            {
+                el command = default(el);
+
+                bool ready = false;
+
+                int index;
+
+                bool changed = false;
+                try
+                {
+                    // With an empty queue the pass turns into a status poll, but only when
+                    // StatusInterval is positive.
+                    if (state.aof.Count < 1)
+                    {
+                        if (StatusInterval > 0L)
+                        {
+                            command.aol = ei.Status;
+                            ready = true;
+                        }
+                    }
+                    else
+                    {
+                        try
+                        {
+                            command = state.aof[0];
+                        }
+                        catch (Exception)
+                        {
+                        }
+                        // A command already sent is always processed so its reply can be checked.
+                        // A new send waits until aod ms have passed on state.aoh, unless aod is 0
+                        // or the timer is stopped.
+                        if (command.aol == ei.Wait)
+                        {
+                            ready = true;
+                        }
+                        else if (state.aod == 0L || !state.aoh.IsRunning || state.aoh.ElapsedMilliseconds >= state.aod)
+                        {
+                            state.aoh.Reset();
+                            ready = true;
+                        }
+                    }
+                    if (ready)
+                    {
+                        // aok steps from 1 to 2, which disconnects the TCP client and resets the
+                        // timer, and then to 0 on the next ready pass.
+                        switch (state.aok)
+                        {
+                            case 1:
+                                state.aok = 2;
+                                try
+                                {
+                                    if (tcpClient != null)
+                                    {
+                                        tcpClient._Disconnect();
+                                    }
+                                    state.aoh.Reset();
+                                    if (command.aol == ei.Wait)
+                                    {
+                                        state.aoh.Restart();
+                                    }
+                                }
+                                catch (Exception)
+                                {
+                                }
+                                break;
+                            case 2:
+                                state.aok = 0;
+                                break;
+                        }
+
+                        switch (command.aol)
+                        {
+                            case ei.Status:
+                                anj();
+                                break;
+                            case ei.Send:
+                                ani(command);
+                                // The head entry is rewritten as Wait so the next pass looks for
+                                // its reply instead of sending it again.
+                                command.aol = ei.Wait;
+                                try
+                                {
+                                    state.aof[0] = command;
+                                }
+                                catch (Exception)
+                                {
+                                }
+                                break;
+                            case ei.Wait:
+                                ready = false;
+                                bool failed = false;
+                                try
+                                {
+                                    if (state.aoe.Count >= 4)
+                                    {
+                                        index = 0;
+                                        // Replies are checked in 4-byte steps aligned to the start
+                                        // of the buffer. A match needs byte 1 = 128 + input, byte
+                                        // 2 = 128 + output and byte 3 = 129; for input 3 and
+                                        // output 2 that is 131, 130, 129. A leading 65 completes
+                                        // the command, 80 completes it as failed, and any other
+                                        // value is ignored.
+                                        while (index <= state.aoe.Count - 4)
+                                        {
+                                            if (state.aoe[index + 3] == 129 && state.aoe[index + 1] == 128 + command.aon && state.aoe[index + 2] == 128 + command.aoo)
+                                            {
+                                                switch (state.aoe[index])
+                                                {
+                                                    case 65:
+                                                        ready = true;
+                                                        break;
+                                                    case 80:
+                                                        ready = true;
+                                                        failed = true;
+                                                        break;
+                                                }
+                                            }
+                                            index += 4;
+                                        }
+                                    }
+                                }
+                                catch (Exception)
+                                {
+                                }
+                                if (!state.aoh.IsRunning)
+                                {
+                                    state.aoh.Restart();
+                                }
+                                // On timeout the command is completed as well. failed stays false,
+                                // so the route is updated even though no confirming reply arrived.
+                                if (state.aoh.ElapsedMilliseconds >= state.aod)
+                                {
+                                    ready = true;
+                                }
+                                if (ready)
+                                {
+                                    try
+                                    {
+                                        DebugMessage?.Invoke("OK(" + string.Join(", ", state.aoe) + ") >" + state.aoh.ElapsedMilliseconds + "ms");
+                                    }
+                                    catch (Exception)
+                                    {
+                                    }
+                                    // The command leaves the queue before the route update, so an
+                                    // exception in the update cannot make it repeat.
+                                    state.aof.RemoveAt(0);
+                                    if (!failed)
+                                    {
+                                        // The route is copied out, changed and written back
+                                        // because S_OutputInput is a struct held in the array.
+                                        S_OutputInput route = state.aoj[command.aoo];
+                                        switch (command.aom)
+                                        {
+                                            case EnumWriteType.Audio:
+                                                if (route.Audio != command.aon)
+                                                {
+                                                    route.Audio = command.aon;
+                                                    changed = true;
+                                                }
+                                                break;
+                                            case EnumWriteType.Video:
+                                                if (route.Video != command.aon)
+                                                {
+                                                    route.Video = command.aon;
+                                                    changed = true;
+                                                }
+                                                break;
+                                            // Audio-follow-video sets both Video and Audio to the
+                                            // same input.
+                                            case EnumWriteType.AudioFollowVideo:
+                                                if (route.Video != command.aon)
+                                                {
+                                                    route.Video = command.aon;
+                                                    changed = true;
+                                                }
+                                                if (route.Audio != command.aon)
+                                                {
+                                                    route.Audio = command.aon;
+                                                    changed = true;
+                                                }
+                                                break;
+                                        }
+                                        state.aoj[command.aoo] = route;
+                                        if (changed)
+                                        {
+                                            OutputsChanged?.Invoke(state.aoj);
+                                        }
+                                    }
+                                    receiveState.ant = ej.Idle;
+                                    state.aoi.Reset();
+                                    // The receive buffer is cleared after each completed command
+                                    // so later replies are matched without leftover bytes.
+                                    state.aoe.Clear();
+                                }
+                                break;
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+    }
+}

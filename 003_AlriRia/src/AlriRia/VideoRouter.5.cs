@@ -1,0 +1,517 @@
+using Microsoft.VisualStudio.Threading;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO.Ports;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Threading.Tasks.Dataflow;
+
+namespace AlriRia
+{
+    public partial class VideoRouter
+    {
+        private sealed partial class CommandSession : RouterBase
+        {
+            internal readonly struct CommandRequest
+            {
+                private readonly CommandKind kind;
+                private readonly int first;
+                private readonly int second;
+                public CommandRequest(CommandKind kind, int first, int second)
+                {
+                    this.kind = kind;
+                    this.first = first;
+                    this.second = second;
+                }
+                public CommandRequest(CommandKind kind)
+                {
+                    this.kind = kind;
+                    // -1 marks a request that carries no arguments. default(CommandRequest)
+                    // instead gives Status with both values 0.
+                    first = -1;
+                    second = -1;
+                }
+                public CommandKind GetKind()
+                {
+                    return kind;
+                }
+                public int GetFirst()
+                {
+                    return first;
+                }
+                public int GetSecond()
+                {
+                    return second;
+                }
+            }
+            internal enum CommandKind
+            {
+                Status = 0,
+                Write = 1,
+            }
+            /// <summary>
+            /// Runs for the object's lifetime and never returns. When the queue is empty it either
+            /// waits for the next request or, after the delay from __n2f5b69b4827a3227a9f06358,
+            /// polls with a synthesized Status request. Each failure is logged, reported and handed
+            /// to __n8983572951318cba92a78a4d, and the loop goes on.
+            /// </summary>
+            private async void ReceiveLoop()
+            {
+                bool hasPending = false;
+                for (; ; )
+                {
+                    CommandRequest pending;
+                    bool received;
+                    // Set by the previous pass, this makes the loop wait on the queue instead of
+                    // polling. It is set when the delay is 0 or a request was rejected.
+                    if (hasPending)
+                    {
+                        pending = await DataflowBlock.ReceiveAsync(aot);
+                        received = true;
+                    }
+                    else
+                    {
+                        received = DataflowBlock.TryReceive(aot, out pending);
+                    }
+                    hasPending = false;
+                    if (!received)
+                    {
+                        int delay = (int)__n2f5b69b4827a3227a9f06358();
+                        if (delay == 0)
+                        {
+                            hasPending = true;
+                        }
+                        else
+                        {
+                            await Task.Delay(delay);
+                            pending = new CommandRequest(CommandKind.Status);
+                            received = true;
+                        }
+                    }
+                    // When __nb9071b89a86e2659ed2dfe5e returns false the request is logged and
+                    // discarded, not requeued, so a write arriving at that moment is lost.
+                    if (received && !__nb9071b89a86e2659ed2dfe5e())
+                    {
+                        received = false;
+                        apn(string.Format(ResourceStrings.ib(-1556850073), pending.GetKind()));
+                        hasPending = true;
+                    }
+                    try
+                    {
+                        if (received)
+                        {
+                            await aph(pending);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        apn(string.Format(ResourceStrings.ib(-1556850137), pending, ex.Message));
+                        apc?.Invoke(EnumError.StatusNotReceived, ex.Message);
+                        __n8983572951318cba92a78a4d();
+                    }
+                }
+            }
+            private async Task QueryAsync()
+            {
+                // Each read must follow its own write, because the reply to the first query is
+                // read before the second query is sent.
+                await aoy.WriteLineAsync(ResourceStrings.ib(-1556849703)).WithTimeout(aor);
+                string receivedLine = await aoy.Reader.ReadLineAsync().WithTimeout(aor);
+                await aoy.WriteLineAsync(ResourceStrings.ib(-1556849711)).WithTimeout(aor);
+                string secondLine = await aoy.Reader.ReadLineAsync().WithTimeout(aor);
+                VideoRouter.S_OutputInput first = apk(receivedLine);
+                VideoRouter.S_OutputInput second = apk(secondLine);
+                // A negative Video from apk means a reply could not be used. Both outputs are then
+                // skipped and aov keeps its previous values.
+                if (first.Video < 0 || second.Video < 0)
+                {
+                    return;
+                }
+                if (first.Video != aov[1].Video || second.Video != aov[2].Video)
+                {
+                    apn(string.Format(ResourceStrings.ib(-1556849687), VideoRouter.DeviceTypeNamesCache[aos], first.Video, second.Video));
+                    aov[1] = first;
+                    aov[2] = second;
+                    // Index 0 stays default because outputs are numbered from 1. A fresh array is
+                    // queued so that later changes to aov do not reach what was already queued.
+                    VideoRouter.S_OutputInput[] outputs = new VideoRouter.S_OutputInput[3];
+                    outputs[1] = first;
+                    outputs[2] = second;
+                    aou.Enqueue(outputs);
+                }
+            }
+            private async Task SendAndReadAsync(int index, int number)
+            {
+                // Index 1 gives 'A', 2 gives 'B' and 3 gives 'C'.
+                char id = (char)('A' + index - 1);
+                apn(string.Concat(ResourceStrings.ib(-1556849847), number.ToString(), ResourceStrings.ib(-1556849836), id.ToString(), ResourceStrings.ib(-1556849822), VideoRouter.DeviceTypeNamesCache[aos]));
+                string command = string.Concat(id.ToString(), ResourceStrings.ib(-1556853249), number.ToString());
+                await aoy.WriteLineAsync(command).WithTimeout(aor);
+                // The reply is read and discarded so that it is not taken later as the answer to a
+                // status query.
+                await aoy.Reader.ReadLineAsync().WithTimeout(aor);
+                int delay = aow;
+                if (delay > 0)
+                {
+                    await Task.Delay(delay);
+                }
+            }
+        }
+        private sealed partial class SerialRouter : RouterBase
+        {
+            private PollState pollState;
+
+            private RouterState routerState;
+
+            private SerialPort port;
+
+            private OutputChangedHandler outputChanged;
+
+            private ErrorHandler errorHandler;
+
+            private StatusChangedHandler responseHandler;
+
+            private long pollDelay;
+
+            private bool isPolling;
+
+            private int presetCount;
+
+            private bool isBusy;
+
+            public SerialRouter(EnumType routerType)
+            {
+                pollState.PendingBytes = new List<byte>();
+                // Starts an hour back, so the last write time reads as long past from the first
+                // moment.
+                routerState.LastWriteTime = DateTime.UtcNow.AddHours(-1.0);
+                routerState.ReceiveBuffer = string.Empty;
+                routerState.IsEnabled = true;
+                routerState.RouterType = routerType;
+                routerState.Stopwatch = new Stopwatch();
+                routerState.Queue = new List<PendingWrite>();
+                port = null;
+                // InputLimit has not been set yet, so this array holds only slot 0 until
+                // InputCount is assigned.
+                routerState.Outputs = new S_OutputInput[InputCount + 1];
+            }
+
+            public void AddStatusHandler(OutputChangedHandler handler)
+            {
+                OutputChangedHandler current = outputChanged;
+                OutputChangedHandler previous;
+                do
+                {
+                    previous = current;
+                    OutputChangedHandler combined = (OutputChangedHandler)Delegate.Combine(previous, handler);
+                    // The exchange succeeds only if no other thread changed the field since it was
+                    // read, otherwise the loop retries with the newer value. Removing a handler
+                    // that was never added leaves the list unchanged.
+                    current = Interlocked.CompareExchange(ref outputChanged, combined, previous);
+                }
+                while ((object)current != previous);
+            }
+
+            public void RemoveStatusHandler(OutputChangedHandler handler)
+            {
+                OutputChangedHandler current = outputChanged;
+                OutputChangedHandler previous;
+                do
+                {
+                    previous = current;
+                    OutputChangedHandler remaining = (OutputChangedHandler)Delegate.Remove(previous, handler);
+                    current = Interlocked.CompareExchange(ref outputChanged, remaining, previous);
+                }
+                while ((object)current != previous);
+            }
+
+            public void AddErrorHandler(ErrorHandler handler)
+            {
+                ErrorHandler current = errorHandler;
+                ErrorHandler previous;
+                do
+                {
+                    previous = current;
+                    ErrorHandler combined = (ErrorHandler)Delegate.Combine(previous, handler);
+                    current = Interlocked.CompareExchange(ref errorHandler, combined, previous);
+                }
+                while ((object)current != previous);
+            }
+
+            public void RemoveErrorHandler(ErrorHandler handler)
+            {
+                ErrorHandler current = errorHandler;
+                ErrorHandler previous;
+                do
+                {
+                    previous = current;
+                    ErrorHandler remaining = (ErrorHandler)Delegate.Remove(previous, handler);
+                    current = Interlocked.CompareExchange(ref errorHandler, remaining, previous);
+                }
+                while ((object)current != previous);
+            }
+
+            public void AddResponseHandler(StatusChangedHandler handler)
+            {
+                StatusChangedHandler current = responseHandler;
+                StatusChangedHandler previous;
+                do
+                {
+                    previous = current;
+                    StatusChangedHandler combined = (StatusChangedHandler)Delegate.Combine(previous, handler);
+                    current = Interlocked.CompareExchange(ref responseHandler, combined, previous);
+                }
+                while ((object)current != previous);
+            }
+
+            public void RemoveResponseHandler(StatusChangedHandler handler)
+            {
+                StatusChangedHandler current = responseHandler;
+                StatusChangedHandler previous;
+                do
+                {
+                    previous = current;
+                    StatusChangedHandler remaining = (StatusChangedHandler)Delegate.Remove(previous, handler);
+                    current = Interlocked.CompareExchange(ref responseHandler, remaining, previous);
+                }
+                while ((object)current != previous);
+            }
+
+            ~SerialRouter()
+            {
+                // ClosePort disposes only an open port. The Dispose below covers a port object
+                // that exists but is closed.
+                ClosePort();
+                try
+                {
+                    if (routerState.Queue != null)
+                    {
+                        routerState.Queue.Clear();
+                        routerState.Queue = null;
+                    }
+                    if (port != null)
+                    {
+                        port.Dispose();
+                        port = null;
+                    }
+                }
+                catch (Exception)
+                {
+                }
+                routerState.ReceiveBuffer = string.Empty;
+                routerState.Outputs = null;
+                routerState.Outputs = null;
+                routerState.Stopwatch.Reset();
+                routerState.Stopwatch = null;
+            }
+
+            public long PollDelay
+            {
+                get
+                {
+                    return pollDelay;
+                }
+                set
+                {
+                    pollDelay = value;
+                }
+            }
+
+            public bool IsPolling
+            {
+                get
+                {
+                    return isPolling;
+                }
+                set
+                {
+                    isPolling = value;
+                }
+            }
+
+            public int OutputCount
+            {
+                get
+                {
+                    return routerState.OutputLimit;
+                }
+                set
+                {
+                    if (routerState.OutputLimit != value)
+                    {
+                        routerState.OutputLimit = value;
+                    }
+                }
+            }
+
+            public int InputCount
+            {
+                get
+                {
+                    return routerState.InputLimit;
+                }
+                set
+                {
+                    if (routerState.InputLimit != value)
+                    {
+                        routerState.InputLimit = value;
+                        VideoRouter.S_OutputInput[] previous = routerState.Outputs;
+                        // Slot 0 is unused, so N inputs need N + 1 entries. On a resize only the
+                        // lower slots that fit are kept. For example, going from 8 to 4 copies 5
+                        // of the 9 entries.
+                        routerState.Outputs = new VideoRouter.S_OutputInput[routerState.InputLimit + 1];
+                        if (previous != null)
+                        {
+                            Array.Copy(previous, routerState.Outputs, Math.Min(routerState.InputLimit + 1, previous.Length));
+                        }
+                    }
+                }
+            }
+
+            public int PresetCount
+            {
+                get
+                {
+                    return presetCount;
+                }
+                set
+                {
+                    presetCount = value;
+                }
+            }
+
+            public bool IsBusy
+            {
+                get
+                {
+                    return isBusy;
+                }
+                set
+                {
+                    isBusy = value;
+                }
+            }
+
+            public bool IsPortOpen()
+            {
+                bool isOpen = false;
+                if (port != null)
+                {
+                    // Any exception while reading the state is treated as closed.
+                    try
+                    {
+                        isOpen = port.IsOpen;
+                    }
+                    catch (Exception)
+                    { }
+                }
+                return isOpen;
+            }
+            public bool OpenPort(string portName, int baudRate, long interval)
+            {
+                routerState.arr = interval;
+                // The port is reopened only when the baud rate or the port name changes, and names
+                // are compared case-insensitively. Otherwise an already open port is kept. The
+                // interval is stored either way.
+                if (routerState.Retries != baudRate || string.Compare(routerState.PortName, portName, true) != 0)
+                {
+                    ClosePort();
+                    routerState.Retries = baudRate;
+                    routerState.PortName = portName;
+                }
+                // With an empty port name no open is tried, and the method returns false.
+                if (!IsPortOpen() && !string.IsNullOrEmpty(routerState.PortName))
+                {
+                    try
+                    {
+                        port = new SerialPort();
+                        port.DataReceived += new SerialDataReceivedEventHandler(OnDataReceived);
+                        port.PortName = routerState.PortName;
+                        port.BaudRate = routerState.Retries;
+                        // The link runs at 8 data bits, no parity and one stop bit, with DTR and
+                        // RTS raised.
+                        port.Parity = Parity.None;
+                        port.DataBits = 8;
+                        port.StopBits = StopBits.One;
+                        port.DtrEnable = true;
+                        port.RtsEnable = true;
+                        port.Open();
+                    }
+                    catch (Exception ex)
+                    {
+                        // Clearing the field makes IsPortOpen report false, so the return value
+                        // matches the failure that was just reported.
+                        port = null;
+                        errorHandler?.Invoke(EnumError.Open, ex.Message);
+                    }
+                }
+                bool isOpen = false;
+                // The result is read back from the port rather than assumed, which also covers a
+                // port that was already open.
+                if (IsPortOpen())
+                {
+                    isOpen = true;
+                }
+                else
+                    isOpen = false;
+                return isOpen;
+            }
+            public void ClosePort()
+            {
+                // A port object that is not open is left as it is and stays referenced.
+                if (IsPortOpen())
+                {
+                    try
+                    {
+                        port.Close();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    // Close and Dispose are guarded separately, so a failing Close still leads to
+                    // Dispose.
+                    try
+                    {
+                        port.Dispose();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    port = null;
+                }
+            }
+            public void QueueWrite(EnumWriteType writeType, int value, int output)
+            {
+                bool isValid = false;
+                PendingWrite pending;
+                pending = default(PendingWrite);
+                // A preset only needs 1..PresetCount, and output is ignored. With PresetCount 0 no
+                // preset is accepted.
+                if (writeType == EnumWriteType.Preset)
+                {
+                    if (value >= 1 && value <= PresetCount)
+                    {
+                        isValid = true;
+                    }
+                }
+                else if (writeType != EnumWriteType.Preview)
+                {
+                    if (value >= 1 && value <= OutputCount && output >= 1 && output <= InputCount)
+                    {
+                        isValid = true;
+                    }
+                }
+                if (isValid)
+                {
+                    pending.Kind = PendingKind.Normal;
+                    pending.WriteType = writeType;
+                    pending.Value = value;
+                    pending.Output = output;
+                    routerState.Queue.Add(pending);
+                }
+            }
+        }
+    }
+}

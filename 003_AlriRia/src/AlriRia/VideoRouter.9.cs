@@ -1,0 +1,976 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO.Ports;
+using System.Threading;
+
+namespace AlriRia
+{
+	public partial class VideoRouter
+	{
+		private sealed partial class fo : VideoRouter.em
+		{
+			private void avw(ft c)
+			{
+				// flag becomes true only when a stored source actually changes, so the host is
+				// notified only for real changes.
+				bool flag = default(bool);
+				string text;
+				if (__nb9071b89a86e2659ed2dfe5e())
+				{
+					text = string.Empty;
+					// A command with its own text (axc) is sent as-is and leaves the routing table
+					// untouched. Only generated switch commands update awu.
+					if (string.IsNullOrEmpty(c.axc))
+					{
+						text = "Input " + c.axb + " > Output " + c.axa + "/";
+						avy(text, true);
+						// S_OutputInput is copied out of the array here, so it must be written
+						// back at line 58 or the change is lost.
+						VideoRouter.S_OutputInput s_OutputInput = avn.awu[c.axb];
+						switch (c.awz)
+						{
+						case VideoRouter.EnumWriteType.Audio:
+							if (s_OutputInput.Audio != c.axa)
+							{
+								s_OutputInput.Audio = c.axa;
+								flag = true;
+							}
+							break;
+						case VideoRouter.EnumWriteType.Video:
+							if (s_OutputInput.Video != c.axa)
+							{
+								s_OutputInput.Video = c.axa;
+								flag = true;
+							}
+							break;
+						// Audio-follow-video sets both fields to the same input; either one
+						// changing is enough to notify.
+						case VideoRouter.EnumWriteType.AudioFollowVideo:
+							if (s_OutputInput.Video != c.axa)
+							{
+								s_OutputInput.Video = c.axa;
+								flag = true;
+							}
+							if (s_OutputInput.Audio != c.axa)
+							{
+								s_OutputInput.Audio = c.axa;
+								flag = true;
+							}
+							break;
+						}
+						avn.awu[c.axb] = s_OutputInput;
+						if (flag)
+						{
+							avp?.Invoke(avn.awu);
+						}
+					}
+					else
+					{
+						text = c.axc;
+						avy(text, true);
+					}
+				}
+				text = null;
+			}
+
+			private void avx()
+			{
+				string text = default(string);
+				bool flag = default(bool);
+				int num = default(int);
+				string text2 = string.Empty;
+				List<int> list = new List<int>();
+				string[] array = new string[0];
+				string[] array2 = new string[0];
+				int num3;
+				int num2;
+				try
+				{
+					if (__nb9071b89a86e2659ed2dfe5e())
+					{
+						// State 0 is idle. When a poll interval is set and that interval has
+						// passed since the last completed poll, a new status request is armed.
+						if (avm.awb == 0 && __n2f5b69b4827a3227a9f06358() > 0)
+						{
+							if (!avn.aws.IsRunning || avn.aws.ElapsedMilliseconds >= __n2f5b69b4827a3227a9f06358())
+							{
+								avm.awb = fr.awk;
+							}
+						}
+						if (avm.awb == fr.awk)
+						{
+							// awr restarts on every send in avy. The query therefore waits until
+							// awk ms have passed since the last transmission, so it is never sent
+							// right behind a switch command. An awk of 0 disables this wait.
+							if (avn.awk == 0 || !avn.awr.IsRunning || avn.awr.ElapsedMilliseconds >= avn.awk)
+							{
+								// The receive buffer is emptied before the query, so only the
+								// reply to this query is parsed. awa keeps appending incoming data
+								// to it.
+								avn.awl = string.Empty;
+								avm.awd.Clear();
+								// The poll passes false, so a failed status query raises no Write
+								// error. The timeout below reports it instead.
+								text = "@INST? ";
+								avy(text, false);
+								avm.awb = fr.awl;
+								avm.awc.Restart();
+							}
+						}
+						if (avm.awb == fr.awl)
+						{
+							flag = false;
+							text = avn.awl;
+							if (!string.IsNullOrEmpty(text))
+							{
+								// A reply counts only when it is framed by aww + "ST:" at the
+								// start and "/" + aww at the end. Anything else is treated as
+								// still arriving.
+								if (text.StartsWith(avn.aww + "ST:") && text.EndsWith("/" + avn.aww))
+								{
+									text2 = text.Replace(avn.aww + "ST:", "ST:");
+									text2 = text2.Replace("ST:", "");
+									text2 = text2.Replace("/" + avn.aww, string.Empty);
+									text2 = text2.Replace("/", string.Empty);
+									array = text2.Split(' ');
+									// With fewer space-separated tokens than there are outputs,
+									// the reply is taken as incomplete and the code keeps waiting
+									// until the timeout.
+									if (array.Length >= __n4ddaa622a2b59b1d622dd743())
+									{
+										flag = true;
+									}
+								}
+							}
+							if (flag)
+							{
+								bool flag2 = false;
+								list.Clear();
+								// One slot per output, zero-based. 0 means no source.
+								for (num = 0; num <= __n4ddaa622a2b59b1d622dd743() - 1; num++)
+								{
+									list.Add(0);
+								}
+								for (num = 0; num <= array.Length - 1; num++)
+								{
+									if (!array[num].StartsWith("P"))
+									{
+										continue;
+									}
+									text2 = array[num].Substring(1);
+									array2 = text2.Split(',');
+									// Tokens look like "P<output>,<input>[,<x>]". For example,
+									// "P3,7" sets slot 2 to input 7. Tokens that do not start with
+									// P, have one field, or name an output outside 1..count are
+									// skipped.
+									if (array2.Length < 2 || Convert.ToInt32(array2[0]) < 1 || Convert.ToInt32(array2[0]) > __n4ddaa622a2b59b1d622dd743())
+									{
+										continue;
+									}
+									// When a third field is present and greater than 1, the entry
+									// is ignored and the slot keeps 0.
+									if (array2.Length < 3 || Convert.ToInt32(array2[2]) <= 1)
+									{
+										list[Convert.ToInt32(array2[0]) - 1] = Convert.ToInt32(array2[1]);
+									}
+								}
+								num3 = 0;
+								for (num = 0; num <= list.Count - 1; num++)
+								{
+									// Each output is guarded separately, so one bad entry does not
+									// stop the rest of the table from updating.
+									try
+									{
+										// The table is indexed from 1, so slot num maps to output
+										// num + 1.
+										num3 = num + 1;
+										num2 = list[num];
+										// An input outside 1..input count is stored as 0 (no
+										// source).
+										if (num2 < 1 || num2 > __n0b0387501b9b2eb648321558())
+										{
+											num2 = 0;
+										}
+										if (avn.awu[num3].Video != num2)
+										{
+											avn.awu[num3].Video = num2;
+											avn.awu[num3].Audio = num2;
+											flag2 = true;
+										}
+									}
+									catch (Exception ex)
+									{
+									}
+								}
+								if (flag2)
+								{
+									avp?.Invoke(avn.awu);
+								}
+								// Back to idle, and the poll interval restarts from now.
+								avm.awb = 0;
+								avn.aws.Restart();
+							}
+							else if (avm.awc.ElapsedMilliseconds >= __n2f5b69b4827a3227a9f06358())
+							{
+								avm.awb = fr.awk;
+								avq?.Invoke(VideoRouter.EnumError.StatusNotReceived, string.Empty);
+								avm.awc.Stop();
+								__n8983572951318cba92a78a4d();
+							}
+						}
+					}
+				}
+				catch (Exception ex2)
+				{
+				}
+				array = null;
+				array2 = null;
+				list.Clear();
+				list = null;
+				text2 = null;
+				text = null;
+			}
+
+			private bool avy(string c, bool l)
+			{
+				try
+				{
+					avo._Send(c);
+					// Every successful send restarts awr, which the poll uses to keep its distance
+					// from commands.
+					avn.awr.Restart();
+					return true;
+				}
+				catch (Exception ex)
+				{
+					// l selects whether a send failure is reported to the host.
+					if (l)
+					{
+						avq?.Invoke(VideoRouter.EnumError.Write, ex.Message);
+					}
+					return false;
+				}
+			}
+
+			private void avz(string c, WelsaLio._TcpIp.CSend.EnumSendError l, string r)
+			{
+				try
+				{
+					avn.awx = 1;
+				}
+				catch (Exception ex)
+				{
+				}
+			}
+
+			private void awa(string c, WelsaLio._TcpIp.CSend.S_ReceiveData l)
+			{
+				try
+				{
+					avn.awl = avn.awl + l.Value;
+				}
+				catch (Exception ex)
+				{
+				}
+			}
+
+			internal struct fp
+			{
+				public fr awb;
+
+				public Stopwatch awc;
+
+				public List<byte> awd;
+			}
+
+			internal struct fs
+			{
+				public int awe;
+
+				public int awf;
+
+				public bool awg;
+
+				public VideoRouter.EnumType awh;
+
+				public string awi;
+
+				public int awj;
+
+				public long awk;
+
+				public string awl;
+
+				public List<ft> awm;
+
+				public bool awn;
+
+				public bool awo;
+
+				public bool awp;
+
+				public string awq;
+
+				public Stopwatch awr;
+
+				public Stopwatch aws;
+
+				public Stopwatch awt;
+
+				public VideoRouter.S_OutputInput[] awu;
+
+				public string awv;
+
+				public string aww;
+
+				public int awx;
+			}
+
+			internal struct ft
+			{
+				public fq awy;
+
+				public VideoRouter.EnumWriteType awz;
+
+				public int axa;
+
+				public int axb;
+
+				public string axc;
+			}
+		}
+
+		private sealed partial class fu : VideoRouter.em
+		{
+			private fv axd;
+
+			private fy axe;
+
+			private SerialPort axf;
+
+			private gg axg;
+
+			private fg axh;
+
+			private gu axi;
+
+			private long axj;
+
+			private bool axk;
+
+			private int axl;
+
+			private bool axm;
+
+			public fu(VideoRouter.EnumType c)
+			{
+				checked
+				{
+					axd.axy = new List<byte>();
+					DateTime dateTime = DateTime.UtcNow;
+					// Starting an hour in the past lets the first send throttle check pass at
+					// once.
+					DateTime t = dateTime.AddHours(-1.0);
+					axe.ayj = t;
+					axe.ayg = string.Empty;
+					axe.ayb = true;
+					axe.ayc = c;
+					axe.ayk = new Stopwatch();
+					axe.ayh = new List<fz>();
+					axf = null;
+					// The table has count + 1 entries so outputs can be indexed 1..count. Index 0
+					// is unused.
+					axe.ayl = new S_OutputInput[__n4ddaa622a2b59b1d622dd743() + 1];
+				}
+			}
+
+			/// <summary>
+			/// This is a lock-free handler add. The swap is retried until no other thread has
+			/// replaced the delegate in between.
+			/// </summary>
+			public void __ne2bbeb5f3878193e649b8427(gg c)
+			{
+				gg gg2 = axg;
+				gg gg3;
+				do
+				{
+					gg3 = gg2;
+					gg value2 = (gg)Delegate.Combine(gg3, c);
+					gg2 = Interlocked.CompareExchange(ref axg, value2, gg3);
+				}
+				while ((object)gg2 != gg3);
+			}
+
+			public void __n14bb4b863ca52a3f21521542(gg c)
+			{
+				gg gg2 = axg;
+				gg gg3;
+				do
+				{
+					gg3 = gg2;
+					gg value2 = (gg)Delegate.Remove(gg3, c);
+					gg2 = Interlocked.CompareExchange(ref axg, value2, gg3);
+				}
+				while ((object)gg2 != gg3);
+			}
+
+			public void __n20f948e710a8c78e61eb3e0d(fg c)
+			{
+				fg fg2 = axh;
+				fg fg3;
+				do
+				{
+					fg3 = fg2;
+					fg value2 = (fg)Delegate.Combine(fg3, c);
+					fg2 = Interlocked.CompareExchange(ref axh, value2, fg3);
+				}
+				while ((object)fg2 != fg3);
+			}
+
+			public void __n32abef90467440755973c252(fg c)
+			{
+				fg fg2 = axh;
+				fg fg3;
+				do
+				{
+					fg3 = fg2;
+					fg value2 = (fg)Delegate.Remove(fg3, c);
+					fg2 = Interlocked.CompareExchange(ref axh, value2, fg3);
+				}
+				while ((object)fg2 != fg3);
+			}
+
+			public void __n9aed7083fb64760b85b62c43(gu c)
+			{
+				gu gu2 = axi;
+				gu gu3;
+				do
+				{
+					gu3 = gu2;
+					gu value2 = (gu)Delegate.Combine(gu3, c);
+					gu2 = Interlocked.CompareExchange(ref axi, value2, gu3);
+				}
+				while ((object)gu2 != gu3);
+			}
+
+			public void __n0c5cfcf753a772dab1fad5d1(gu c)
+			{
+				gu gu2 = axi;
+				gu gu3;
+				do
+				{
+					gu3 = gu2;
+					gu value2 = (gu)Delegate.Remove(gu3, c);
+					gu2 = Interlocked.CompareExchange(ref axi, value2, gu3);
+				}
+				while ((object)gu2 != gu3);
+			}
+
+			~fu()
+			{
+				__n8983572951318cba92a78a4d();
+				try
+				{
+					if (axe.ayh != null)
+					{
+						axe.ayh.Clear();
+						axe.ayh = null;
+					}
+					if (axf != null)
+					{
+						axf.Dispose();
+						axf = null;
+					}
+				}
+				catch (Exception ex)
+				{
+				}
+				axe.ayg = string.Empty;
+				axe.ayl = null;
+				axe.ayk.Reset();
+				axe.ayk = null;
+			}
+
+			public long __n2f5b69b4827a3227a9f06358()
+			{
+				return axj;
+			}
+
+			public void __n7304374572e7806089f20afa(long c)
+			{
+				axj = c;
+			}
+
+			public bool __nfb004089e8cfd2bbc9b0c151()
+			{
+				return axk;
+			}
+
+			public void __n94f6f4255a2c4b25f0a06f04(bool c)
+			{
+				axk = c;
+			}
+
+			public int __n0b0387501b9b2eb648321558()
+			{
+				return axe.axz;
+			}
+
+			public void __n5fabe9bfe18c529cc6e6cbca(int c)
+			{
+				if (axe.axz != c)
+				{
+					axe.axz = c;
+				}
+			}
+
+			public int __n4ddaa622a2b59b1d622dd743()
+			{
+				return axe.aya;
+			}
+
+			public void __n206006df6dd45fd615f670cd(int c)
+			{
+				checked
+				{
+					if (axe.aya != c)
+					{
+						axe.aya = c;
+						S_OutputInput[] ayl = axe.ayl;
+						// Resizing keeps the existing entries that still fit. For example, going
+						// from 16 to 8 outputs copies the first 9 entries, including index 0.
+						axe.ayl = new S_OutputInput[axe.aya + 1];
+						if (ayl != null)
+						{
+							Array.Copy(ayl, axe.ayl, Math.Min(axe.aya + 1, ayl.Length));
+						}
+					}
+				}
+			}
+
+			public int __n826d7045b53bb9d024b69a43()
+			{
+				return axl;
+			}
+
+			public void __nb127e98c2b8d83463c3621a5(int c)
+			{
+				axl = c;
+			}
+
+			public bool __n4fcd57b4b9230c97f97de324()
+			{
+				return axm;
+			}
+
+			public void __n18ad087c8158bf027cd9c4e5(bool c)
+			{
+				axm = c;
+			}
+
+			public bool __nb9071b89a86e2659ed2dfe5e()
+			{
+				bool result = false;
+				if (axf != null)
+				{
+					try
+					{
+						// IsOpen can throw on a port in a bad state. That case is treated as
+						// closed.
+						return axf.IsOpen;
+					}
+					catch (Exception ex)
+					{
+					}
+				}
+				return result;
+			}
+
+			public bool __n83eca05cb6f846ccbe62b654(string c, int l, long r)
+			{
+				axe.ayf = r;
+				// A change of baud rate or port name closes the current port so it is reopened
+				// with the new settings. Port names compare case-insensitively.
+				if (axe.aye != l || string.Compare(axe.ayd, c, true) != 0)
+				{
+					__n8983572951318cba92a78a4d();
+					axe.aye = l;
+					axe.ayd = c;
+				}
+				if (!__nb9071b89a86e2659ed2dfe5e() && !string.IsNullOrEmpty(axe.ayd))
+				{
+					try
+					{
+						axf = new SerialPort();
+						axf.DataReceived += axp;
+						axf.PortName = axe.ayd;
+						axf.BaudRate = axe.aye;
+						axf.Parity = Parity.None;
+						axf.DataBits = 8;
+						axf.StopBits = StopBits.One;
+						axf.DtrEnable = true;
+						axf.RtsEnable = true;
+						axf.Open();
+					}
+					catch (Exception ex)
+					{
+						// On a failed open the port is dropped, so the next call tries again from
+						// scratch.
+						axf = null;
+						axh?.Invoke(VideoRouter.EnumError.Open, ex.Message);
+					}
+				}
+				return false;
+			}
+
+			public void __n8983572951318cba92a78a4d()
+			{
+				// Close and Dispose run only for an open port.
+				if (!__nb9071b89a86e2659ed2dfe5e())
+				{
+					return;
+				}
+				try
+				{
+					axf.Close();
+				}
+				catch (Exception ex)
+				{
+				}
+				try
+				{
+					axf.Dispose();
+				}
+				catch (Exception ex2)
+				{
+				}
+				axf = null;
+			}
+
+			public void __n3a420cb486947a731e88706f(VideoRouter.EnumWriteType c, int l, int r)
+			{
+				bool flag = false;
+				fz item = default(fz);
+				// Presets are checked against the preset count. Preview requests are never queued.
+				// Every other type needs an input in 1..input count and an output in 1..output
+				// count.
+				if (c == VideoRouter.EnumWriteType.Preset)
+				{
+					if (l >= 1 && l <= __n826d7045b53bb9d024b69a43())
+					{
+						flag = true;
+					}
+				}
+				else if (c != VideoRouter.EnumWriteType.Preview)
+				{
+					if (l >= 1 && l <= __n0b0387501b9b2eb648321558() && r >= 1 && r <= __n4ddaa622a2b59b1d622dd743())
+					{
+						flag = true;
+					}
+				}
+				if (flag)
+				{
+					item.ayn = fw.ayu;
+					item.ayo = c;
+					item.ayp = l;
+					item.ayq = r;
+					axe.ayh.Add(item);
+				}
+			}
+
+			public void __nd29baf253c3528b08b5bae88()
+			{
+				int index = default(int);
+				fz item = default(fz);
+				bool flag = false;
+				try
+				{
+					// With an empty queue, the tick is used for status polling, but only when a
+					// poll interval is set.
+					if (axe.ayh.Count < 1)
+					{
+						if (__n2f5b69b4827a3227a9f06358() > 0)
+						{
+							item.ayn = fw.ayt;
+							flag = true;
+						}
+					}
+					else if (axd.axw != fx.ayx)
+					{
+						try
+						{
+							item = axe.ayh[0];
+						}
+						catch (Exception ex)
+						{
+						}
+						fw ayn = item.ayn;
+						// A command already sent is always checked for completion, regardless of
+						// the send throttle.
+						if (ayn == fw.ayv)
+						{
+							flag = true;
+						}
+						else if (axe.ayf == 0 || axv(axe.ayj) >= axe.ayf)
+						{
+							axe.ayj = DateTime.UtcNow.AddMinutes(-1.0);
+							flag = true;
+						}
+					}
+					else
+					{
+						item.ayn = fw.ayt;
+						flag = true;
+					}
+					if (flag)
+					{
+						switch (item.ayn)
+						{
+						case fw.ayt:
+							axo();
+							break;
+						case fw.ayu:
+							axn(item);
+							// The head entry is marked as sent and stays at the front of the queue
+							// until it completes.
+							item.ayn = fw.ayv;
+							try
+							{
+								axe.ayh[0] = item;
+							}
+							catch (Exception ex2)
+							{
+							}
+							break;
+						case fw.ayv:
+							flag = false;
+							index = axe.ayg.IndexOf("UJM/");
+							// A command completes when the reply contains "UJM/" or the throttle
+							// time has passed.
+							if (index >= 0 || axv(axe.ayj) >= axe.ayf)
+							{
+								flag = true;
+							}
+							if (flag)
+							{
+								axe.ayh.RemoveAt(0);
+								axd.axw = fx.axz;
+								// Resetting ayk stops it, so the next poll is due immediately
+								// after a command finishes.
+								axe.ayk.Reset();
+								axe.aym = 0;
+							}
+							break;
+						}
+					}
+				}
+				catch (Exception ex3)
+				{
+				}
+				item = default(fz);
+			}
+
+			private void axn(fz c)
+			{
+				string text = string.Empty;
+				bool flag = default(bool);
+				if (__nb9071b89a86e2659ed2dfe5e())
+				{
+					// Pending input is read off before sending, so leftover data is not mistaken
+					// for the reply.
+					axr();
+					axe.ayg = string.Empty;
+					if (!string.IsNullOrEmpty(c.ayr))
+					{
+						text = c.ayr;
+					}
+					else
+					{
+						// For example, input 5 to output 3 gives "LC005/3".
+						text = "LC00" + c.ayp + "/" + c.ayq;
+					}
+					axq(text, true);
+					// The stored source is updated optimistically on send, before the device
+					// confirms it. The next poll corrects it.
+					VideoRouter.S_OutputInput s_OutputInput = axe.ayl[c.ayq];
+					switch (c.ayo)
+					{
+					case VideoRouter.EnumWriteType.Audio:
+						if (s_OutputInput.Audio != c.ayp)
+						{
+							s_OutputInput.Audio = c.ayp;
+							flag = true;
+						}
+						break;
+					case VideoRouter.EnumWriteType.Video:
+						if (s_OutputInput.Video != c.ayp)
+						{
+							s_OutputInput.Video = c.ayp;
+							flag = true;
+						}
+						break;
+					case VideoRouter.EnumWriteType.AudioFollowVideo:
+						if (s_OutputInput.Video != c.ayp)
+						{
+							s_OutputInput.Video = c.ayp;
+							flag = true;
+						}
+						if (s_OutputInput.Audio != c.ayp)
+						{
+							s_OutputInput.Audio = c.ayp;
+							flag = true;
+						}
+						break;
+					}
+					axe.ayl[c.ayq] = s_OutputInput;
+					if (flag)
+					{
+						axg?.Invoke(axe.ayl);
+					}
+				}
+			}
+
+			private void axo()
+			{
+				int num = default(int);
+				int num3 = default(int);
+				int num2 = default(int);
+				int num4 = default(int);
+				string text = string.Empty;
+				List<int> list = new List<int>();
+				try
+				{
+					checked
+					{
+						if (__nb9071b89a86e2659ed2dfe5e())
+						{
+							// The serial path uses the same poll cycle as avx: idle, request, then
+							// wait for the reply.
+							if (axd.axw == fx.axz && __n2f5b69b4827a3227a9f06358() > 0)
+							{
+								if (!axe.ayk.IsRunning || axe.ayk.ElapsedMilliseconds >= __n2f5b69b4827a3227a9f06358())
+								{
+									axd.axw = fx.ayw;
+								}
+							}
+							if (axd.axw == fx.ayw && (axe.ayf == 0 || axv(axe.ayj) >= axe.ayf))
+							{
+								axr();
+								axe.ayg = string.Empty;
+								axd.axy.Clear();
+								text = "MONI?";
+								axq(text, false);
+								axd.axw = fx.ayx;
+								// axx records when the query went out, for the reply timeout
+								// below.
+								axd.axx = DateTime.UtcNow;
+							}
+							if (axd.axw == fx.ayx)
+							{
+								string text2 = axe.ayg;
+								int num5 = text2.ToLower().IndexOf("UJM/");
+								num = num5 >= 0 ? text2.IndexOf("VALUE" + __n4ddaa622a2b59b1d622dd743().ToString("00") + "/", num5) : -1;
+								if (num5 >= 0 && num >= 0)
+								{
+									num = text2.IndexOf("/", num);
+									list.Clear();
+									for (num5 = 1; num5 <= __n4ddaa622a2b59b1d622dd743(); num5++)
+									{
+										list.Add(0);
+									}
+									try
+									{
+										text2 = text2.Substring(num5 + 10, num - (num5 + 10));
+										num3 = num5 + 10;
+										int num6 = __n4ddaa622a2b59b1d622dd743();
+										for (int i = 1; i <= num6; i++)
+										{
+											num2 = Convert.ToInt32(text2.Substring(num3, 2));
+											if (num2 >= 1 && num2 <= __n4ddaa622a2b59b1d622dd743())
+											{
+												list[num2 - 1] = Convert.ToInt32(text2.Substring(num3 + 3, 4));
+											}
+											num3 += 9;
+										}
+									}
+									catch (Exception ex)
+									{
+									}
+									bool flag = false;
+									num4 = 0;
+									int num7 = list.Count - 1;
+									for (int i = 0; i <= num7; i++)
+									{
+										num4++;
+										try
+										{
+											num2 = list[i];
+											// An input outside 1..input count is stored as 0.
+											if (num2 < 1 || num2 > __n0b0387501b9b2eb648321558())
+											{
+												num2 = 0;
+											}
+											if (axe.ayl[num4].Video != num2)
+											{
+												axe.ayl[num4].Video = num2;
+												flag = true;
+											}
+											if (axe.ayl[num4].Audio != num2)
+											{
+												axe.ayl[num4].Audio = num2;
+												flag = true;
+											}
+										}
+										catch (Exception ex2)
+										{
+										}
+									}
+									if (flag)
+									{
+										axg?.Invoke(axe.ayl);
+									}
+									axd.axw = fx.axz;
+									// The next poll is timed from this successful parse.
+									axe.ayk.Restart();
+								}
+								else
+								{
+									bool flag2 = false;
+									// No usable reply within the poll interval. The query is
+									// re-armed and the missing status is reported.
+									if (axv(axd.axx) >= __n2f5b69b4827a3227a9f06358())
+									{
+										flag2 = true;
+									}
+									if (flag2)
+									{
+										axd.axw = fx.ayw;
+										axh?.Invoke(VideoRouter.EnumError.StatusNotReceived, string.Empty);
+									}
+								}
+							}
+						}
+					}
+				}
+				catch (Exception ex3)
+				{
+				}
+				list.Clear();
+			}
+
+			private void axp(object c, SerialDataReceivedEventArgs l)
+			{
+				try
+				{
+					// Serial data arrives in pieces, so it is appended until a parser finds a
+					// complete reply.
+					axe.ayg = axe.ayg + axr();
+				}
+				catch (Exception ex)
+				{
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,605 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace AlriRia
+{
+    public partial class VideoRouter
+    {
+        // シリアルポート接続型コントローラ管理用
+        private sealed partial class SerialStreamChannel : VideoRouter.RouterBase
+        {
+            private struct PendingPacket
+            {
+                public SerialCommand Command;
+                public List<Byte> Buffer;
+                public DateTime SentAt;
+            }
+
+            /// <summary>
+            /// Mutable struct: change it through the field that holds it, since members set on a
+            /// copy are lost.
+            /// </summary>
+            private struct ChannelState
+            {
+                public List<QueuedCommand> PendingCommands;
+                public EnumType ChannelType;
+                public Boolean IsBusy;
+                public DateTime LastWriteTime;
+                public System.Diagnostics.Stopwatch Clock;
+                public Int32 RetryCount;
+                public Int32 MaxRetries;
+                public Boolean IsOpen;
+                public String PortName;
+                public Int32 BaudRate;
+                public Int64 Timeout;
+                public String Name;
+                public S_OutputInput[] Outputs;
+                public Int32 ItemCount;
+            }
+
+            private struct QueuedCommand
+            {
+                public QueuedRequest Request;
+                public EnumWriteType Kind;
+                public Int32 Source;
+                public Int32 Destination;
+                public String Payload;
+            }
+
+            /// <summary>
+            /// LastWriteTime moves only when the write succeeds. The error event fires only when
+            /// reportError is set, but failure is returned either way.
+            /// </summary>
+            private Boolean WriteBytes(Byte[] data, Boolean reportError)
+            {
+                Boolean result;
+                try
+                {
+                    this.port.Write(data, 0, data.Length);
+                    this.channelState.LastWriteTime = DateTime.UtcNow;
+                    result = true;
+                }
+                catch (System.Exception ex)
+                {
+                    if (reportError)
+                    {
+                        this.errorHandler?.Invoke(VideoRouter.EnumError.Write, ex.Message);
+                    }
+                    result = false;
+                }
+                return result;
+            }
+
+            private Boolean WriteText(String text, Boolean reportError)
+            {
+                Boolean result;
+                try
+                {
+                    // SerialPort.Write(string) encodes with the port's Encoding, the same one
+                    // EncodeText and DecodeText use.
+                    this.port.Write(text);
+                    this.channelState.LastWriteTime = DateTime.UtcNow;
+                    result = true;
+                }
+                catch (System.Exception ex)
+                {
+                    if (reportError)
+                    {
+                        this.errorHandler?.Invoke(VideoRouter.EnumError.Write, ex.Message);
+                    }
+                    result = false;
+                }
+                return result;
+            }
+
+            private String ReadExistingText()
+            {
+                // Empty when the port is closed, nothing is waiting, or the read throws, so
+                // callers cannot tell a failure from no data.
+                String result = String.Empty;
+                if (this.IsPortOpen())
+                {
+                    try
+                    {
+                        result = this.port.ReadExisting();
+                    }
+                    catch (System.Exception)
+                    {
+                    }
+                }
+                return result;
+            }
+
+            private Byte[] ReadExistingBytes(ref String text)
+            {
+                // The bytes are rebuilt from the decoded text, so they match what arrived only
+                // where the encoding round-trips; with the default ASCII encoding, bytes above 127
+                // come back as 63.
+                text = this.ReadExistingText();
+                return this.EncodeText(text);
+            }
+
+            private Byte[] ReadAvailableBytes()
+            {
+                Int32 num = default(Int32);
+                Byte[] result = new Byte[0];
+                if (this.IsPortOpen())
+                {
+                    try
+                    {
+                        // Only the bytes waiting at this moment are read; later ones stay for the
+                        // next call.
+                        num = this.port.BytesToRead;
+                        if (num > 0)
+                        {
+                            // Same length as num; an empty array comes back when the port is
+                            // closed, nothing is waiting, or the read throws.
+                            result = new Byte[num - 1 + 1];
+                            this.port.Read(result, 0, num);
+                        }
+                    }
+                    catch (System.Exception)
+                    {
+                    }
+                }
+                return result;
+            }
+
+            private Byte[] ReadAvailableText(ref String text)
+            {
+                // Returns the raw bytes and hands back their decoded text through the ref
+                // parameter.
+                Byte[] array = new Byte[0];
+                array = this.ReadAvailableBytes();
+                text = this.DecodeText(array);
+                return array;
+            }
+
+            private Byte[] EncodeText(String text)
+            {
+                Byte[] result = new Byte[0];
+                // Null or empty text gives an empty array without touching the port.
+                if (!String.IsNullOrEmpty(text))
+                {
+                    result = this.port.Encoding.GetBytes(text);
+                }
+                return result;
+            }
+
+            private String DecodeText(Byte[] data)
+            {
+                String result = String.Empty;
+                // An empty array gives an empty string without touching the port; data itself must
+                // not be null.
+                if (data.Length != 0)
+                {
+                    result = this.port.Encoding.GetString(data);
+                }
+                return result;
+            }
+
+            private Int64 MillisecondsSince(DateTime start)
+            {
+                return this.MillisecondsBetween(start, DateTime.UtcNow);
+            }
+
+            private Int64 MillisecondsBetween(DateTime start, DateTime end)
+            {
+                // Fallback of 365 days in milliseconds (365 × 86,400,000 = 31,536,000,000),
+                // returned if the subtraction throws.
+                Int64 num = 31536000000L;
+                TimeSpan timeSpan = default(TimeSpan);
+                try
+                {
+                    TimeSpan timeSpan2 = end.Subtract(start);
+                    timeSpan = timeSpan2;
+                    // Truncation drops the fraction toward zero: 1500.9 ms gives 1500, and -1500.9
+                    // gives -1500, which Abs turns into 1500.
+                    num = (Int64)Math.Truncate(timeSpan.TotalMilliseconds);
+                }
+                catch (System.Exception)
+                {
+                }
+                timeSpan = default(TimeSpan);
+                // Abs makes the result the same whichever argument is the earlier time.
+                return Math.Abs(num);
+            }
+        }
+
+        private sealed partial class MatrixRouteChannel : VideoRouter.RouterBase
+        {
+            private struct PendingRead
+            {
+                public RouteRequest Request;
+                public List<Byte> Buffer;
+                public DateTime SentAt;
+            }
+
+            private struct MatrixState
+            {
+                public List<RouteCommand> Commands;
+                public EnumType Type;
+                public Boolean IsDirty;
+                public DateTime LastSeen;
+                public System.Diagnostics.Stopwatch Clock;
+                public Int32 InputCount;
+                public Int32 OutputCount;
+                public Boolean IsActive;
+                public Boolean IsEnabled;
+                public String PortName;
+                public Int32 BaudRate;
+                public Int64 Timeout;
+                public List<Byte> Buffer;
+                public S_OutputInput[] Outputs;
+            }
+
+            private struct RouteCommand
+            {
+                public RouteMode Mode;
+                public EnumWriteType Kind;
+                public Int32 Value;
+                public Int32 OutputIndex;
+            }
+
+            private PendingRead readState;
+
+            private MatrixState state;
+
+            private OutputChangedHandler outputsChanged;
+
+            private ErrorHandler errorRaised;
+
+            private StatusChangedHandler statusChanged;
+
+            private Int64 timestamp;
+
+            private Boolean isReady;
+
+            private Int32 presetCount;
+
+            private Boolean isConnected;
+
+            ~MatrixRouteChannel()
+            {
+                this.Disconnect();
+                // Exceptions are swallowed here because one escaping a finalizer ends the process.
+                try
+                {
+                    if (this.state.Commands != null)
+                    {
+                        this.state.Commands.Clear();
+                        this.state.Commands = null;
+                    }
+                }
+                catch (System.Exception)
+                {
+                }
+                this.state.Buffer.Clear();
+                this.state.Buffer = null;
+                this.state.Outputs = null;
+                this.state.Clock.Reset();
+                this.state.Clock = null;
+            }
+
+            public MatrixRouteChannel(EnumType routerType)
+            {
+                this.readState.Buffer = new List<Byte>();
+                DateTime dateTime = DateTime.UtcNow;
+                DateTime dateTime2 = dateTime.AddHours(-1.0);
+                // LastSeen starts an hour back, as on the serial connection, so elapsed time
+                // measured from it is large from the start.
+                this.state.LastSeen = dateTime2;
+                this.state.Buffer = new List<Byte>();
+                this.state.IsEnabled = true;
+                this.state.Type = routerType;
+                this.state.Clock = new System.Diagnostics.Stopwatch();
+                this.state.Commands = new List<RouteCommand>();
+                // OutputCount is still 0 here, so the array holds only the unused slot 0 until
+                // SetOutputCount sets a real count.
+                this.state.Outputs = new S_OutputInput[this.GetOutputCount() + 1];
+            }
+
+            public void AddOutputsChanged(OutputChangedHandler handler)
+            {
+                OutputChangedHandler current = this.outputsChanged;
+                OutputChangedHandler original;
+                do
+                {
+                    original = current;
+                    OutputChangedHandler combined = (OutputChangedHandler)Delegate.Combine(original, handler);
+                    current = Interlocked.CompareExchange(ref this.outputsChanged, combined, original);
+                }
+
+                while (current != original);
+            }
+
+            public void RemoveOutputsChanged(OutputChangedHandler handler)
+            {
+                OutputChangedHandler current = this.outputsChanged;
+                OutputChangedHandler original;
+                do
+                {
+                    original = current;
+                    OutputChangedHandler combined = (OutputChangedHandler)Delegate.Remove(original, handler);
+                    current = Interlocked.CompareExchange(ref this.outputsChanged, combined, original);
+                }
+
+                while (current != original);
+            }
+
+            public void AddErrorRaised(ErrorHandler handler)
+            {
+                ErrorHandler current = this.errorRaised;
+                ErrorHandler original;
+                do
+                {
+                    original = current;
+                    ErrorHandler combined = (ErrorHandler)Delegate.Combine(original, handler);
+                    current = Interlocked.CompareExchange(ref this.errorRaised, combined, original);
+                }
+
+                while (current != original);
+            }
+
+            public void RemoveErrorRaised(ErrorHandler handler)
+            {
+                ErrorHandler current = this.errorRaised;
+                ErrorHandler original;
+                do
+                {
+                    original = current;
+                    ErrorHandler combined = (ErrorHandler)Delegate.Remove(original, handler);
+                    current = Interlocked.CompareExchange(ref this.errorRaised, combined, original);
+                }
+
+                while (current != original);
+            }
+
+            public void AddStatusChanged(StatusChangedHandler handler)
+            {
+                StatusChangedHandler current = this.statusChanged;
+                StatusChangedHandler original;
+                do
+                {
+                    original = current;
+                    StatusChangedHandler combined = (StatusChangedHandler)Delegate.Combine(original, handler);
+                    current = Interlocked.CompareExchange(ref this.statusChanged, combined, original);
+                }
+
+                while (current != original);
+            }
+
+            public void RemoveStatusChanged(StatusChangedHandler handler)
+            {
+                StatusChangedHandler current = this.statusChanged;
+                StatusChangedHandler original;
+                do
+                {
+                    original = current;
+                    StatusChangedHandler combined = (StatusChangedHandler)Delegate.Remove(original, handler);
+                    current = Interlocked.CompareExchange(ref this.statusChanged, combined, original);
+                }
+
+                while (current != original);
+            }
+
+            public Int64 GetTimestamp()
+            {
+                return this.timestamp;
+            }
+
+            public void SetTimestamp(Int64 value)
+            {
+                this.timestamp = value;
+            }
+
+            public Boolean GetIsReady()
+            {
+                return this.isReady;
+            }
+
+            public void SetIsReady(Boolean value)
+            {
+                this.isReady = value;
+            }
+
+            public Int32 GetInputCount()
+            {
+                return this.state.InputCount;
+            }
+
+            public void SetInputCount(Int32 value)
+            {
+                if (this.state.InputCount != value)
+                {
+                    this.state.InputCount = value;
+                }
+            }
+
+            public Int32 GetOutputCount()
+            {
+                return this.state.OutputCount;
+            }
+
+            public void SetOutputCount(Int32 value)
+            {
+                if (this.state.OutputCount == value)
+                {
+                    return;
+                }
+                this.state.OutputCount = value;
+                S_OutputInput[] array = this.state.Outputs;
+                S_OutputInput[] array2 = new S_OutputInput[value + 1];
+                this.state.Outputs = array2;
+                if (array != null)
+                {
+                    // Same resize rule as the serial connection: going from 8 outputs to 16 copies
+                    // all 9 old slots and leaves slots 9 to 16 at default.
+                    Array.Copy(array, this.state.Outputs, Math.Min(this.state.OutputCount + 1, array.Length));
+                }
+            }
+
+            public Int32 GetPresetCount()
+            {
+                return this.presetCount;
+            }
+
+            public void SetPresetCount(Int32 value)
+            {
+                this.presetCount = value;
+            }
+
+            public Boolean GetIsConnected()
+            {
+                return this.isConnected;
+            }
+
+            public void SetIsConnected(Boolean value)
+            {
+                this.isConnected = value;
+            }
+
+            public Boolean IsActive()
+            {
+                return this.state.IsActive;
+            }
+
+            /// <summary>
+            /// No port is opened: the settings are only stored, overwriting earlier ones even when
+            /// already active, and the channel is marked active, so the result is true.
+            /// </summary>
+            public Boolean Connect(String portName, Int32 baudRate, Int64 timeout)
+            {
+                this.state.Timeout = timeout;
+                this.state.BaudRate = baudRate;
+                this.state.PortName = portName;
+                if (!this.IsActive())
+                {
+                    this.state.IsActive = true;
+                }
+                return this.IsActive();
+            }
+
+            public void Disconnect()
+            {
+                // Only marks the channel inactive; later route requests are then dropped in
+                // Dispatch.
+                if (this.IsActive())
+                {
+                    this.state.IsActive = false;
+                }
+            }
+
+            public void QueueWrite(EnumWriteType writeType, Int32 value, Int32 output)
+            {
+                Boolean flag = false;
+                VideoRouter.MatrixRouteChannel.RouteCommand command = default(VideoRouter.MatrixRouteChannel.RouteCommand);
+                switch (writeType)
+                {
+                    case EnumWriteType.Preset:
+                        // Presets are numbered from 1 to the preset count; a count of 0 rejects
+                        // every preset.
+                        if (value >= 1 && value <= this.GetPresetCount())
+                        {
+                            flag = true;
+                        }
+                        break;
+
+                    case EnumWriteType.Preview:
+                        // Preview requests are never passed on.
+                        break;
+
+                    default:
+                        // Inputs and outputs are numbered from 1, matching slot 0 of Outputs being
+                        // unused; zero or out-of-range numbers are dropped without an error.
+                        if (value >= 1 && value <= this.GetInputCount() && output >= 1 && output <= this.GetOutputCount())
+                        {
+                            flag = true;
+                        }
+                        break;
+                }
+                if (flag)
+                {
+                    command.Mode = VideoRouter.MatrixRouteChannel.RouteMode.Default;
+                    command.Kind = writeType;
+                    command.Value = value;
+                    command.OutputIndex = output;
+                    // A preset reaches Dispatch but matches no case there, so no output changes
+                    // and no event fires.
+                    this.Dispatch(command);
+                }
+                command = default(VideoRouter.MatrixRouteChannel.RouteCommand);
+            }
+
+            private void Dispatch(VideoRouter.MatrixRouteChannel.RouteCommand command)
+            {
+                Boolean flag = default(Boolean);
+                VideoRouter.S_OutputInput s_OutputInput = default(VideoRouter.S_OutputInput);
+                EnumWriteType enumWriteType = default(EnumWriteType);
+                // Requests made while inactive are discarded, not held.
+                if (this.IsActive())
+                {
+                    // Any exception, from an output number outside the array or from a listener,
+                    // is swallowed.
+                    try
+                    {
+                        VideoRouter.S_OutputInput s_OutputInput2 = this.state.Outputs[command.OutputIndex];
+                        s_OutputInput = s_OutputInput2;
+
+                        EnumWriteType enumWriteType2 = command.Kind;
+                        enumWriteType = enumWriteType2;
+                        switch (enumWriteType)
+                        {
+                            case EnumWriteType.Video:
+                                if (s_OutputInput.Video != command.Value)
+                                {
+                                    s_OutputInput.Video = command.Value;
+                                    flag = true;
+                                }
+                                break;
+
+                            case EnumWriteType.Audio:
+                                if (s_OutputInput.Audio != command.Value)
+                                {
+                                    s_OutputInput.Audio = command.Value;
+                                    flag = true;
+                                }
+                                break;
+
+                            case EnumWriteType.AudioFollowVideo:
+                                // Audio-follow-video sets video and audio to the same input; the
+                                // event fires if either one changed.
+                                if (s_OutputInput.Video != command.Value)
+                                {
+                                    s_OutputInput.Video = command.Value;
+                                    flag = true;
+                                }
+                                if (s_OutputInput.Audio != command.Value)
+                                {
+                                    s_OutputInput.Audio = command.Value;
+                                    flag = true;
+                                }
+                                break;
+                        }
+                        this.state.Outputs[command.OutputIndex] = s_OutputInput;
+                        // Listeners are told only of a real change, and they receive the live
+                        // Outputs array itself.
+                        if (flag)
+                        {
+                            this.outputsChanged?.Invoke(this.state.Outputs);
+                        }
+                    }
+                    catch (System.Exception)
+                    {
+                    }
+                }
+            }
+
+            public void DoNothing()
+            {
+            }
+        }
+    }
+}
