@@ -20,7 +20,7 @@ namespace DeviceManagerDB
         {
             // Each command times out after 7 seconds, so long queries or migrations fail instead
             // of waiting.
-            optionsBuilder.UseMySql(connectionString, builder => builder.CommandTimeout(7));
+            optionsBuilder.UseMySql(connectionString, ServerVersion.AutoDetect(connectionString), builder => builder.CommandTimeout(7));
         }
 
         public virtual DbSet<DeviceSetting> DeviceSettings { get; set; }

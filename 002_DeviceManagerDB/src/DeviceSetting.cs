@@ -10,14 +10,14 @@ namespace DeviceManagerDB
     [Table("m_device_settings")]
     public class DeviceSetting
     {
-        [Column(TypeName = "uint")]
+        [Column(TypeName = "int unsigned")]
         public long ID { get; set; }
 
         /// <summary>
         /// Stored as unsigned int though typed long, so values above 4294967295 or below zero won't
         /// fit the column.
         /// </summary>
-        [Column(TypeName = "uint")]
+        [Column(TypeName = "int unsigned")]
         public long ID_DEVICE { get; set; }
 
         [Required]

@@ -11,7 +11,7 @@ namespace DeviceManagerDB
         /// Key columns allow 32 characters each and aren't marked required, so any of the three may
         /// be null.
         /// </summary>
-        [Column("ID", TypeName = "uint")]
+        [Column("ID", TypeName = "int unsigned")]
         public uint Id { get; set; }
 
         [Column("KEY1")]

@@ -10,7 +10,7 @@ namespace DeviceManagerDB
     [Table("m_device_tags")]
     public class DeviceTag
     {
-        [Column(TypeName = "uint")]
+        [Column(TypeName = "int unsigned")]
         public long ID { get; set; }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace DeviceManagerDB
         /// Unsigned int column behind a long property, so the value must be non-negative and fit 32
         /// bits.
         /// </summary>
-        [Column(TypeName = "uint")]
+        [Column(TypeName = "int unsigned")]
         public long ID_INSTANCE { get; set; }
         
         public virtual ICollection<DeviceTagDetail> DeviceTagDetails { get; set; }

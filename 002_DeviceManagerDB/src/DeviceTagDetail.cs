@@ -10,16 +10,16 @@ namespace DeviceManagerDB
     [Table("m_device_tag_details")]
     public class DeviceTagDetail
     {
-        [Column(TypeName = "uint")]
+        [Column(TypeName = "int unsigned")]
         public long ID { get; set; }
 
-        [Column(TypeName = "uint")]
+        [Column(TypeName = "int unsigned")]
         public long ID_TAG { get; set; }
 
         /// <summary>
         /// Unsigned int column, so negative ids cannot be stored.
         /// </summary>
-        [Column(TypeName = "uint")]
+        [Column(TypeName = "int unsigned")]
         public long ID_DETAIL { get; set; }
 
         [Required]

@@ -14,7 +14,7 @@ namespace DeviceManagerDB
         /// Declared long but stored as unsigned int; child ID_INSTANCE columns use the same type so
         /// keys match.
         /// </summary>
-        [Column(TypeName = "uint")]
+        [Column(TypeName = "int unsigned")]
         public long ID { get; set; }
 
         [Required]

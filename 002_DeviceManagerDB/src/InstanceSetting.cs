@@ -10,13 +10,13 @@ namespace DeviceManagerDB
     [Table("m_instance_settings")]
     public class InstanceSetting
     {
-        [Column(TypeName = "uint")]
+        [Column(TypeName = "int unsigned")]
         public long ID { get; set; }
 
         /// <summary>
         /// Must reference an existing instance ID and fit an unsigned 32-bit value.
         /// </summary>
-        [Column(TypeName = "uint")]
+        [Column(TypeName = "int unsigned")]
         public long ID_INSTANCE { get; set; }
 
         [Required]
