@@ -684,17 +684,17 @@ namespace AlriRia
         {
             #region "メンバ"
 
-            private ReceiveState receive;
+            private PollState receive;
 
-            private SessionState state;
+            private DriverState state;
 
             private WelsaLio._TcpIp.CSend tcp;
 
-            private OutputChangedHandler valuesChanged;
+            private gg valuesChanged;
 
-            private ErrorHandler errorRaised;
+            private fg errorRaised;
 
-            private StatusChangedHandler statusChanged;
+            private gu statusChanged;
 
             private long timeout;
 
@@ -719,10 +719,10 @@ namespace AlriRia
 
                 try
                 {
-                    if (state.Stack != null)
+                    if (state.Queue != null)
                     {
-                        state.Stack.Clear();
-                        state.Stack = null;
+                        state.Queue.Clear();
+                        state.Queue = null;
                     }
 
                     if (tcp != null)
@@ -739,16 +739,16 @@ namespace AlriRia
                     //無視
                 }
 
-                receive.Sw.Reset();
-                receive.Sw = null;
-                state.ReconnectSw.Reset();
-                state.ReconnectSw = null;
-                state.StatusSw.Reset();
-                state.StatusSw = null;
-                state.PollingSw.Reset();
-                state.PollingSw = null;
-                state.InBff = null;
-                state.OutputInput = null;
+                receive.Timer.Reset();
+                receive.Timer = null;
+                state.WriteTimer.Reset();
+                state.WriteTimer = null;
+                state.StatusTimer.Reset();
+                state.StatusTimer = null;
+                state.HeaderTimer.Reset();
+                state.HeaderTimer = null;
+                state.Received = null;
+                state.Routing = null;
             }
 
             #endregion
@@ -800,15 +800,15 @@ namespace AlriRia
                     {
                         state.OutputCount = value;
 
-                        S_OutputInput[] bff = state.OutputInput;
+                        S_OutputInput[] bff = state.Routing;
                         // Sized count + 1 so outputs are indexed from 1. Existing entries are kept
                         // up to the new size: going from 8 to 16 outputs copies 9 slots and leaves
                         // 8 new ones zeroed, and shrinking drops the higher outputs.
-                        state.OutputInput = new S_OutputInput[state.OutputCount + 1];
+                        state.Routing = new S_OutputInput[state.OutputCount + 1];
 
                         if (bff != null)
                         {
-                            Array.Copy(bff, state.OutputInput, Math.Min(state.OutputCount + 1, bff.Length));
+                            Array.Copy(bff, state.Routing, Math.Min(state.OutputCount + 1, bff.Length));
                         }
                     }
                 }
@@ -844,24 +844,24 @@ namespace AlriRia
             public TcpRouterSession(EnumType deviceType)
             {
                 //メンバ初期化
-                receive.Sw = new Stopwatch();
+                receive.Timer = new Stopwatch();
                 receive.Buffer = new List<byte>();
 
-                state.Terminator = "\n";
-                state.ReconnectSw = new Stopwatch();
-                state.StatusSw = new Stopwatch();
-                state.PollingSw = new Stopwatch();
-                state.InBff = string.Empty;
+                state.NewLine = "\n";
+                state.WriteTimer = new Stopwatch();
+                state.StatusTimer = new Stopwatch();
+                state.HeaderTimer = new Stopwatch();
+                state.Received = string.Empty;
                 state.Enable = true;
-                state.DeviceType = deviceType;
-                state.StatusSw.Restart();
-                state.Stack = new List<PendingWrite>();
+                state.Type = deviceType;
+                state.StatusTimer.Restart();
+                state.Queue = new List<Command>();
 
                 tcp = null;
 
                 // OutputCount is still 0 here, so the array holds only the unused slot until
                 // OutputCount is set.
-                state.OutputInput = new S_OutputInput[OutputCount + 1];
+                state.Routing = new S_OutputInput[OutputCount + 1];
             }
 
             #endregion
@@ -871,12 +871,12 @@ namespace AlriRia
             /// <summary>
             /// 出力映像の変化
             /// </summary>
-            public event OutputChangedHandler ValuesChanged
+            public event gg ValuesChanged
             {
                 add
                 {
-                    OutputChangedHandler bff = valuesChanged;
-                    OutputChangedHandler cmp;
+                    gg bff = valuesChanged;
+                    gg cmp;
 
                     // Compare-and-swap loop: if another thread changed the handler list between
                     // the read and the swap, it retries with the new list so no subscription is
@@ -884,19 +884,19 @@ namespace AlriRia
                     do
                     {
                         cmp = bff;
-                        OutputChangedHandler bfrc = (OutputChangedHandler)Delegate.Combine(cmp, value);
+                        gg bfrc = (gg)Delegate.Combine(cmp, value);
                         bff = System.Threading.Interlocked.CompareExchange(ref valuesChanged, bfrc, cmp);
                     } while (bff != cmp);
                 }
                 remove
                 {
-                    OutputChangedHandler bff = valuesChanged;
-                    OutputChangedHandler cmp;
+                    gg bff = valuesChanged;
+                    gg cmp;
 
                     do
                     {
                         cmp = bff;
-                        OutputChangedHandler bfrc = (OutputChangedHandler)Delegate.Remove(cmp, value);
+                        gg bfrc = (gg)Delegate.Remove(cmp, value);
                         bff = System.Threading.Interlocked.CompareExchange(ref valuesChanged, bfrc, cmp);
                     } while (bff != cmp);
                 }
@@ -905,29 +905,29 @@ namespace AlriRia
             /// <summary>
             /// エラー
             /// </summary>
-            public event ErrorHandler ErrorRaised
+            public event fg ErrorRaised
             {
                 add
                 {
-                    ErrorHandler bff = errorRaised;
-                    ErrorHandler cmp;
+                    fg bff = errorRaised;
+                    fg cmp;
 
                     do
                     {
                         cmp = bff;
-                        ErrorHandler bfrc = (ErrorHandler)Delegate.Combine(cmp, value);
+                        fg bfrc = (fg)Delegate.Combine(cmp, value);
                         bff = System.Threading.Interlocked.CompareExchange(ref errorRaised, bfrc, cmp);
                     } while (bff != cmp);
                 }
                 remove
                 {
-                    ErrorHandler bff = errorRaised;
-                    ErrorHandler cmp;
+                    fg bff = errorRaised;
+                    fg cmp;
 
                     do
                     {
                         cmp = bff;
-                        ErrorHandler bfrc = (ErrorHandler)Delegate.Remove(cmp, value);
+                        fg bfrc = (fg)Delegate.Remove(cmp, value);
                         bff = System.Threading.Interlocked.CompareExchange(ref errorRaised, bfrc, cmp);
                     } while (bff != cmp);
                 }
@@ -936,29 +936,29 @@ namespace AlriRia
             /// <summary>
             /// 状態の変化
             /// </summary>
-            public event StatusChangedHandler StatusChanged
+            public event gu StatusChanged
             {
                 add
                 {
-                    StatusChangedHandler bff = statusChanged;
-                    StatusChangedHandler cmp;
+                    gu bff = statusChanged;
+                    gu cmp;
 
                     do
                     {
                         cmp = bff;
-                        StatusChangedHandler bfrc = (StatusChangedHandler)Delegate.Combine(cmp, value);
+                        gu bfrc = (gu)Delegate.Combine(cmp, value);
                         bff = System.Threading.Interlocked.CompareExchange(ref statusChanged, bfrc, cmp);
                     } while (bff != cmp);
                 }
                 remove
                 {
-                    StatusChangedHandler bff = statusChanged;
-                    StatusChangedHandler cmp;
+                    gu bff = statusChanged;
+                    gu cmp;
 
                     do
                     {
                         cmp = bff;
-                        StatusChangedHandler bfrc = (StatusChangedHandler)Delegate.Remove(cmp, value);
+                        gu bfrc = (gu)Delegate.Remove(cmp, value);
                         bff = System.Threading.Interlocked.CompareExchange(ref statusChanged, bfrc, cmp);
                     } while (bff != cmp);
                 }
@@ -1003,21 +1003,21 @@ namespace AlriRia
                 bool bte = false;
 
                 /*ポーリング*/
-                state.SamplingMs = samplingSec;
+                state.WaitAfterWrite = samplingSec;
 
                 /*TCPの情報*/
-                if (state.TcpPort != baudrate || string.Compare(state.IpaAd, serialPort, true) != 0)
+                if (state.Port != baudrate || string.Compare(state.Address, serialPort, true) != 0)
                 {
                     Close();
-                    state.TcpPort = baudrate;
-                    state.IpaAd = serialPort;
+                    state.Port = baudrate;
+                    state.Address = serialPort;
                 }
 
-                if (!IsConnected() && !string.IsNullOrEmpty(state.IpaAd))
+                if (!IsConnected() && !string.IsNullOrEmpty(state.Address))
                 {
-                    state.InBff = string.Empty;
-                    state.ChangedInput = false;
-                    state.LastReply = string.Empty;
+                    state.Received = string.Empty;
+                    state.DevicePresent = false;
+                    state.CurrentBlock = string.Empty;
 
                     try
                     {
@@ -1037,7 +1037,7 @@ namespace AlriRia
                             tcp._Connect(bff[1], Convert.ToInt32(bff[0]), 2000, true);
                         }
 
-                        state.PollingSw.Restart();
+                        state.HeaderTimer.Restart();
                     }
                     catch (Exception e)
                     {
@@ -1053,7 +1053,7 @@ namespace AlriRia
                 {
                     // Returns true only if connected after the attempt, and in that case flags a
                     // status request.
-                    state.ReqStatus = true;
+                    state.ReadingHeader = true;
                     bte = true;
                 }
                 else
@@ -1095,8 +1095,8 @@ namespace AlriRia
                 }
 
                 // This runs even when not connected, and it stops polling until the next Open.
-                state.ChangedInput = false;
-                state.PollingSw.Reset();
+                state.DevicePresent = false;
+                state.HeaderTimer.Reset();
             }
 
             /// <summary>
@@ -1105,9 +1105,9 @@ namespace AlriRia
             public void QueueWrite(EnumWriteType writeType, int input, int output)
             {
                 bool bff = false;
-                PendingWrite stk;
+                Command stk;
 
-                stk = new PendingWrite();
+                stk = new Command();
 
                 // This class never queues Preview requests. Only presets and in-range routes are
                 // added, and others are dropped silently.
@@ -1128,11 +1128,11 @@ namespace AlriRia
 
                 if (bff)
                 {
-                    stk.Cmd = PendingKind.Cmd_Start;
+                    stk.Stage = CommandStage.Write;
                     stk.WriteType = writeType;
-                    stk.Param1 = input;
-                    stk.Param2 = output;
-                    state.Stack.Add(stk);
+                    stk.Input = input;
+                    stk.Output = output;
+                    state.Queue.Add(stk);
                 }
             }
 

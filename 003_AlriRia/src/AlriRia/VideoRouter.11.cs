@@ -41,7 +41,7 @@ namespace AlriRia
             void RemoveLogHandler(LogCallback handler);
         }
 
-        private sealed partial class VideohubDriver : VideoRouter.IRouterDriver
+        private sealed partial class TcpRouterSession
         {
             /// <summary>
             /// Called repeatedly by the host. Runs as a state machine over the startup header, then
@@ -55,26 +55,26 @@ namespace AlriRia
                 string line;
                 string[] lines = new string[0];
                 bool ready = false;
-                VideohubDriver.Command command = default(VideohubDriver.Command);
+                TcpRouterSession.Command command = default(TcpRouterSession.Command);
                 string value = string.Empty;
                 // Until the startup block ends with a blank line, only the header is parsed and no
                 // writes or polls are sent.
-                if (bbs.ReadingHeader)
+                if (state.ReadingHeader)
                 {
                     try
                     {
-                        switch (bbs.Type)
+                        switch (state.Type)
                         {
                         case EnumType.BLACKMAGIC_VHM16:
                         case EnumType.BLACKMAGIC_VHM12:
                         case EnumType.BLACKMAGIC_VHM40:
-                            if (bbs.ReadingHeader)
+                            if (state.ReadingHeader)
                             {
                                 // The whole receive buffer is re-split on every call, so header
                                 // lines seen earlier are parsed again until the header finishes.
-                                lines = bbs.Received.Split(new string[1]
+                                lines = state.Received.Split(new string[1]
                                 {
-                                    bbs.NewLine
+                                    state.NewLine
                                 }, StringSplitOptions.None);
                                 headerDone = false;
                                 index = 0;
@@ -83,13 +83,13 @@ namespace AlriRia
                                     line = lines[index];
                                     if (line == u.ib(-1556850459))
                                     {
-                                        bbs.CurrentBlock = lines[index];
+                                        state.CurrentBlock = lines[index];
                                     }
                                     if (lines[index].ToLower().StartsWith(u.ib(-1556850546)))
                                     {
                                         // The prefix is nine characters long, so everything after
                                         // it is kept as the protocol version text.
-                                        bbs.ProtocolVersion = lines[index].Substring(9);
+                                        state.ProtocolVersion = lines[index].Substring(9);
                                     }
                                     if (lines[index].ToLower().StartsWith(u.ib(-1556850529)))
                                     {
@@ -100,11 +100,11 @@ namespace AlriRia
                                         string trimmed = value.Trim();
                                         if (trimmed == u.ib(-1556850519) || trimmed == u.ib(-1556850498))
                                         {
-                                            bbs.DevicePresent = true;
+                                            state.DevicePresent = true;
                                         }
                                         else
                                         {
-                                            bbs.DevicePresent = false;
+                                            state.DevicePresent = false;
                                         }
                                     }
                                     // A blank line ends the current block. Only the end of the
@@ -112,17 +112,17 @@ namespace AlriRia
                                     // header reading on.
                                     if (string.IsNullOrEmpty(lines[index]))
                                     {
-                                        string block = bbs.CurrentBlock;
+                                        string block = state.CurrentBlock;
                                         if (block == u.ib(-1556850459))
                                         {
-                                            bbs.ReadingHeader = false;
-                                            bbs.CurrentBlock = string.Empty;
-                                            if (bbs.DevicePresent)
+                                            state.ReadingHeader = false;
+                                            state.CurrentBlock = string.Empty;
+                                            if (state.DevicePresent)
                                             {
                                                 // The header timer is reset only when a device was
                                                 // reported. With no device it keeps running, so the
                                                 // absent-device branch below can time out.
-                                                bbs.HeaderTimer.Reset();
+                                                state.HeaderTimer.Reset();
                                             }
                                             headerDone = true;
                                         }
@@ -139,24 +139,24 @@ namespace AlriRia
                     // When no complete header arrives within 30 s, the error is reported and the
                     // link is dropped. The timer is reset first so the error fires once per
                     // attempt.
-                    if (bbs.ReadingHeader && bbs.HeaderTimer.ElapsedMilliseconds >= 30000L)
+                    if (state.ReadingHeader && state.HeaderTimer.ElapsedMilliseconds >= 30000L)
                     {
-                        bbs.HeaderTimer.Reset();
-                        bbv?.Invoke(EnumError.StatusNotReceived, string.Empty);
-                        Disconnect();
+                        state.HeaderTimer.Reset();
+                        errorRaised?.Invoke(EnumError.StatusNotReceived, string.Empty);
+                        Close();
                     }
                 }
-                else if (bbs.DevicePresent)
+                else if (state.DevicePresent)
                 {
                     try
                     {
                         // With an empty queue a status poll runs, but only when polling is
                         // switched on by an interval above zero.
-                        if (bbs.Queue.Count < 1)
+                        if (state.Queue.Count < 1)
                         {
-                            if (GetStatusInterval() > 0L)
+                            if (Timeout > 0L)
                             {
-                                command.Stage = VideohubDriver.CommandStage.Status;
+                                command.Stage = TcpRouterSession.CommandStage.Status;
                                 ready = true;
                             }
                         }
@@ -166,23 +166,23 @@ namespace AlriRia
                             {
                                 // Only the head of the queue is processed, so writes go out
                                 // strictly in the order they were queued.
-                                command = bbs.Queue[0];
+                                command = state.Queue[0];
                             }
                             catch (Exception)
                             {
                             }
-                            VideohubDriver.CommandStage stage = command.Stage;
+                            TcpRouterSession.CommandStage stage = command.Stage;
                             // An entry waiting for acknowledgement bypasses the write spacing so
                             // its reply can be checked on every call.
-                            if (stage == VideohubDriver.CommandStage.WaitAck)
+                            if (stage == TcpRouterSession.CommandStage.WaitAck)
                             {
                                 ready = true;
                             }
-                            else if (bbs.WaitAfterWrite == 0L || !bbs.WriteTimer.IsRunning || bbs.WriteTimer.ElapsedMilliseconds >= bbs.WaitAfterWrite)
+                            else if (state.WaitAfterWrite == 0L || !state.WriteTimer.IsRunning || state.WriteTimer.ElapsedMilliseconds >= state.WaitAfterWrite)
                             {
                                 // A new write goes out only after WaitAfterWrite ms since the last
                                 // send. A value of 0 or a stopped timer lets it go at once.
-                                bbs.WriteTimer.Reset();
+                                state.WriteTimer.Reset();
                                 ready = true;
                             }
                         }
@@ -190,45 +190,45 @@ namespace AlriRia
                         {
                             switch (command.Stage)
                             {
-                            case VideohubDriver.CommandStage.Status:
+                            case TcpRouterSession.CommandStage.Status:
                                 RequestStatus();
                                 break;
-                            case VideohubDriver.CommandStage.Write:
+                            case TcpRouterSession.CommandStage.Write:
                                 WriteCommand(command);
                                 // The command is a struct copy, so the new stage must be stored
                                 // back into the queue or the write would be sent again.
-                                command.Stage = VideohubDriver.CommandStage.WaitAck;
+                                command.Stage = TcpRouterSession.CommandStage.WaitAck;
                                 try
                                 {
-                                    bbs.Queue[0] = command;
+                                    state.Queue[0] = command;
                                 }
                                 catch (Exception)
                                 {
                                 }
                                 break;
-                            case VideohubDriver.CommandStage.WaitAck:
+                            case TcpRouterSession.CommandStage.WaitAck:
                                 {
                                     ready = false;
                                     // Either of the two reply tokens, followed by a line break,
                                     // completes the write. Otherwise the entry is dropped once the
                                     // write spacing has elapsed, so a missing reply never blocks
                                     // the queue.
-                                    if (bbs.Received.IndexOf(u.ib(-1556850613) + bbs.NewLine) >= 0 || bbs.Received.IndexOf(u.ib(-1556850623) + bbs.NewLine) >= 0)
+                                    if (state.Received.IndexOf(u.ib(-1556850613) + state.NewLine) >= 0 || state.Received.IndexOf(u.ib(-1556850623) + state.NewLine) >= 0)
                                     {
                                         ready = true;
                                     }
-                                    else if (bbs.WriteTimer.ElapsedMilliseconds >= bbs.WaitAfterWrite)
+                                    else if (state.WriteTimer.ElapsedMilliseconds >= state.WaitAfterWrite)
                                     {
                                         ready = true;
                                     }
                                     if (ready)
                                     {
-                                        bbs.Queue.RemoveAt(0);
+                                        state.Queue.RemoveAt(0);
                                         // After each completed write the poll cycle starts over
                                         // and the status timer is reset, so the next poll waits a
                                         // full interval.
-                                        bbr.Step = VideohubDriver.PollStep.Idle;
-                                        bbs.StatusTimer.Reset();
+                                        receive.Step = TcpRouterSession.PollStep.Idle;
+                                        state.StatusTimer.Reset();
                                     }
                                     break;
                                 }
@@ -239,11 +239,11 @@ namespace AlriRia
                     {
                     }
                 }
-                else if (bbs.HeaderTimer.ElapsedMilliseconds >= 30000L)
+                else if (state.HeaderTimer.ElapsedMilliseconds >= 30000L)
                 {
-                    bbs.HeaderTimer.Reset();
-                    bbv?.Invoke(EnumError.StatusNotReceived, string.Empty);
-                    Disconnect();
+                    state.HeaderTimer.Reset();
+                    errorRaised?.Invoke(EnumError.StatusNotReceived, string.Empty);
+                    Close();
                 }
             }
 
@@ -252,7 +252,7 @@ namespace AlriRia
             /// is built and the local routing table is updated optimistically before any reply
             /// arrives.
             /// </summary>
-            private void WriteCommand(VideohubDriver.Command command)
+            private void WriteCommand(TcpRouterSession.Command command)
             {
                 bool changed = false;
                 if (IsConnected())
@@ -260,7 +260,7 @@ namespace AlriRia
                     string text = string.Empty;
                     if (string.IsNullOrEmpty(command.RawText))
                     {
-                        text = u.ib(-1556850601) + bbs.NewLine;
+                        text = u.ib(-1556850601) + state.NewLine;
                         string[] parts = new string[5];
                         parts[0] = text;
                         // The device counts ports from zero while this code counts from one. For
@@ -268,15 +268,15 @@ namespace AlriRia
                         parts[1] = (command.Output - 1).ToString();
                         parts[2] = u.ib(-1556853249);
                         parts[3] = (command.Input - 1).ToString();
-                        parts[4] = bbs.NewLine;
+                        parts[4] = state.NewLine;
                         text = string.Concat(parts);
                         // The extra line break sends a blank line, which ends the block for the
                         // device.
-                        text += bbs.NewLine;
+                        text += state.NewLine;
                         Send(text, true);
                         // Routing is indexed by the 1-based output, so the array must hold at
                         // least MaxOutput + 1 entries.
-                        S_OutputInput route = bbs.Routing[command.Output];
+                        S_OutputInput route = state.Routing[command.Output];
                         switch (command.WriteType)
                         {
                         case EnumWriteType.Audio:
@@ -306,12 +306,12 @@ namespace AlriRia
                             }
                             break;
                         }
-                        bbs.Routing[command.Output] = route;
+                        state.Routing[command.Output] = route;
                         // Listeners hear only about real changes, and a repeat of the current
                         // route raises no event.
                         if (changed)
                         {
-                            bbu?.Invoke(bbs.Routing);
+                            valuesChanged?.Invoke(state.Routing);
                         }
                     }
                     else
@@ -338,46 +338,46 @@ namespace AlriRia
                 {
                     if (IsConnected())
                     {
-                        if (bbr.Step == VideohubDriver.PollStep.Idle && GetStatusInterval() > 0L)
+                        if (receive.Step == TcpRouterSession.PollStep.Idle && Timeout > 0L)
                         {
-                            if (!bbs.StatusTimer.IsRunning || bbs.StatusTimer.ElapsedMilliseconds >= GetStatusInterval())
+                            if (!state.StatusTimer.IsRunning || state.StatusTimer.ElapsedMilliseconds >= Timeout)
                             {
-                                bbr.Step = VideohubDriver.PollStep.Send;
+                                receive.Step = TcpRouterSession.PollStep.Send;
                             }
                         }
-                        if (bbr.Step == VideohubDriver.PollStep.Send && (bbs.WaitAfterWrite == 0L || !bbs.WriteTimer.IsRunning || bbs.WriteTimer.ElapsedMilliseconds >= bbs.WaitAfterWrite))
+                        if (receive.Step == TcpRouterSession.PollStep.Send && (state.WaitAfterWrite == 0L || !state.WriteTimer.IsRunning || state.WriteTimer.ElapsedMilliseconds >= state.WaitAfterWrite))
                         {
                             // The receive buffer is cleared before the query, so the reply parsed
                             // below cannot be mixed with earlier data.
-                            bbs.Received = string.Empty;
-                            bbr.Buffer.Clear();
-                            text = u.ib(-1556850601) + bbs.NewLine;
-                            text = text + bbs.NewLine;
+                            state.Received = string.Empty;
+                            receive.Buffer.Clear();
+                            text = u.ib(-1556850601) + state.NewLine;
+                            text = text + state.NewLine;
                             Send(text, false);
-                            bbr.Step = VideohubDriver.PollStep.WaitReply;
-                            bbr.Timer.Restart();
+                            receive.Step = TcpRouterSession.PollStep.WaitReply;
+                            receive.Timer.Restart();
                         }
-                        if (bbr.Step == VideohubDriver.PollStep.WaitReply)
+                        if (receive.Step == TcpRouterSession.PollStep.WaitReply)
                         {
                             found = false;
-                            text = bbs.Received;
+                            text = state.Received;
                             if (!string.IsNullOrEmpty(text))
                             {
                                 // Parsing waits for the acknowledgement token, then finds the
                                 // block name and skips 21 characters past it to reach the pair
                                 // list.
-                                index = text.IndexOf(u.ib(-1556850613) + bbs.NewLine);
+                                index = text.IndexOf(u.ib(-1556850613) + state.NewLine);
                                 if (index >= 0)
                                 {
                                     index = text.IndexOf(u.ib(-1556850601));
                                     if (index >= 0)
                                     {
-                                        text = text.Substring(index + 21).Replace(bbs.NewLine, u.ib(-1556853249)).Trim()
+                                        text = text.Substring(index + 21).Replace(state.NewLine, u.ib(-1556853249)).Trim()
                                             .Replace('\n', ' ');
                                         parts = text.Split(' ', StringSplitOptions.None);
                                         // A complete reply holds one "output input" pair per
                                         // output. Shorter replies are ignored until the timeout.
-                                        if (parts.Length >= GetMaxOutput() * 2)
+                                        if (parts.Length >= OutputCount * 2)
                                         {
                                             found = true;
                                         }
@@ -389,7 +389,7 @@ namespace AlriRia
                                 bool changed = false;
                                 values.Clear();
                                 index = 0;
-                                while (index <= GetMaxOutput() * 2 - 1)
+                                while (index <= OutputCount * 2 - 1)
                                 {
                                     // Each number is converted back to 1-based. A non-numeric
                                     // token throws here and abandons this reply without changing
@@ -408,16 +408,16 @@ namespace AlriRia
                                         // Inputs outside 1..MaxInput are stored as 0. An
                                         // out-of-range output throws and only that pair is
                                         // skipped.
-                                        if (input < 1 || input > GetMaxInput())
+                                        if (input < 1 || input > SourceCount)
                                         {
                                             input = 0;
                                         }
-                                        if (bbs.Routing[output].Video != input)
+                                        if (state.Routing[output].Video != input)
                                         {
-                                            bbs.Routing[output].Video = input;
+                                            state.Routing[output].Video = input;
                                             // The device reports a single route per output, so
                                             // audio is assumed to follow video.
-                                            bbs.Routing[output].Audio = input;
+                                            state.Routing[output].Audio = input;
                                             changed = true;
                                         }
                                     }
@@ -428,17 +428,17 @@ namespace AlriRia
                                 }
                                 if (changed)
                                 {
-                                    bbu?.Invoke(bbs.Routing);
+                                    valuesChanged?.Invoke(state.Routing);
                                 }
-                                bbr.Step = VideohubDriver.PollStep.Idle;
-                                bbs.StatusTimer.Restart();
+                                receive.Step = TcpRouterSession.PollStep.Idle;
+                                state.StatusTimer.Restart();
                             }
-                            else if (bbr.Timer.ElapsedMilliseconds >= GetStatusInterval())
+                            else if (receive.Timer.ElapsedMilliseconds >= Timeout)
                             {
-                                bbr.Step = VideohubDriver.PollStep.Send;
-                                bbv?.Invoke(EnumError.StatusNotReceived, string.Empty);
-                                bbr.Timer.Stop();
-                                Disconnect();
+                                receive.Step = TcpRouterSession.PollStep.Send;
+                                errorRaised?.Invoke(EnumError.StatusNotReceived, string.Empty);
+                                receive.Timer.Stop();
+                                Close();
                             }
                         }
                     }
@@ -455,10 +455,10 @@ namespace AlriRia
                 bool result;
                 try
                 {
-                    bbt._Send(text);
+                    tcp._Send(text);
                     // The write spacing is measured from the last successful send, whether it was
                     // a write or a status query.
-                    bbs.WriteTimer.Restart();
+                    state.WriteTimer.Restart();
                     result = true;
                 }
                 catch (Exception ex)
@@ -467,20 +467,20 @@ namespace AlriRia
                     // raise the Write error.
                     if (reportError)
                     {
-                        bbv?.Invoke(EnumError.Write, ex.Message);
+                        errorRaised?.Invoke(EnumError.Write, ex.Message);
                     }
                     result = false;
                 }
                 return result;
             }
 
-            private void OnDataReceived(string key, WelsaLio._TcpIp.CSend.S_ReceiveData data)
+            private void CTcp_Receive(string key, WelsaLio._TcpIp.CSend.S_ReceiveData data)
             {
                 try
                 {
                     // Data only ever accumulates here. The buffer is cleared only when a status
                     // query is sent.
-                    bbs.Received = bbs.Received + data.Value;
+                    state.Received = state.Received + data.Value;
                 }
                 catch (Exception)
                 {
@@ -498,17 +498,17 @@ namespace AlriRia
 
             internal struct DriverState
             {
-                public int Port;
+                public int InputCount;
 
-                public int BaudRate;
+                public int OutputCount;
 
-                public bool UseSerial;
+                public bool Enable;
 
                 public EnumType Type;
 
                 public string Address;
 
-                public int Index;
+                public int Port;
 
                 public long WaitAfterWrite;
 
@@ -653,7 +653,7 @@ namespace AlriRia
             Open,
             Read,
             Write,
-            StatusNotReceived
+            StatusNotReceived, OpenSucceed, DevicePluggedOut, DeviceCommunicateError
         }
 
         /// <summary>

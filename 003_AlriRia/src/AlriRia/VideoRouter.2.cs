@@ -13,7 +13,7 @@ namespace AlriRia
         {
             get
             {
-                return akv.Type;
+                return nVRs.Type;
             }
 
             set
@@ -21,30 +21,30 @@ namespace AlriRia
                 // The driver is rebuilt when the model changes, or when there is no driver yet, so
                 // the first assignment always builds one even if the value equals the current
                 // type.
-                if (akv.Type != value || akw is null)
+                if (nVRs.Type != value || nVRm is null)
                 {
-                    akv.Type = value;
+                    nVRs.Type = value;
                     // A model missing from the list falls back to entry 0, so the limits read
                     // below always come from a valid list entry.
-                    akv.IndexType = akv.List_Types.FindIndex(c => c.Type == akv.Type);
-                    if (akv.IndexType < 0)
-                        akv.IndexType = 0;
+                    nVRs.TypeSelected = nVRs.TypeList.FindIndex(c => c.Type == nVRs.Type);
+                    if (nVRs.TypeSelected < 0)
+                        nVRs.TypeSelected = 0;
                     try
                     {
                         // The old driver is disconnected before it is dropped, so its serial port
                         // is released before a new driver may open the same port. Errors from that
                         // disconnect are ignored so the switch can still go ahead.
-                        if (!(akw is null))
+                        if (!(nVRm is null))
                         {
-                            akw.__Disconect();
+                            nVRm.__Disconect();
                         }
                     }
                     catch (Exception ex)
                     {
                     }
 
-                    akw = null;
-                    switch (akv.Type)
+                    nVRm = null;
+                    switch (nVRs.Type)
                     {
                         // Several models of one make share a driver class. The exact type is
                         // passed in so the class can tell the models apart.
@@ -56,26 +56,26 @@ namespace AlriRia
                         case var case5 when case5 == EnumType.GBXPOINT_MSX72:
                         case var case6 when case6 == EnumType.GBXPOINT_MSX32:
                             {
-                                akw = new GBXPOINT_MSX8(akv.Type);
+                                nVRm = new SerialPortConnection(nVRs.Type);
                                 break;
                             }
 
                         case var case7 when case7 == EnumType.Elpro_TZ09:
                         case var case8 when case8 == EnumType.Elpro_TZ16:
                             {
-                                akw = new Elpro_TZ09(akv.Type);
+                                nVRm = new RouterConnection(nVRs.Type);
                                 break;
                             }
 
                         case var case9 when case9 == EnumType.NULL:
                             {
-                                akw = new NULL(akv.Type);
+                                nVRm = new MatrixRouteChannel(nVRs.Type);
                                 break;
                             }
 
                         case var case10 when case10 == EnumType.Savis_204R:
                             {
-                                akw = new Savis_204R(akv.Type);
+                                nVRm = new Savis_204R(nVRs.Type);
                                 break;
                             }
 
@@ -85,7 +85,7 @@ namespace AlriRia
                         case var case14 when case14 == EnumType.ELCA_MX2424:
                         case var case15 when case15 == EnumType.ELCA_MX3232:
                             {
-                                akw = new ELCA_MX44(akv.Type);
+                                nVRm = new QueuedSerialRouter(nVRs.Type);
                                 break;
                             }
 
@@ -93,7 +93,7 @@ namespace AlriRia
                         case var case17 when case17 == EnumType.BLACKMAGIC_VHM12:
                         case var case18 when case18 == EnumType.BLACKMAGIC_VHM40:
                             {
-                                akw = new BLACKMAGIC_VHM16(akv.Type);
+                                nVRm = new TcpRouterSession(nVRs.Type);
                                 break;
                             }
 
@@ -106,21 +106,21 @@ namespace AlriRia
                         case var case25 when case25 == EnumType.KRAMER_VS81H_PROTOCOL2000_SERIAL:
                         case var case26 when case26 == EnumType.KRAMER_VS81H_PROTOCOL2000:
                             {
-                                akw = new KRAMER_VS(akv.Type);
+                                nVRm = new Protocol2000Switcher(nVRs.Type);
                                 break;
                             }
 
                         case var case27 when case27 == EnumType.IDATA_HDMI4x2:
                         case var case28 when case28 == EnumType.IDATA_HDMI4x4:
                             {
-                                akw = new IDATA_HDMI4x2(akv.Type);
+                                nVRm = new SerialRouter(nVRs.Type);
                                 break;
                             }
 
                         case var case29 when case29 == EnumType.SIERRA_ASPEN1616:
                         case var case30 when case30 == EnumType.SIERRA_ASPEN3232:
                             {
-                                akw = new SIERRA_ASPEN1616(akv.Type);
+                                nVRm = new NetworkDevice(nVRs.Type);
                                 break;
                             }
 
@@ -128,30 +128,30 @@ namespace AlriRia
                         case var case32 when case32 == EnumType.LEITCH_16x16:
                         case var case33 when case33 == EnumType.LEITCH_32x32:
                             {
-                                akw = new LEITCH_8x8(akv.Type);
+                                nVRm = new fu(nVRs.Type);
                                 break;
                             }
 
                         case var case34 when case34 == EnumType.KANEX_PROHDMX42:
                             {
-                                akw = new KANEX_PROHDMX42(akv.Type);
+                                nVRm = new TelnetDevice(nVRs.Type);
                                 break;
                             }
                     }
 
                     // Handlers are attached before the limits are set. The limits then come from
                     // the model list, not from the driver's own defaults.
-                    akw.__ErrorEvent += _ErrorEvent;
-                    akw.__LogEvent += _LogEvent;
-                    akw.__StatusEvent += _StatusEvent;
-                    akw.__ExistOnlyAudioFollowVideo_Set(akv.List_Types[akv.IndexType].ExistOnlyAudioFollowVideo);
-                    akw.__MaxPreset_Set(akv.List_Types[akv.IndexType].MaxPreset);
-                    akw.__MaxInput_Set(akv.List_Types[akv.IndexType].MaxInput);
-                    akw.__MaxOutput_Set(akv.List_Types[akv.IndexType].MaxOutput);
-                    akw.__HasPreview_Set(akv.List_Types[akv.IndexType].HasPreview);
+                    nVRm.__ErrorEvent += _ErrorEvent;
+                    nVRm.__LogEvent += _LogEvent;
+                    nVRm.__StatusEvent += _StatusEvent;
+                    nVRm.__ExistOnlyAudioFollowVideo_Set(nVRs.TypeList[nVRs.TypeSelected].ExistOnlyAudioFollowVideo);
+                    nVRm.__MaxPreset_Set(nVRs.TypeList[nVRs.TypeSelected].MaxPreset);
+                    nVRm.__MaxInput_Set(nVRs.TypeList[nVRs.TypeSelected].MaxInput);
+                    nVRm.__MaxOutput_Set(nVRs.TypeList[nVRs.TypeSelected].MaxOutput);
+                    nVRm.__HasPreview_Set(nVRs.TypeList[nVRs.TypeSelected].HasPreview);
                     // A value above zero here makes the driver poll for status whenever its
                     // command queue is empty.
-                    akw.__LastStatusWriteTime_Set(akv.LastUpdateTimeMilliseconds);
+                    nVRm.__LastStatusWriteTime_Set(nVRs.TimeoutReadStatus);
                 }
             }
         }
@@ -164,7 +164,7 @@ namespace AlriRia
                 int tt = 0;
                 try
                 {
-                    int t = akw.__MaxInput_Get();
+                    int t = nVRm.__MaxInput_Get();
                     tt = t;
                 }
                 catch (Exception ex)
@@ -182,7 +182,7 @@ namespace AlriRia
                 int tt = 0;
                 try
                 {
-                    int t = akw.__MaxOutput_Get();
+                    int t = nVRm.__MaxOutput_Get();
                     tt = t;
                 }
                 catch (Exception ex)
@@ -202,7 +202,7 @@ namespace AlriRia
                 {
                     // This is read from the model list rather than the driver. An out-of-range
                     // index yields 0.
-                    int t = akv.List_Types[akv.IndexType].MaxPreset;
+                    int t = nVRs.TypeList[nVRs.TypeSelected].MaxPreset;
                     tt = t;
                 }
                 catch (Exception ex)
@@ -216,40 +216,40 @@ namespace AlriRia
 
         public S_TypeList[] _List_Devices()
         {
-            return akv.List_Types.ToArray();
+            return nVRs.TypeList.ToArray();
         }
         public void _WriteAudioFollowVideo(int Input, int Output)
         {
-            akw.__WriteData(EnumWriteType.AudioFollowVideo, Input, Output);
+            nVRm.__WriteData(EnumWriteType.AudioFollowVideo, Input, Output);
         }
         public void _Preview(int Preview)
         {
-            akw.__WriteData(EnumWriteType.Preview, Preview, 0);
+            nVRm.__WriteData(EnumWriteType.Preview, Preview, 0);
         }
         public void _PresetSelect(int Preset)
         {
-            akw.__WriteData(EnumWriteType.Preset, Preset, 0);
+            nVRm.__WriteData(EnumWriteType.Preset, Preset, 0);
         }
         public void _WriteVideo(int Input, int Output)
         {
-            akw.__WriteData(EnumWriteType.Video, Input, Output);
+            nVRm.__WriteData(EnumWriteType.Video, Input, Output);
         }
         public bool _Open()
         {
-            return akw.__Connect(_Port, _BaudRate, _WaitAfterWrite);
+            return nVRm.__Connect(_Port, _BaudRate, _WaitAfterWrite);
         }
         public void _WriteAudio(int Input, int Output)
         {
-            akw.__WriteData(EnumWriteType.Audio, Input, Output);
+            nVRm.__WriteData(EnumWriteType.Audio, Input, Output);
         }
         public void _Close()
         {
-            akw.__Disconect();
+            nVRm.__Disconect();
         }
 
         public void _TimerExecute()
         {
-            akw.__TimerExecute();
+            nVRm.__TimerExecute();
         }
 
         private void _ErrorEvent(EnumError c, string l)
@@ -258,9 +258,9 @@ namespace AlriRia
             {
                 // Exceptions thrown by the host's handler are swallowed, so a faulty subscriber
                 // cannot stop the driver's timer or serial callbacks.
-                if (aku is object)
+                if (_evErrorEvent is object)
                 {
-                    aku(_Key, c, l);
+                    _evErrorEvent(_Key, c, l);
                 }
             }
             catch (Exception ex)
@@ -272,9 +272,9 @@ namespace AlriRia
         {
             try
             {
-                if (akt is object)
+                if (_evLogEvent is object)
                 {
-                    akt(_Key, c);
+                    _evLogEvent(_Key, c);
                 }
             }
             catch (Exception ex)
@@ -286,9 +286,9 @@ namespace AlriRia
         {
             try
             {
-                if (aks is object)
+                if (_evStatusEvent is object)
                 {
-                    aks(_Key, c);
+                    _evStatusEvent(_Key, c);
                 }
             }
             catch (Exception ex)
@@ -298,14 +298,14 @@ namespace AlriRia
 
         public bool _IsOpen()
         {
-            return akw.__IsOpen();
+            return nVRm.__IsOpen();
         }
 
         private sealed partial class Savis_204R : em
         {
-            private eb varBlock;
-            private ee var;
-            private SerialPort varSerial;
+            private StatusRequest alh;
+            private Settings ali;
+            private SerialPort alj;
             private long varLastStatusWriteTime;
             private bool varExistOnlyAudioFollowVideo;
             private int varMaxPreset;
@@ -317,19 +317,19 @@ namespace AlriRia
             /// </summary>
             public Savis_204R(EnumType c) : base()
             {
-                varBlock.List_Recive = new List<byte>();
+                alh.Buffer = new List<byte>();
                 // The last-access time starts far in the past, so the first queued command is not
                 // held back by the wait-after-write delay.
-                var.RecordRealTimeLastAccess = DateTime.UtcNow.AddHours(-1000.0d);
-                var.PortListenChars = new List<byte>();
-                var.Is_Supported_Status = true;
-                var.Type = c;
-                var.Last_Reset_Timeout = DateTime.UtcNow.AddDays(-1000.0d);
-                var.List = new List<ef>();
-                varSerial = null;
+                ali.LastWrite = DateTime.UtcNow.AddHours(-1000.0d);
+                ali.Received = new List<byte>();
+                ali.Active = true;
+                ali.Type = c;
+                ali.LastStatus = DateTime.UtcNow.AddDays(-1000.0d);
+                ali.Queue = new List<WriteCommand>();
+                alj = null;
                 // Routing is indexed by output number starting at 1, so slot 0 is unused and the
                 // array holds MaxOutput + 1 entries. It is resized when __MaxOutput_Set runs.
-                var.List_OutputInput = new S_OutputInput[__MaxOutput_Get() + 1];
+                ali.Routes = new S_OutputInput[__MaxOutput_Get() + 1];
             }
 
             public event gg __StatusEvent;
@@ -348,26 +348,26 @@ namespace AlriRia
 
                 try
                 {
-                    if (var.List is object)
+                    if (ali.Queue is object)
                     {
-                        var.List.Clear();
-                        var.List = null;
+                        ali.Queue.Clear();
+                        ali.Queue = null;
                     }
 
-                    if (varSerial is object)
+                    if (alj is object)
                     {
-                        varSerial.Dispose();
-                        varSerial = null;
+                        alj.Dispose();
+                        alj = null;
                     }
                 }
                 catch
                 {
                 }
 
-                var.PortListenChars.Clear();
-                var.PortListenChars = null;
-                var.List_OutputInput = null;
-                var.List_OutputInput = null;
+                ali.Received.Clear();
+                ali.Received = null;
+                ali.Routes = null;
+                ali.Routes = null;
             }
 
             public long __LastStatusWriteTime_Get()
@@ -392,36 +392,36 @@ namespace AlriRia
 
             public int __MaxInput_Get()
             {
-                return var.MaxInput;
+                return ali.InputCount;
             }
 
             public void __MaxInput_Set(int c)
             {
-                if (var.MaxInput != c)
+                if (ali.InputCount != c)
                 {
-                    var.MaxInput = c;
+                    ali.InputCount = c;
                 }
 
             }
 
             public int __MaxOutput_Get()
             {
-                return var.MaxOutput;
+                return ali.OutputCount;
             }
 
             public void __MaxOutput_Set(int c)
             {
-                if (var.MaxOutput != c)
+                if (ali.OutputCount != c)
                 {
-                    var.MaxOutput = c;
-                    S_OutputInput[] l = var.List_OutputInput;
+                    ali.OutputCount = c;
+                    S_OutputInput[] l = ali.Routes;
                     // Existing routing survives a resize up to the new size. For example, going
                     // from 4 to 8 outputs creates 9 slots and copies the old 5, while going from 8
                     // to 4 keeps only slots 0 to 4.
-                    var.List_OutputInput = new S_OutputInput[var.MaxOutput + 1];
+                    ali.Routes = new S_OutputInput[ali.OutputCount + 1];
                     if (l is object)
                     {
-                        Array.Copy(l, var.List_OutputInput, Math.Min(var.MaxOutput + 1, l.Length));
+                        Array.Copy(l, ali.Routes, Math.Min(ali.OutputCount + 1, l.Length));
                     }
                 }
             }
@@ -449,11 +449,11 @@ namespace AlriRia
             public bool __IsOpen()
             {
                 bool varReturn = false;
-                if (varSerial is object)
+                if (alj is object)
                 {
                     try
                     {
-                        varReturn = varSerial.IsOpen;
+                        varReturn = alj.IsOpen;
                     }
                     catch
                     {
@@ -465,31 +465,31 @@ namespace AlriRia
 
             public bool __Connect(string PortName, int BaudRate, long WaitAfterWrite)
             {
-                var.WaitAfterWrite = WaitAfterWrite;
+                ali.WriteDelay = WaitAfterWrite;
                 // The port name is compared without regard to case. The port is reopened only when
                 // the name or the baud rate actually changes, and a changed wait time alone never
                 // closes it.
-                if (var.BaudRate != BaudRate || string.Compare(var.PortName, PortName, true) != 0)
+                if (ali.BaudRate != BaudRate || string.Compare(ali.PortName, PortName, true) != 0)
                 {
                     __Disconect();
-                    var.BaudRate = BaudRate;
-                    var.PortName = PortName;
+                    ali.BaudRate = BaudRate;
+                    ali.PortName = PortName;
                 }
 
                 if (!__IsOpen())
                 {
                     // With no port name, nothing is opened and the method returns false without
                     // raising an error.
-                    if (!string.IsNullOrEmpty(var.PortName))
+                    if (!string.IsNullOrEmpty(ali.PortName))
                     {
                         try
                         {
-                            varSerial = new SerialPort();
-                            varSerial.DataReceived += OnDataReceived;
+                            alj = new SerialPort();
+                            alj.DataReceived += OnDataReceived;
                             {
-                                SerialPort withBlock2 = varSerial;
-                                withBlock2.PortName = var.PortName;
-                                withBlock2.BaudRate = var.BaudRate;
+                                SerialPort withBlock2 = alj;
+                                withBlock2.PortName = ali.PortName;
+                                withBlock2.BaudRate = ali.BaudRate;
                                 withBlock2.Parity = Parity.None;
                                 withBlock2.DataBits = 8;
                                 withBlock2.StopBits = StopBits.One;
@@ -502,7 +502,7 @@ namespace AlriRia
                         {
                             // A failed open leaves no port object behind, so __IsOpen reports
                             // false. The host learns the cause through an Open error.
-                            varSerial = null;
+                            alj = null;
                             if (__ErrorEvent is object)
                             {
                                 __ErrorEvent(EnumError.Open, ex.Message);
@@ -529,7 +529,7 @@ namespace AlriRia
                 {
                     try
                     {
-                        varSerial.Close();
+                        alj.Close();
                     }
                     catch (Exception ex)
                     {
@@ -537,13 +537,13 @@ namespace AlriRia
 
                     try
                     {
-                        varSerial.Dispose();
+                        alj.Dispose();
                     }
                     catch (Exception ex)
                     {
                     }
 
-                    varSerial = null;
+                    alj = null;
                 }
             }
 
@@ -596,47 +596,47 @@ namespace AlriRia
 
                 if (TestaInput)
                 {
-                    ef Record = default(ef);
-                    Record.RecordType = ec.Command;
-                    Record.WriteType = Type;
-                    Record.Index1 = Index1;
-                    Record.Index2 = Index2;
-                    var.List.Add(Record);
+                    WriteCommand Record = default(WriteCommand);
+                    Record.State = ec.Command;
+                    Record.Type = Type;
+                    Record.Input = Index1;
+                    Record.Output = Index2;
+                    ali.Queue.Add(Record);
                 }
             }
 
             public void __TimerExecute()
             {
-                ef TmpResult1 = default(ef);
+                WriteCommand TmpResult1 = default(WriteCommand);
                 bool Test = false;
                 try
                 {
                     // An empty queue means the tick is spent on a status request, but only when
                     // status polling is enabled.
-                    if (var.List.Count < 1)
+                    if (ali.Queue.Count < 1)
                     {
                         if (__LastStatusWriteTime_Get() > 0L)
                         {
-                            TmpResult1.RecordType = ec.Status;
+                            TmpResult1.State = ec.Status;
                             Test = true;
                         }
                     }
                     else
                     {
                         // Se passou o tempo de residencia então libera
-                        if (var.WaitAfterWrite == 0L || ElapsedMilliseconds(var.RecordRealTimeLastAccess) >= var.WaitAfterWrite)
+                        if (ali.WriteDelay == 0L || ElapsedMilliseconds(ali.LastWrite) >= ali.WriteDelay)
                         {
                             // At most one command is taken per tick, in the order the commands
                             // were queued.
-                            TmpResult1 = var.List[0];
-                            var.List.RemoveAt(0);
+                            TmpResult1 = ali.Queue[0];
+                            ali.Queue.RemoveAt(0);
                             Test = true;
                         }
                     }
 
                     if (Test == true)
                     {
-                        switch (TmpResult1.RecordType)
+                        switch (TmpResult1.State)
                         {
                             case ec.Status:
                                 {
@@ -650,8 +650,8 @@ namespace AlriRia
                                     // After a command, any partial reply state is reset. The
                                     // timeout reference is set one hour back so the next timeout
                                     // check treats it as already expired.
-                                    varBlock.ReceiveState = ed.None;
-                                    var.Last_Reset_Timeout = DateTime.UtcNow.AddHours(-1.0d);
+                                    alh.Step = ed.Idle;
+                                    ali.LastStatus = DateTime.UtcNow.AddHours(-1.0d);
                                     break;
                                 }
                         }
@@ -662,7 +662,7 @@ namespace AlriRia
                 }
             }
 
-            private void SendRecord(ef Record)
+            private void SendRecord(WriteCommand Record)
             {
                 bool Changed = false;
                 byte[] Buffer;
@@ -670,7 +670,7 @@ namespace AlriRia
                 {
                     // Preset records are taken off the queue but produce no bytes and no status
                     // change on this model.
-                    if (Record.WriteType != EnumWriteType.Preset)
+                    if (Record.Type != EnumWriteType.Preset)
                     {
                         // The frame holds five bytes. The input number appears in both bytes 2 and
                         // 3, and the last byte is 68 plus twice the input. For example, input 3
@@ -678,26 +678,26 @@ namespace AlriRia
                         Buffer = new byte[5];
                         Buffer[0] = 3;
                         Buffer[1] = 65;
-                        Buffer[2] = (byte)Record.Index1;
-                        Buffer[3] = (byte)Record.Index1;
+                        Buffer[2] = (byte)Record.Input;
+                        Buffer[3] = (byte)Record.Input;
                         // The cast keeps only the low 8 bits. For input 94, 68 + 188 = 256, which
                         // becomes 0.
-                        Buffer[4] = (byte)(68 + Record.Index1 * 2);
+                        Buffer[4] = (byte)(68 + Record.Input * 2);
                         // Stale bytes are cleared before sending, so a later reply is not mixed
                         // with earlier data.
-                        ClearReceiveBuffer();
-                        SendBytes(Buffer, true);
+                        ReadExisting();
+                        Send(Buffer, true);
 
                         // S_OutputInput is copied out here. Changes reach the table only when the
                         // copy is stored back below.
-                        S_OutputInput Item = var.List_OutputInput[Record.Index2];
-                        switch (Record.WriteType)
+                        S_OutputInput Item = ali.Routes[Record.Output];
+                        switch (Record.Type)
                         {
                             case EnumWriteType.Audio:
                                 {
-                                    if (Item.Audio != Record.Index1)
+                                    if (Item.Audio != Record.Input)
                                     {
-                                        Item.Audio = Record.Index1;
+                                        Item.Audio = Record.Input;
                                         Changed = true;
                                     }
 
@@ -706,9 +706,9 @@ namespace AlriRia
 
                             case EnumWriteType.Video:
                                 {
-                                    if (Item.Video != Record.Index1)
+                                    if (Item.Video != Record.Input)
                                     {
-                                        Item.Video = Record.Index1;
+                                        Item.Video = Record.Input;
                                         Changed = true;
                                     }
 
@@ -719,15 +719,15 @@ namespace AlriRia
                                 {
                                     // Audio-follow-video sets both video and audio to the same
                                     // input. Either one differing counts as a change.
-                                    if (Item.Video != Record.Index1)
+                                    if (Item.Video != Record.Input)
                                     {
-                                        Item.Video = Record.Index1;
+                                        Item.Video = Record.Input;
                                         Changed = true;
                                     }
 
-                                    if (Item.Audio != Record.Index1)
+                                    if (Item.Audio != Record.Input)
                                     {
-                                        Item.Audio = Record.Index1;
+                                        Item.Audio = Record.Input;
                                         Changed = true;
                                     }
 
@@ -735,12 +735,12 @@ namespace AlriRia
                                 }
                         }
 
-                        var.List_OutputInput[Record.Index2] = Item;
+                        ali.Routes[Record.Output] = Item;
                         // The status event fires only when the stored routing really changed.
                         // Repeating a route that is already set stays silent.
                         if (Changed)
                         {
-                            __StatusEvent?.Invoke(var.List_OutputInput);
+                            __StatusEvent?.Invoke(ali.Routes);
                         }
                     }
                 }

@@ -9,9 +9,9 @@ namespace AlriRia
 {
     public partial class VideoRouter
     {
-        private sealed partial class SerialSwitcher : em
+        private sealed partial class Savis_204R
         {
-            private void ProcessStatus()
+            private void RequestStatus()
             {
                 int index;
 
@@ -27,14 +27,14 @@ namespace AlriRia
                 int[] values = new int[2];
                 try
                 {
-                    if (__nb9071b89a86e2659ed2dfe5e())
+                    if (__IsOpen())
                     {
 
                         // Polling happens only when the interval is positive, and at most once per
                         // interval measured from ali.LastStatus. That timestamp advances only
                         // after a successful reply, so a failing switcher is asked again on every
                         // pass once the interval has elapsed.
-                        if (alh.Step == ed.Idle && __n2f5b69b4827a3227a9f06358() > 0 && ElapsedMilliseconds(ali.LastStatus) >= __n2f5b69b4827a3227a9f06358())
+                        if (alh.Step == ed.Idle && __LastStatusWriteTime_Get() > 0 && ElapsedMilliseconds(ali.LastStatus) >= __LastStatusWriteTime_Get())
                         {
                             alh.Step = ed.Request;
                         }
@@ -80,7 +80,7 @@ namespace AlriRia
                                 while (index <= alh.Buffer.Count - 2)
                                 {
                                     // A frame is accepted only when bytes 0 and 1 hold 3 and 66,
-                                    // all five bytes are present, and the int sum of bytes 0 to 3
+                                    // __ErrorEvent five bytes are present, and the int sum of bytes 0 to 3
                                     // equals byte 4. The sum is not wrapped to a byte, so a frame
                                     // whose first four bytes add up to more than 255 can never
                                     // match.
@@ -109,11 +109,11 @@ namespace AlriRia
                                     // Any value outside 1.._n0b0387501b9b2eb648321558() is stored
                                     // as 0, so out-of-range replies still overwrite the route
                                     // instead of being skipped.
-                                    if (value < 1 || value > __n0b0387501b9b2eb648321558())
+                                    if (value < 1 || value > __MaxInput_Get())
                                     {
                                         value = 0;
                                     }
-                                    // found is reused here to mean "a route changed", so alk fires
+                                    // found is reused here to mean "a route changed", so __StatusEvent fires
                                     // only on a real change. It is raised once, after the whole
                                     // loop.
                                     if (ali.Routes[output].Video != value)
@@ -122,7 +122,7 @@ namespace AlriRia
                                         found = true;
                                     }
                                     value = values[index + 1];
-                                    if (value < 1 || value > __n0b0387501b9b2eb648321558())
+                                    if (value < 1 || value > __MaxInput_Get())
                                     {
                                         value = 0;
                                     }
@@ -136,15 +136,15 @@ namespace AlriRia
 
                                 if (found)
                                 {
-                                    alk?.Invoke(ali.Routes);
+                                    __StatusEvent?.Invoke(ali.Routes);
                                 }
                                 alh.Step = ed.Idle;
                                 ali.LastStatus = DateTime.UtcNow;
                             }
-                            else if (ElapsedMilliseconds(alh.RequestTime) >= __n2f5b69b4827a3227a9f06358())
+                            else if (ElapsedMilliseconds(alh.RequestTime) >= __LastStatusWriteTime_Get())
                             {
                                 alh.Step = ed.Request;
-                                all?.Invoke(EnumError.StatusNotReceived, string.Empty);
+                                __ErrorEvent?.Invoke(EnumError.StatusNotReceived, string.Empty);
                             }
                         }
                     }
@@ -158,7 +158,7 @@ namespace AlriRia
             {
                 try
                 {
-                    // This handler runs on the serial port's event thread while ProcessStatus
+                    // This handler runs on the serial port's event thread while RequestStatus
                     // reads ali.Received on the caller's thread. Exceptions are swallowed so a
                     // read failure never escapes the event.
                     ali.Received.AddRange(ReadBytes());
@@ -185,7 +185,7 @@ namespace AlriRia
                     if (reportError)
                     {
 
-                        all?.Invoke(EnumError.Write, ex.Message);
+                        __ErrorEvent?.Invoke(EnumError.Write, ex.Message);
                     }
 
                     result = false;
@@ -196,7 +196,7 @@ namespace AlriRia
             private string ReadExisting()
             {
                 string text = string.Empty;
-                if (__nb9071b89a86e2659ed2dfe5e())
+                if (__IsOpen())
                 {
                     try
                     {
@@ -226,7 +226,7 @@ namespace AlriRia
             {
                 int count = default(int);
                 byte[] data = new byte[0];
-                if (__nb9071b89a86e2659ed2dfe5e())
+                if (__IsOpen())
                 {
                     try
                     {
@@ -361,9 +361,9 @@ namespace AlriRia
         }
         private sealed partial class Protocol2000Switcher : em
         {
-            private eh receiveState;
+            private PollState receiveState;
 
-            private ek state;
+            private DeviceState state;
 
             private SerialPort serialPort;
 
@@ -379,16 +379,16 @@ namespace AlriRia
 
             public Protocol2000Switcher(EnumType type)
             {
-                receiveState.anv = new List<byte>();
-                receiveState.anu = new Stopwatch();
-                state.aoh = new Stopwatch();
-                state.aoe = new List<byte>();
-                state.anz = true;
-                state.aoa = type;
-                state.aoi = new Stopwatch();
-                state.aof = new List<el>();
+                receiveState.Reply = new List<byte>();
+                receiveState.Timer = new Stopwatch();
+                state.SendTimer = new Stopwatch();
+                state.ReceiveBuffer = new List<byte>();
+                state.Connected = true;
+                state.Type = type;
+                state.StatusTimer = new Stopwatch();
+                state.WriteQueue = new List<WriteCommand>();
                 serialPort = null;
-                state.aoj = new S_OutputInput[5];
+                state.Outputs = new S_OutputInput[5];
             }
 
             /// <summary>
@@ -400,10 +400,10 @@ namespace AlriRia
                 Close();
                 try
                 {
-                    if (state.aof != null)
+                    if (state.WriteQueue != null)
                     {
-                        state.aof.Clear();
-                        state.aof = null;
+                        state.WriteQueue.Clear();
+                        state.WriteQueue = null;
                     }
                     if (serialPort != null)
                     {
@@ -414,12 +414,12 @@ namespace AlriRia
                 catch (Exception)
                 {
                 }
-                state.aoe.Clear();
-                state.aoe = null;
-                state.aoj = null;
-                state.aoi.Reset();
-                state.aoi = null;
-                receiveState.anu.Reset();
+                state.ReceiveBuffer.Clear();
+                state.ReceiveBuffer = null;
+                state.Outputs = null;
+                state.StatusTimer.Reset();
+                state.StatusTimer = null;
+                receiveState.Timer.Reset();
             }
 
             public long StatusInterval { get; set; }
@@ -430,13 +430,13 @@ namespace AlriRia
             {
                 get
                 {
-                    return state.anx;
+                    return state.InputNumber;
                 }
                 set
                 {
-                    if (state.anx != value)
+                    if (state.InputNumber != value)
                     {
-                        state.anx = value;
+                        state.InputNumber = value;
                     }
                 }
             }
@@ -445,26 +445,26 @@ namespace AlriRia
             {
                 get
                 {
-                    return state.any;
+                    return state.OutputNumber;
                 }
                 set
                 {
-                    if (state.any != value)
+                    if (state.OutputNumber != value)
                     {
-                        state.any = value;
-                        S_OutputInput[] previous = state.aoj;
+                        state.OutputNumber = value;
+                        S_OutputInput[] previous = state.Outputs;
 
                         // Routes are indexed directly by output number, so the array has
                         // OutputCount + 1 slots and slot 0 is unused. For example, OutputCount 4
                         // gives indices 0..4.
-                        state.aoj = new S_OutputInput[state.any + 1];
+                        state.Outputs = new S_OutputInput[state.OutputNumber + 1];
                         if (previous != null)
                         {
 
                             // Existing routes are kept when resizing. Min trims the copy when the
                             // output count shrinks, for example from 8 outputs (9 slots) to 4 (5
                             // slots).
-                            Array.Copy(previous, state.aoj, Math.Min(state.any + 1, previous.Length));
+                            Array.Copy(previous, state.Outputs, Math.Min(state.OutputNumber + 1, previous.Length));
                         }
                     }
                 }
@@ -518,40 +518,40 @@ namespace AlriRia
             public bool Open(string port, int baudRate, long timeout)
             {
 
-                state.aod = timeout;
+                state.SendInterval = timeout;
                 // A change of baud rate or port, with the port compared case-insensitively, closes
                 // the current connection first so it reopens with the new settings. The timeout is
                 // updated either way.
-                if (state.aoc != baudRate || string.Compare(state.aob, port, ignoreCase: true) != 0)
+                if (state.Port != baudRate || string.Compare(state.Address, port, ignoreCase: true) != 0)
                 {
 
                     Close();
-                    state.aoc = baudRate;
-                    state.aob = port;
+                    state.Port = baudRate;
+                    state.Address = port;
                 }
                 bool result;
-                if (!IsConnected() && !string.IsNullOrEmpty(state.aob))
+                if (!IsConnected() && !string.IsNullOrEmpty(state.Address))
                 {
-                    EnumType type = state.aoa;
+                    EnumType type = state.Type;
                     if (type == EnumType.KRAMER_VS81H_PROTOCOL2000)
                     {
                         string[] parts = new string[2];
-                        state.aoe.Clear();
+                        state.ReceiveBuffer.Clear();
                         try
                         {
                             if (tcpClient == null)
                             {
                                 // The client and its handlers are created once and reused across
-                                // reconnects. Received bytes go into state.aoe for ProcessQueue to
+                                // reconnects. Received bytes go into state.ReceiveBuffer for ProcessQueue to
                                 // match.
                                 tcpClient = new CSend(Encoding.Default);
-                                tcpClient._evDisconnect += anq;
-                                tcpClient._evError += anr;
+                                tcpClient._evDisconnect += OnConnected;
+                                tcpClient._evError += OnSendError;
                                 tcpClient._evReceive += delegate (string _, CSend.S_ReceiveData received)
                                 {
                                     try
                                     {
-                                        state.aoe.AddRange(received.vArray);
+                                        state.ReceiveBuffer.AddRange(received.vArray);
                                     }
                                     catch (Exception)
                                     {
@@ -583,9 +583,9 @@ namespace AlriRia
                         try
                         {
                             serialPort = new SerialPort();
-                            serialPort.DataReceived += ank;
-                            serialPort.PortName = state.aob;
-                            serialPort.BaudRate = state.aoc;
+                            serialPort.DataReceived += OnSerialDataReceived;
+                            serialPort.PortName = state.Address;
+                            serialPort.BaudRate = state.Port;
                             serialPort.Parity = Parity.None;
                             serialPort.DataBits = 8;
                             serialPort.StopBits = StopBits.One;
@@ -657,7 +657,7 @@ namespace AlriRia
 
                 bool valid = false;
 
-                el command = default(el);
+                WriteCommand command = default(WriteCommand);
                 // Presets validate only input against PresetCount, and output is left as given.
                 // Preview commands are never queued. Any other invalid request is dropped
                 // silently.
@@ -678,17 +678,17 @@ namespace AlriRia
                 }
                 if (valid)
                 {
-                    command.aol = ei.Send;
-                    command.aom = type;
-                    command.aon = input;
-                    command.aoo = output;
-                    state.aof.Add(command);
+                    command.Kind = CommandKind.Send;
+                    command.WriteType = type;
+                    command.Input = input;
+                    command.Output = output;
+                    state.WriteQueue.Add(command);
                 }
             }
 
             public void ProcessQueue()
             {
-                el command = default(el);
+                WriteCommand command = default(WriteCommand);
 
                 bool ready = false;
 
@@ -699,11 +699,11 @@ namespace AlriRia
                 {
                     // With an empty queue the pass turns into a status poll, but only when
                     // StatusInterval is positive.
-                    if (state.aof.Count < 1)
+                    if (state.WriteQueue.Count < 1)
                     {
                         if (StatusInterval > 0L)
                         {
-                            command.aol = ei.Status;
+                            command.Kind = CommandKind.Status;
                             ready = true;
                         }
                     }
@@ -711,21 +711,21 @@ namespace AlriRia
                     {
                         try
                         {
-                            command = state.aof[0];
+                            command = state.WriteQueue[0];
                         }
                         catch (Exception)
                         {
                         }
                         // A command already sent is always processed so its reply can be checked.
-                        // A new send waits until aod ms have passed on state.aoh, unless aod is 0
+                        // A new send waits until aod ms have passed on state.SendTimer, unless aod is 0
                         // or the timer is stopped.
-                        if (command.aol == ei.Wait)
+                        if (command.Kind == CommandKind.Wait)
                         {
                             ready = true;
                         }
-                        else if (state.aod == 0L || !state.aoh.IsRunning || state.aoh.ElapsedMilliseconds >= state.aod)
+                        else if (state.SendInterval == 0L || !state.SendTimer.IsRunning || state.SendTimer.ElapsedMilliseconds >= state.SendInterval)
                         {
-                            state.aoh.Reset();
+                            state.SendTimer.Reset();
                             ready = true;
                         }
                     }
@@ -733,20 +733,20 @@ namespace AlriRia
                     {
                         // aok steps from 1 to 2, which disconnects the TCP client and resets the
                         // timer, and then to 0 on the next ready pass.
-                        switch (state.aok)
+                        switch (state.ErrorState)
                         {
                             case 1:
-                                state.aok = 2;
+                                state.ErrorState = 2;
                                 try
                                 {
                                     if (tcpClient != null)
                                     {
                                         tcpClient._Disconnect();
                                     }
-                                    state.aoh.Reset();
-                                    if (command.aol == ei.Wait)
+                                    state.SendTimer.Reset();
+                                    if (command.Kind == CommandKind.Wait)
                                     {
-                                        state.aoh.Restart();
+                                        state.SendTimer.Restart();
                                     }
                                 }
                                 catch (Exception)
@@ -754,34 +754,34 @@ namespace AlriRia
                                 }
                                 break;
                             case 2:
-                                state.aok = 0;
+                                state.ErrorState = 0;
                                 break;
                         }
 
-                        switch (command.aol)
+                        switch (command.Kind)
                         {
-                            case ei.Status:
-                                anj();
+                            case CommandKind.Status:
+                                PollStatus();
                                 break;
-                            case ei.Send:
-                                ani(command);
+                            case CommandKind.Send:
+                                SendWrite(command);
                                 // The head entry is rewritten as Wait so the next pass looks for
                                 // its reply instead of sending it again.
-                                command.aol = ei.Wait;
+                                command.Kind = CommandKind.Wait;
                                 try
                                 {
-                                    state.aof[0] = command;
+                                    state.WriteQueue[0] = command;
                                 }
                                 catch (Exception)
                                 {
                                 }
                                 break;
-                            case ei.Wait:
+                            case CommandKind.Wait:
                                 ready = false;
                                 bool failed = false;
                                 try
                                 {
-                                    if (state.aoe.Count >= 4)
+                                    if (state.ReceiveBuffer.Count >= 4)
                                     {
                                         index = 0;
                                         // Replies are checked in 4-byte steps aligned to the start
@@ -790,11 +790,11 @@ namespace AlriRia
                                         // output 2 that is 131, 130, 129. A leading 65 completes
                                         // the command, 80 completes it as failed, and any other
                                         // value is ignored.
-                                        while (index <= state.aoe.Count - 4)
+                                        while (index <= state.ReceiveBuffer.Count - 4)
                                         {
-                                            if (state.aoe[index + 3] == 129 && state.aoe[index + 1] == 128 + command.aon && state.aoe[index + 2] == 128 + command.aoo)
+                                            if (state.ReceiveBuffer[index + 3] == 129 && state.ReceiveBuffer[index + 1] == 128 + command.Input && state.ReceiveBuffer[index + 2] == 128 + command.Output)
                                             {
-                                                switch (state.aoe[index])
+                                                switch (state.ReceiveBuffer[index])
                                                 {
                                                     case 65:
                                                         ready = true;
@@ -812,13 +812,13 @@ namespace AlriRia
                                 catch (Exception)
                                 {
                                 }
-                                if (!state.aoh.IsRunning)
+                                if (!state.SendTimer.IsRunning)
                                 {
-                                    state.aoh.Restart();
+                                    state.SendTimer.Restart();
                                 }
                                 // On timeout the command is completed as well. failed stays false,
                                 // so the route is updated even though no confirming reply arrived.
-                                if (state.aoh.ElapsedMilliseconds >= state.aod)
+                                if (state.SendTimer.ElapsedMilliseconds >= state.SendInterval)
                                 {
                                     ready = true;
                                 }
@@ -826,61 +826,61 @@ namespace AlriRia
                                 {
                                     try
                                     {
-                                        DebugMessage?.Invoke("OK(" + string.Join(", ", state.aoe) + ") >" + state.aoh.ElapsedMilliseconds + "ms");
+                                        DebugMessage?.Invoke("OK(" + string.Join(", ", state.ReceiveBuffer) + ") >" + state.SendTimer.ElapsedMilliseconds + "ms");
                                     }
                                     catch (Exception)
                                     {
                                     }
                                     // The command leaves the queue before the route update, so an
                                     // exception in the update cannot make it repeat.
-                                    state.aof.RemoveAt(0);
+                                    state.WriteQueue.RemoveAt(0);
                                     if (!failed)
                                     {
                                         // The route is copied out, changed and written back
                                         // because S_OutputInput is a struct held in the array.
-                                        S_OutputInput route = state.aoj[command.aoo];
-                                        switch (command.aom)
+                                        S_OutputInput route = state.Outputs[command.Output];
+                                        switch (command.WriteType)
                                         {
                                             case EnumWriteType.Audio:
-                                                if (route.Audio != command.aon)
+                                                if (route.Audio != command.Input)
                                                 {
-                                                    route.Audio = command.aon;
+                                                    route.Audio = command.Input;
                                                     changed = true;
                                                 }
                                                 break;
                                             case EnumWriteType.Video:
-                                                if (route.Video != command.aon)
+                                                if (route.Video != command.Input)
                                                 {
-                                                    route.Video = command.aon;
+                                                    route.Video = command.Input;
                                                     changed = true;
                                                 }
                                                 break;
                                             // Audio-follow-video sets both Video and Audio to the
                                             // same input.
                                             case EnumWriteType.AudioFollowVideo:
-                                                if (route.Video != command.aon)
+                                                if (route.Video != command.Input)
                                                 {
-                                                    route.Video = command.aon;
+                                                    route.Video = command.Input;
                                                     changed = true;
                                                 }
-                                                if (route.Audio != command.aon)
+                                                if (route.Audio != command.Input)
                                                 {
-                                                    route.Audio = command.aon;
+                                                    route.Audio = command.Input;
                                                     changed = true;
                                                 }
                                                 break;
                                         }
-                                        state.aoj[command.aoo] = route;
+                                        state.Outputs[command.Output] = route;
                                         if (changed)
                                         {
-                                            OutputsChanged?.Invoke(state.aoj);
+                                            OutputsChanged?.Invoke(state.Outputs);
                                         }
                                     }
-                                    receiveState.ant = ej.Idle;
-                                    state.aoi.Reset();
+                                    receiveState.Step = PollStep.Idle;
+                                    state.StatusTimer.Reset();
                                     // The receive buffer is cleared after each completed command
                                     // so later replies are matched without leftover bytes.
-                                    state.aoe.Clear();
+                                    state.ReceiveBuffer.Clear();
                                 }
                                 break;
                         }

@@ -16,7 +16,7 @@ namespace AlriRia
 {
     public partial class VideoRouter
     {
-        private sealed partial class KramerDevice : VideoRouter.IRouterDevice
+        private sealed partial class Protocol2000Switcher
         {
             internal struct PollState
             {
@@ -75,9 +75,9 @@ namespace AlriRia
             {
                 string text = string.Empty;
                 byte[] data = new byte[0];
-                if (IsOpen()) {
-                    amv.ReceiveBuffer.Clear();
-                    switch (amv.Type)
+                if (IsConnected()) {
+                    state.ReceiveBuffer.Clear();
+                    switch (state.Type)
                     {
                         case VideoRouter.EnumType.KRAMER_VS1616A:
                         case VideoRouter.EnumType.KRAMER_VS88A:
@@ -122,75 +122,75 @@ namespace AlriRia
                 int length;
                 int output;
                 bool changed;
-                VideoRouter.EnumType type = amv.Type;
+                VideoRouter.EnumType type = state.Type;
                 // Only these two types are polled; for the others this method does nothing.
                 if (type == VideoRouter.EnumType.KRAMER_VS81H_PROTOCOL2000_SERIAL || type == VideoRouter.EnumType.KRAMER_VS81H_PROTOCOL2000) {
                     try {
-                        if (IsOpen()) {
+                        if (IsConnected()) {
                             // Polling starts only from Idle and only while StatusInterval is
                             // positive, so setting it to 0 stops new polls without cancelling one
                             // in progress.
-                            if (amu.Step == PollStep.Idle && StatusInterval > 0L) {
-                                if (!amv.StatusTimer.IsRunning || amv.StatusTimer.ElapsedMilliseconds >= StatusInterval) {
-                                    amu.Step = PollStep.SendRequest;
+                            if (receiveState.Step == PollStep.Idle && StatusInterval > 0L) {
+                                if (!state.StatusTimer.IsRunning || state.StatusTimer.ElapsedMilliseconds >= StatusInterval) {
+                                    receiveState.Step = PollStep.SendRequest;
                                 }
                             }
 
-                            if (amu.Step == PollStep.SendRequest) {
+                            if (receiveState.Step == PollStep.SendRequest) {
                                 // Keeps at least SendInterval milliseconds between any two sends;
                                 // zero disables the gap.
-                                if (amv.SendInterval == 0L || !amv.SendTimer.IsRunning || amv.SendTimer.ElapsedMilliseconds >= amv.SendInterval) {
+                                if (state.SendInterval == 0L || !state.SendTimer.IsRunning || state.SendTimer.ElapsedMilliseconds >= state.SendInterval) {
                                     // Stale bytes are drained and the buffers cleared before the
                                     // request so the reply check only sees bytes from this poll.
                                     ReadExisting();
-                                    amv.ReceiveBuffer.Clear();
-                                    amu.Reply.Clear();
+                                    state.ReceiveBuffer.Clear();
+                                    receiveState.Reply.Clear();
                                     // Outputs are polled one per cycle, advancing before each
                                     // request; once the counter reaches OutputCount it wraps to 1,
                                     // so with OutputCount 3 the sequence is 1, 2, 1, 2.
-                                    amu.Output++;
-                                    if (amu.Output >= OutputCount) {
-                                        amu.Output = 1;
+                                    receiveState.Output++;
+                                    if (receiveState.Output >= OutputCount) {
+                                        receiveState.Output = 1;
                                     }
 
                                     data = new byte[4];
                                     data[0] = 5;
                                     data[1] = 128;
-                                    data[2] = (byte)(128 + amu.Output);
+                                    data[2] = (byte)(128 + receiveState.Output);
                                     data[3] = 129;
                                     Send(data, false);
-                                    amu.Step = PollStep.WaitReply;
-                                    amu.Timer.Restart();
+                                    receiveState.Step = PollStep.WaitReply;
+                                    receiveState.Timer.Restart();
                                 }
                             }
 
-                            if (amu.Step == PollStep.WaitReply) {
-                                data = amv.ReceiveBuffer.ToArray();
+                            if (receiveState.Step == PollStep.WaitReply) {
+                                data = state.ReceiveBuffer.ToArray();
                                 length = -1;
                                 // A reply counts only when it is at least 4 bytes, starts 69,128
                                 // and echoes the polled output as 128 + output in byte 3; anything
                                 // else keeps waiting until the timeout below.
-                                if (data.Length >= 4 && data[0] == 69 && data[1] == 128 && data[3] == 128 + amu.Output) {
+                                if (data.Length >= 4 && data[0] == 69 && data[1] == 128 && data[3] == 128 + receiveState.Output) {
                                     length = 4;
                                 }
 
                                 if (length >= 0) {
                                     try {
-                                        amu.Reply.Clear();
-                                        amu.Reply.AddRange(data);
-                                        if (amu.Reply.Count > length) {
-                                            amu.Reply.RemoveRange(length, amu.Reply.Count - length);
+                                        receiveState.Reply.Clear();
+                                        receiveState.Reply.AddRange(data);
+                                        if (receiveState.Reply.Count > length) {
+                                            receiveState.Reply.RemoveRange(length, receiveState.Reply.Count - length);
                                         }
                                     }
                                     catch (Exception) {
                                     }
 
-                                    data = amu.Reply.ToArray();
+                                    data = receiveState.Reply.ToArray();
                                     // Starts from the pending flag so a change requested elsewhere
                                     // is still reported even when this reply matches the stored
                                     // routing.
                                     changed = anb;
-                                    output = amu.Output;
+                                    output = receiveState.Output;
                                     try {
                                         // Byte 2 carries the input offset by 128, so 131 means
                                         // input 3; values outside 1..InputCount are stored as 0.
@@ -199,13 +199,13 @@ namespace AlriRia
                                             input = 0;
                                         }
 
-                                        if (amv.Outputs[output].Video != input) {
-                                            amv.Outputs[output].Video = input;
+                                        if (state.Outputs[output].Video != input) {
+                                            state.Outputs[output].Video = input;
                                             changed = true;
                                         }
 
-                                        if (amv.Outputs[output].Audio != input) {
-                                            amv.Outputs[output].Audio = input;
+                                        if (state.Outputs[output].Audio != input) {
+                                            state.Outputs[output].Audio = input;
                                             changed = true;
                                         }
                                     }
@@ -213,16 +213,16 @@ namespace AlriRia
                                     }
 
                                     if (changed) {
-                                        amy?.Invoke(amv.Outputs);
+                                        OutputsChanged?.Invoke(state.Outputs);
                                     }
 
                                     anb = false;
-                                    amu.Step = PollStep.Idle;
-                                    amv.StatusTimer.Restart();
+                                    receiveState.Step = PollStep.Idle;
+                                    state.StatusTimer.Restart();
                                 }
-                                else if (amu.Timer.ElapsedMilliseconds >= StatusInterval) {
-                                    amu.Timer.Stop();
-                                    amu.Step = PollStep.SendRequest;
+                                else if (receiveState.Timer.ElapsedMilliseconds >= StatusInterval) {
+                                    receiveState.Timer.Stop();
+                                    receiveState.Step = PollStep.SendRequest;
                                     RaiseError(VideoRouter.EnumError.StatusNotReceived, string.Empty);
                                 }
                             }
@@ -238,7 +238,7 @@ namespace AlriRia
                 try {
                     // Runs on the serial port's event thread while PollStatus reads the same list,
                     // so the buffer is shared across threads.
-                    amv.ReceiveBuffer.AddRange(ReadBytes());
+                    state.ReceiveBuffer.AddRange(ReadBytes());
                     return;
                 }
                 catch (Exception) {
@@ -253,16 +253,16 @@ namespace AlriRia
                 bool result = default(bool);
                 Exception error = default(Exception);
                 try {
-                    if (amx != null) {
-                        amx._Send(data);
+                    if (tcpClient != null) {
+                        tcpClient._Send(data);
                     }
-                    else if (amw != null) {
-                        amw.Write(data, 0, data.Length);
+                    else if (serialPort != null) {
+                        serialPort.Write(data, 0, data.Length);
                     }
 
                     // The send timer restarts only on success, so a failed send does not delay the
                     // next attempt.
-                    amv.SendTimer.Restart();
+                    state.SendTimer.Restart();
                     result = true;
                 }
                 catch (Exception ex) {
@@ -280,10 +280,10 @@ namespace AlriRia
             private string ReadExisting()
             {
                 string text = string.Empty;
-                if (amw != null) {
-                    if (IsOpen()) {
+                if (serialPort != null) {
+                    if (IsConnected()) {
                         try {
-                            text = amw.ReadExisting();
+                            text = serialPort.ReadExisting();
                         }
                         catch (Exception) {
                         }
@@ -303,12 +303,12 @@ namespace AlriRia
             {
                 int count;
                 byte[] array = new byte[0];
-                if (IsOpen()) {
+                if (IsConnected()) {
                     try {
-                        count = amw.BytesToRead;
+                        count = serialPort.BytesToRead;
                         if (count > 0) {
                             array = new byte[count - 1 + 1];
-                            amw.Read(array, 0, count);
+                            serialPort.Read(array, 0, count);
                         }
                     }
                     catch (Exception) {
@@ -332,7 +332,7 @@ namespace AlriRia
                 if (!string.IsNullOrEmpty(text)) {
                     // Uses the serial port's encoding, so this needs the serial port to exist even
                     // for non-empty text.
-                    array = amw.Encoding.GetBytes(text);
+                    array = serialPort.Encoding.GetBytes(text);
                 }
 
                 return array;
@@ -342,7 +342,7 @@ namespace AlriRia
             {
                 string text = string.Empty;
                 if (data.Length != 0) {
-                    text = amw.Encoding.GetString(data);
+                    text = serialPort.Encoding.GetString(data);
                 }
 
                 return text;
@@ -379,7 +379,7 @@ namespace AlriRia
 
                 // Any send error notification, including None, marks the device as being in an
                 // error state.
-                amv.ErrorState = 1;
+                state.ErrorState = 1;
             }
         }
 
@@ -403,11 +403,11 @@ namespace AlriRia
 
             private bool autoReconnect;
 
-            public event VideoRouter.OutputInputHandler StatusChanged;
+            public event gg StatusChanged;
 
-            public event VideoRouter.ErrorHandler ErrorOccurred;
+            public event fg ErrorOccurred;
 
-            public event VideoRouter.MessageHandler MessageLogged;
+            public event gu MessageLogged;
 
             private readonly TimeSpan ConnectTimeout = TimeSpan.FromMilliseconds(10000.0);
 
@@ -432,12 +432,12 @@ namespace AlriRia
 
             private Task HandleRequest(Request request)
             {
-                if (request.Kind == RequestKind.Status) {
+                if (request.GetKind() == RequestKind.Status) {
                     return RequestStatusAsync();
                 }
 
-                if (request.Kind == RequestKind.Write) {
-                    return WriteAsync(request.Input, request.Output);
+                if (request.GetKind() == RequestKind.Write) {
+                    return WriteAsync(request.GetFirst(), request.GetSecond());
                 }
 
                 return Task.CompletedTask;

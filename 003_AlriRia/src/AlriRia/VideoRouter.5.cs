@@ -12,28 +12,28 @@ namespace AlriRia
 {
     public partial class VideoRouter
     {
-        private sealed partial class CommandSession : RouterBase
+        private sealed partial class TelnetDevice
         {
-            internal readonly struct CommandRequest
+            internal readonly struct Request
             {
-                private readonly CommandKind kind;
+                private readonly RequestKind kind;
                 private readonly int first;
                 private readonly int second;
-                public CommandRequest(CommandKind kind, int first, int second)
+                public Request(RequestKind kind, int first, int second)
                 {
                     this.kind = kind;
                     this.first = first;
                     this.second = second;
                 }
-                public CommandRequest(CommandKind kind)
+                public Request(RequestKind kind)
                 {
                     this.kind = kind;
-                    // -1 marks a request that carries no arguments. default(CommandRequest)
+                    // -1 marks a request that carries no arguments. default(Request)
                     // instead gives Status with both values 0.
                     first = -1;
                     second = -1;
                 }
-                public CommandKind GetKind()
+                public RequestKind GetKind()
                 {
                     return kind;
                 }
@@ -46,7 +46,7 @@ namespace AlriRia
                     return second;
                 }
             }
-            internal enum CommandKind
+            internal enum RequestKind
             {
                 Status = 0,
                 Write = 1,
@@ -57,28 +57,28 @@ namespace AlriRia
             /// polls with a synthesized Status request. Each failure is logged, reported and handed
             /// to __n8983572951318cba92a78a4d, and the loop goes on.
             /// </summary>
-            private async void ReceiveLoop()
+            private async void RunLoop()
             {
                 bool hasPending = false;
                 for (; ; )
                 {
-                    CommandRequest pending;
+                    Request pending;
                     bool received;
                     // Set by the previous pass, this makes the loop wait on the queue instead of
                     // polling. It is set when the delay is 0 or a request was rejected.
                     if (hasPending)
                     {
-                        pending = await DataflowBlock.ReceiveAsync(aot);
+                        pending = await DataflowBlock.ReceiveAsync(requests);
                         received = true;
                     }
                     else
                     {
-                        received = DataflowBlock.TryReceive(aot, out pending);
+                        received = DataflowBlock.TryReceive(requests, out pending);
                     }
                     hasPending = false;
                     if (!received)
                     {
-                        int delay = (int)__n2f5b69b4827a3227a9f06358();
+                        int delay = (int)StatusInterval;
                         if (delay == 0)
                         {
                             hasPending = true;
@@ -86,73 +86,73 @@ namespace AlriRia
                         else
                         {
                             await Task.Delay(delay);
-                            pending = new CommandRequest(CommandKind.Status);
+                            pending = new Request(RequestKind.Status);
                             received = true;
                         }
                     }
                     // When __nb9071b89a86e2659ed2dfe5e returns false the request is logged and
                     // discarded, not requeued, so a write arriving at that moment is lost.
-                    if (received && !__nb9071b89a86e2659ed2dfe5e())
+                    if (received && !IsOpen())
                     {
                         received = false;
-                        apn(string.Format(ResourceStrings.ib(-1556850073), pending.GetKind()));
+                        Log(string.Format(ResourceStrings.ib(-1556850073), pending.GetKind()));
                         hasPending = true;
                     }
                     try
                     {
                         if (received)
                         {
-                            await aph(pending);
+                            await HandleRequest(pending);
                         }
                     }
                     catch (Exception ex)
                     {
-                        apn(string.Format(ResourceStrings.ib(-1556850137), pending, ex.Message));
-                        apc?.Invoke(EnumError.StatusNotReceived, ex.Message);
-                        __n8983572951318cba92a78a4d();
+                        Log(string.Format(ResourceStrings.ib(-1556850137), pending, ex.Message));
+                        ErrorOccurred?.Invoke(EnumError.StatusNotReceived, ex.Message);
+                        Close();
                     }
                 }
             }
-            private async Task QueryAsync()
+            private async Task RequestStatusAsync()
             {
                 // Each read must follow its own write, because the reply to the first query is
                 // read before the second query is sent.
-                await aoy.WriteLineAsync(ResourceStrings.ib(-1556849703)).WithTimeout(aor);
-                string receivedLine = await aoy.Reader.ReadLineAsync().WithTimeout(aor);
-                await aoy.WriteLineAsync(ResourceStrings.ib(-1556849711)).WithTimeout(aor);
-                string secondLine = await aoy.Reader.ReadLineAsync().WithTimeout(aor);
-                VideoRouter.S_OutputInput first = apk(receivedLine);
-                VideoRouter.S_OutputInput second = apk(secondLine);
-                // A negative Video from apk means a reply could not be used. Both outputs are then
-                // skipped and aov keeps its previous values.
+                await telnet.WriteLineAsync(ResourceStrings.ib(-1556849703)).WithTimeout(ConnectTimeout);
+                string receivedLine = await telnet.Reader.ReadLineAsync().WithTimeout(ConnectTimeout);
+                await telnet.WriteLineAsync(ResourceStrings.ib(-1556849711)).WithTimeout(ConnectTimeout);
+                string secondLine = await telnet.Reader.ReadLineAsync().WithTimeout(ConnectTimeout);
+                VideoRouter.S_OutputInput first = ParseStatus(receivedLine);
+                VideoRouter.S_OutputInput second = ParseStatus(secondLine);
+                // A negative Video from ParseStatus means a reply could not be used. Both outputs are then
+                // skipped and outputs keeps its previous values.
                 if (first.Video < 0 || second.Video < 0)
                 {
                     return;
                 }
-                if (first.Video != aov[1].Video || second.Video != aov[2].Video)
+                if (first.Video != this.outputs[1].Video || second.Video != this.outputs[2].Video)
                 {
-                    apn(string.Format(ResourceStrings.ib(-1556849687), VideoRouter.DeviceTypeNamesCache[aos], first.Video, second.Video));
-                    aov[1] = first;
-                    aov[2] = second;
+                    Log(string.Format(ResourceStrings.ib(-1556849687), VideoRouter.DeviceTypeNamesCache[deviceType], first.Video, second.Video));
+                    this.outputs[1] = first;
+                    this.outputs[2] = second;
                     // Index 0 stays default because outputs are numbered from 1. A fresh array is
-                    // queued so that later changes to aov do not reach what was already queued.
+                    // queued so that later changes to outputs do not reach what was already queued.
                     VideoRouter.S_OutputInput[] outputs = new VideoRouter.S_OutputInput[3];
-                    outputs[1] = first;
-                    outputs[2] = second;
-                    aou.Enqueue(outputs);
+                    this.outputs[1] = first;
+                    this.outputs[2] = second;
+                    pendingStatus.Enqueue(outputs);
                 }
             }
-            private async Task SendAndReadAsync(int index, int number)
+            private async Task WriteAsync(int index, int number)
             {
                 // Index 1 gives 'A', 2 gives 'B' and 3 gives 'C'.
                 char id = (char)('A' + index - 1);
-                apn(string.Concat(ResourceStrings.ib(-1556849847), number.ToString(), ResourceStrings.ib(-1556849836), id.ToString(), ResourceStrings.ib(-1556849822), VideoRouter.DeviceTypeNamesCache[aos]));
+                Log(string.Concat(ResourceStrings.ib(-1556849847), number.ToString(), ResourceStrings.ib(-1556849836), id.ToString(), ResourceStrings.ib(-1556849822), VideoRouter.DeviceTypeNamesCache[deviceType]));
                 string command = string.Concat(id.ToString(), ResourceStrings.ib(-1556853249), number.ToString());
-                await aoy.WriteLineAsync(command).WithTimeout(aor);
+                await telnet.WriteLineAsync(command).WithTimeout(ConnectTimeout);
                 // The reply is read and discarded so that it is not taken later as the answer to a
                 // status query.
-                await aoy.Reader.ReadLineAsync().WithTimeout(aor);
-                int delay = aow;
+                await telnet.Reader.ReadLineAsync().WithTimeout(ConnectTimeout);
+                int delay = sendInterval;
                 if (delay > 0)
                 {
                     await Task.Delay(delay);
@@ -167,11 +167,11 @@ namespace AlriRia
 
             private SerialPort port;
 
-            private OutputChangedHandler outputChanged;
+            private gg outputChanged;
 
-            private ErrorHandler errorHandler;
+            private fg errorHandler;
 
-            private StatusChangedHandler responseHandler;
+            private gu responseHandler;
 
             private long pollDelay;
 
@@ -198,14 +198,14 @@ namespace AlriRia
                 routerState.Outputs = new S_OutputInput[InputCount + 1];
             }
 
-            public void AddStatusHandler(OutputChangedHandler handler)
+            public void AddStatusHandler(gg handler)
             {
-                OutputChangedHandler current = outputChanged;
-                OutputChangedHandler previous;
+                gg current = outputChanged;
+                gg previous;
                 do
                 {
                     previous = current;
-                    OutputChangedHandler combined = (OutputChangedHandler)Delegate.Combine(previous, handler);
+                    gg combined = (gg)Delegate.Combine(previous, handler);
                     // The exchange succeeds only if no other thread changed the field since it was
                     // read, otherwise the loop retries with the newer value. Removing a handler
                     // that was never added leaves the list unchanged.
@@ -214,66 +214,66 @@ namespace AlriRia
                 while ((object)current != previous);
             }
 
-            public void RemoveStatusHandler(OutputChangedHandler handler)
+            public void RemoveStatusHandler(gg handler)
             {
-                OutputChangedHandler current = outputChanged;
-                OutputChangedHandler previous;
+                gg current = outputChanged;
+                gg previous;
                 do
                 {
                     previous = current;
-                    OutputChangedHandler remaining = (OutputChangedHandler)Delegate.Remove(previous, handler);
+                    gg remaining = (gg)Delegate.Remove(previous, handler);
                     current = Interlocked.CompareExchange(ref outputChanged, remaining, previous);
                 }
                 while ((object)current != previous);
             }
 
-            public void AddErrorHandler(ErrorHandler handler)
+            public void AddErrorHandler(fg handler)
             {
-                ErrorHandler current = errorHandler;
-                ErrorHandler previous;
+                fg current = errorHandler;
+                fg previous;
                 do
                 {
                     previous = current;
-                    ErrorHandler combined = (ErrorHandler)Delegate.Combine(previous, handler);
+                    fg combined = (fg)Delegate.Combine(previous, handler);
                     current = Interlocked.CompareExchange(ref errorHandler, combined, previous);
                 }
                 while ((object)current != previous);
             }
 
-            public void RemoveErrorHandler(ErrorHandler handler)
+            public void RemoveErrorHandler(fg handler)
             {
-                ErrorHandler current = errorHandler;
-                ErrorHandler previous;
+                fg current = errorHandler;
+                fg previous;
                 do
                 {
                     previous = current;
-                    ErrorHandler remaining = (ErrorHandler)Delegate.Remove(previous, handler);
+                    fg remaining = (fg)Delegate.Remove(previous, handler);
                     current = Interlocked.CompareExchange(ref errorHandler, remaining, previous);
                 }
                 while ((object)current != previous);
             }
 
-            public void AddResponseHandler(StatusChangedHandler handler)
+            public void AddResponseHandler(gu handler)
             {
-                StatusChangedHandler current = responseHandler;
-                StatusChangedHandler previous;
+                gu current = responseHandler;
+                gu previous;
                 do
                 {
                     previous = current;
-                    StatusChangedHandler combined = (StatusChangedHandler)Delegate.Combine(previous, handler);
+                    gu combined = (gu)Delegate.Combine(previous, handler);
                     current = Interlocked.CompareExchange(ref responseHandler, combined, previous);
                 }
                 while ((object)current != previous);
             }
 
-            public void RemoveResponseHandler(StatusChangedHandler handler)
+            public void RemoveResponseHandler(gu handler)
             {
-                StatusChangedHandler current = responseHandler;
-                StatusChangedHandler previous;
+                gu current = responseHandler;
+                gu previous;
                 do
                 {
                     previous = current;
-                    StatusChangedHandler remaining = (StatusChangedHandler)Delegate.Remove(previous, handler);
+                    gu remaining = (gu)Delegate.Remove(previous, handler);
                     current = Interlocked.CompareExchange(ref responseHandler, remaining, previous);
                 }
                 while ((object)current != previous);
@@ -411,7 +411,7 @@ namespace AlriRia
             }
             public bool OpenPort(string portName, int baudRate, long interval)
             {
-                routerState.arr = interval;
+                routerState.WriteDelay = interval;
                 // The port is reopened only when the baud rate or the port name changes, and names
                 // are compared case-insensitively. Otherwise an already open port is kept. The
                 // interval is stored either way.
@@ -505,7 +505,7 @@ namespace AlriRia
                 }
                 if (isValid)
                 {
-                    pending.Kind = PendingKind.Normal;
+                    pending.Kind = PendingKind.Write;
                     pending.WriteType = writeType;
                     pending.Value = value;
                     pending.Output = output;

@@ -552,12 +552,12 @@ namespace AlriRia
 		#region Router Connection
 		private sealed partial class RouterConnection : RouterBase
 		{
-			private ReadState readState;
-			private SessionSettings settings;
+			private sDev_Thread readState;
+			private sDev_Status settings;
 			private SerialPort serialPort;
-			private OutputChangedHandler outputChanged;
-			private ErrorHandler errorRaised;
-			private StatusChangedHandler statusChanged;
+			private gg outputChanged;
+			private fg errorRaised;
+			private gu statusChanged;
 			private long timeoutMs;
 			private bool isBusy;
 			private int presetCount;
@@ -565,34 +565,34 @@ namespace AlriRia
 
 			public RouterConnection (EnumType type)
 			{
-				readState.Bytes = new List<byte>();
+				readState.list_receive = new List<byte>();
 
 				// An hour in the past so the first write is not held back by WriteDelay.
-				settings.LastWriteTime = DateTime.UtcNow.AddHours(-1);
-				settings.Buffer = new List<byte>();
-				settings.IsEnabled = true;
+				settings.dtWrite = DateTime.UtcNow.AddHours(-1);
+				settings.list_receive_byte = new List<byte>();
+				settings.bRunning = true;
 
-				settings.RouterType = type;
+				settings.eType = type;
 
 				settings.Stopwatch = new Stopwatch();
-				settings.Queue = new List<QueuedWrite>();
+				settings.list_sWriteCache = new List<sDev_Video_Write>();
 				serialPort = null;
 
 				// Index 0 is unused; the array is rebuilt whenever OutputCount changes.
-				settings.Outputs = new S_OutputInput[OutputCount + 1];
+				settings.sChannel = new S_OutputInput[OutputCount + 1];
 			}
 
-			public event OutputChangedHandler OutputChanged
+			public event gg OutputChanged
 			{
 				add { outputChanged += value; }
 				remove { outputChanged -= value; }
 			}
-			public event ErrorHandler ErrorRaised
+			public event fg ErrorRaised
 			{
 				add { errorRaised += value; }
 				remove { errorRaised -= value; }
 			}
-			public event StatusChangedHandler StatusChanged
+			public event gu StatusChanged
 			{
 				add { statusChanged += value; }
 				remove { statusChanged -= value; }
@@ -604,10 +604,10 @@ namespace AlriRia
 
 				try
 				{
-					if (settings.Queue != null)
+					if (settings.list_sWriteCache != null)
 					{
-						settings.Queue.Clear ();
-						settings.Queue = null;
+						settings.list_sWriteCache.Clear ();
+						settings.list_sWriteCache = null;
 					}
 					if (serialPort != null)
 					{
@@ -616,9 +616,9 @@ namespace AlriRia
 					}
 				}
 				catch {}
-				settings.Buffer.Clear ();
-				settings.Buffer = null;
-				settings.Outputs = null;
+				settings.list_receive_byte.Clear ();
+				settings.list_receive_byte = null;
+				settings.sChannel = null;
 				settings.Stopwatch.Reset ();
 				settings.Stopwatch = null;
 			}
@@ -640,12 +640,12 @@ namespace AlriRia
 
 			public int InputCount
 			{
-				get { return settings.InputCount; }
+				get { return settings.iInput_Count; }
 				set
 				{
-					if (settings.InputCount != value)
+					if (settings.iInput_Count != value)
 					{
-						settings.InputCount = value;
+						settings.iInput_Count = value;
 					}
 				}
 			}
@@ -653,20 +653,20 @@ namespace AlriRia
 			{
 				get
 				{
-					return settings.OutputCount;
+					return settings.iOutput_Count;
 				}
 				set
 				{
-					if (settings.OutputCount != value)
+					if (settings.iOutput_Count != value)
 					{
-						settings.OutputCount = value;
-						S_OutputInput[] output = settings.Outputs;
-						settings.Outputs = new S_OutputInput[settings.OutputCount + 1];
+						settings.iOutput_Count = value;
+						S_OutputInput[] output = settings.sChannel;
+						settings.sChannel = new S_OutputInput[settings.iOutput_Count + 1];
 						if (output != null)
 						{
 							// Existing routes survive a resize; shrinking drops the outputs above
 							// the new count.
-							System.Array.Copy(output, settings.Outputs, Math.Min(settings.OutputCount + 1, output.Length));
+							System.Array.Copy(output, settings.sChannel, Math.Min(settings.iOutput_Count + 1, output.Length));
 						}
 					}
 				}
@@ -700,27 +700,27 @@ namespace AlriRia
 			#region External Controls
 			public bool Open (string comPort, int baudRate, long deviceWait)
 			{
-				settings.WriteDelay = deviceWait;
+				settings.iTimeout = deviceWait;
 
 				// A new baud rate or port name (compared case-insensitively) closes the current
 				// port so it is reopened with the new settings.
-				if (settings.BaudRate != baudRate || string.Compare (settings.PortName, comPort, true) != 0)
+				if (settings.iPort_BaudRate != baudRate || string.Compare (settings.strPort_Name, comPort, true) != 0)
 				{
 					Disconnect ();
-					settings.BaudRate = baudRate;
-					settings.PortName = comPort;
+					settings.iPort_BaudRate = baudRate;
+					settings.strPort_Name = comPort;
 				}
 
 				if (!IsPortOpen ())
 				{
-					if (!string.IsNullOrEmpty (settings.PortName))
+					if (!string.IsNullOrEmpty (settings.strPort_Name))
 					{
 						try
 						{
 							serialPort = new SerialPort();
 							serialPort.DataReceived += OnDataReceived;
-							serialPort.PortName = settings.PortName;
-							serialPort.BaudRate = settings.BaudRate;
+							serialPort.PortName = settings.strPort_Name;
+							serialPort.BaudRate = settings.iPort_BaudRate;
 							serialPort.Parity = Parity.None;
 							serialPort.DataBits = 8;
 							serialPort.StopBits = StopBits.One;
@@ -773,7 +773,7 @@ namespace AlriRia
 			public void QueueWrite (EnumWriteType writeType, int valueInt0, int valueInt1)
 			{
 				bool useCommand = false;
-				QueuedWrite newCommand = default(QueuedWrite);
+				sDev_Video_Write newCommand = default(sDev_Video_Write);
 
 				switch (writeType)
 				{
@@ -797,51 +797,51 @@ namespace AlriRia
 				}
 				if (useCommand)
 				{
-					newCommand.Kind = FrameKind.Write;
-					newCommand.WriteType = writeType;
-					newCommand.Value = valueInt0;
-					newCommand.Output = valueInt1;
-					settings.Queue.Add(newCommand);
+					newCommand.eType = EnumCommandType.Change;
+					newCommand.cWriteType = writeType;
+					newCommand.iSource = valueInt0;
+					newCommand.iDestination = valueInt1;
+					settings.list_sWriteCache.Add(newCommand);
 				}
 			}
 
 			public void Poll ()
 			{
-				QueuedWrite command = default(QueuedWrite);
+				sDev_Video_Write command = default(sDev_Video_Write);
 				bool doWrite = false;
 
 				try
 				{
-					if (settings.Queue.Count < 1)
+					if (settings.list_sWriteCache.Count < 1)
 					{
 						if (TimeoutMs > 0)
 						{
 							//Query Only When Idling
-							command.Kind = FrameKind.Query;
+							command.eType = EnumCommandType.Check;
 							doWrite = true;
 						}
 					}
-					else if (settings.WriteDelay == 0 || MillisSince (settings.LastWriteTime) >= settings.WriteDelay)
+					else if (settings.iTimeout == 0 || MillisSince (settings.dtWrite) >= settings.iTimeout)
 					{
-						command = settings.Queue [0];
+						command = settings.list_sWriteCache [0];
 						// The command leaves the queue before sending, so it is sent once with no
 						// retry and is lost if the write fails.
-						settings.Queue.RemoveAt (0);
+						settings.list_sWriteCache.RemoveAt (0);
 						doWrite = true;
 					}
 
 					if (doWrite)
 					{
-						switch (command.Kind)
+						switch (command.eType)
 						{
-						case FrameKind.Query:
+						case EnumCommandType.Check:
 							ProcessResponse ();
 							break;
-						case FrameKind.Write:
+						case EnumCommandType.Change:
 							ApplyRoute (command);
 							// After a route the read phase returns to Idle and the stopwatch is
 							// stopped.
-							readState.Phase = ReadPhase.Idle;
+							readState.eWriteMode = EnumWriteMode.Idle;
 							settings.Stopwatch.Reset ();
 							break;
 						}

@@ -12,7 +12,7 @@ namespace AlriRia
     /// </summary>
     public partial class VideoRouter
     {
-        private sealed partial class SerialRouter : IRouterDevice
+        private sealed partial class RouterConnection
         {
             #region 指令
 
@@ -20,14 +20,14 @@ namespace AlriRia
             /// 写入切换指令
             /// </summary>
             /// <param name="sWrite">写入内容</param>
-            private void Write_Command(sDev_Video_Write sWrite)
+            private void ApplyRoute(sDev_Video_Write sWrite)
             {
                 byte[] cSend = new byte[0];
                 byte[] cValue = new byte[2];
                 int iOrder = 0;
                 bool bChanged = false;
 
-                if (!IsOpen())
+                if (!IsPortOpen())
                 {
                     return;
                 }
@@ -82,7 +82,7 @@ namespace AlriRia
 
                 // The routing table is updated from the request itself rather than from a device
                 // reply. The next status poll overwrites it with what the device reports.
-                sOutput = asf.sChannel[sWrite.iDestination];
+                sOutput = settings.sChannel[sWrite.iDestination];
                 switch (sWrite.cWriteType)
                 {
                     case EnumWriteType.Audio:
@@ -114,14 +114,14 @@ namespace AlriRia
                 }
                 // The entry is written back after the changes, so the table holds them even if
                 // S_OutputInput is a value type.
-                asf.sChannel[sWrite.iDestination] = sOutput;
+                settings.sChannel[sWrite.iDestination] = sOutput;
 
                 //  触发事件
                 if (bChanged)
                 {
                     // The event fires only when a value actually changed. Repeating the same
                     // routing is silent.
-                    ash?.Invoke(asf.sChannel);
+                    outputChanged?.Invoke(settings.sChannel);
                 }
             }
 
@@ -180,7 +180,7 @@ namespace AlriRia
 
             #region 线程
 
-            private void VideoRouter_Thread()
+            private void ProcessResponse()
             {
                 byte[] strSend = new byte[0];
                 int test = 0;
@@ -189,18 +189,18 @@ namespace AlriRia
 
                 try
                 {
-                    if (IsOpen())
+                    if (IsPortOpen())
                     {
                         #region 线程准备信号
 
-                        // A poll starts only when idle and CheckTime is positive. A stopwatch that
+                        // A poll starts only when idle and TimeoutMs is positive. A stopwatch that
                         // is not running means no poll has finished yet, so the first poll starts
                         // at once.
-                        if (ase.eWriteMode == EnumWriteMode.Idle && CheckTime > 0L)
+                        if (readState.eWriteMode == EnumWriteMode.Idle && TimeoutMs > 0L)
                         {
-                            if (!asf.Stopwatch.IsRunning || asf.Stopwatch.ElapsedMilliseconds >= CheckTime)
+                            if (!settings.Stopwatch.IsRunning || settings.Stopwatch.ElapsedMilliseconds >= TimeoutMs)
                             {
-                                ase.eWriteMode = EnumWriteMode.Write;
+                                readState.eWriteMode = EnumWriteMode.Write;
                             }
                         }
 
@@ -208,17 +208,17 @@ namespace AlriRia
 
                         #region 线程写入信号
 
-                        if (ase.eWriteMode == EnumWriteMode.Write)
+                        if (readState.eWriteMode == EnumWriteMode.Write)
                         {
                             // iTimeout of 0 means polls need no spacing after the last write.
                             // Otherwise the poll waits until iTimeout ms have passed since
                             // dtWrite.
-                            if (asf.iTimeout == 0L || DateTimeDifference(asf.dtWrite) >= asf.iTimeout)
+                            if (settings.iTimeout == 0L || MillisSince(settings.dtWrite) >= settings.iTimeout)
                             {
                                 //  清缓冲和将把写入内容清空
                                 Port_Clear();
-                                asf.list_receive_byte.Clear();
-                                ase.list_receive.Clear();
+                                settings.list_receive_byte.Clear();
+                                readState.list_receive.Clear();
 
                                 //  发送状态查询指令
                                 strSend = new byte[] { 68, 13 };
@@ -227,17 +227,17 @@ namespace AlriRia
                                 Port_Write(strSend, false);
                                 // The mode cycles Idle -> Write -> Read -> Idle. Read is left only
                                 // when a CR arrives or when the reply times out.
-                                ase.eWriteMode = EnumWriteMode.Read;
-                                ase.dtReceive = DateTime.UtcNow;
+                                readState.eWriteMode = EnumWriteMode.Read;
+                                readState.dtReceive = DateTime.UtcNow;
                             }
                         }
 
                         #region 线程数据读取
 
-                        if (ase.eWriteMode == EnumWriteMode.Read)
+                        if (readState.eWriteMode == EnumWriteMode.Read)
                         {
                             strSend = new byte[0];
-                            strSend = asf.list_receive_byte.ToArray();
+                            strSend = settings.list_receive_byte.ToArray();
                             // The reply is handled only once a CR (13) has arrived. Until then the
                             // partial bytes stay in list_receive_byte.
                             num = Array.FindIndex(array: strSend, match: (byte c) => c == 13);
@@ -247,15 +247,15 @@ namespace AlriRia
                                 //  清缓冲
                                 try
                                 {
-                                    ase.list_receive.AddRange(strSend);
+                                    readState.list_receive.AddRange(strSend);
                                     // The CR and anything after it are cut off, so only the reply
                                     // body is parsed.
-                                    ase.list_receive.RemoveRange(num, ase.list_receive.Count - num);
+                                    readState.list_receive.RemoveRange(num, readState.list_receive.Count - num);
 
                                     //  仅仅保留最近能用的数据
-                                    if (ase.list_receive.Count > (VideoInput_Count + VideoOutput_Count) * 2)
+                                    if (readState.list_receive.Count > (InputCount + OutputCount) * 2)
                                     {
-                                        ase.list_receive.RemoveRange(0, ase.list_receive.Count - ((VideoInput_Count + VideoOutput_Count) * 2));
+                                        readState.list_receive.RemoveRange(0, readState.list_receive.Count - ((InputCount + OutputCount) * 2));
                                     }
                                 }
                                 catch (Exception ex)
@@ -265,7 +265,7 @@ namespace AlriRia
                                 //  提取信号
                                 strSend = null;
                                 strSend = new byte[0];
-                                strSend = ase.list_receive.ToArray();
+                                strSend = readState.list_receive.ToArray();
                                 int iResult = 0;
                                 bool bChanged = false;
                                 list_receive_char.Clear();
@@ -281,19 +281,19 @@ namespace AlriRia
                                     {
                                         //  视频通道
                                         test = list_receive_char[num];
-                                        // A source outside 1..VideoInput_Count is stored as 0 (no
+                                        // A source outside 1..InputCount is stored as 0 (no
                                         // source), so a garbled reply cannot store an out-of-range
                                         // input.
-                                        if (test < 1 || test > VideoInput_Count)
+                                        if (test < 1 || test > InputCount)
                                         {
                                             test = 0;
                                         }
                                         // If the reply has more pairs than there are outputs, the
                                         // index goes past sChannel. The catch skips that pair, and
                                         // the pairs after it are skipped the same way.
-                                        if (asf.sChannel[iResult].Video != test)
+                                        if (settings.sChannel[iResult].Video != test)
                                         {
-                                            asf.sChannel[iResult].Video = test;
+                                            settings.sChannel[iResult].Video = test;
                                             bChanged = true;
                                         }
 
@@ -301,13 +301,13 @@ namespace AlriRia
                                         test = list_receive_char[num + 1];
                                         // Audio sources are checked against the video input count
                                         // as well.
-                                        if (test < 1 || test > VideoInput_Count)
+                                        if (test < 1 || test > InputCount)
                                         {
                                             test = 0;
                                         }
-                                        if (asf.sChannel[iResult].Audio != test)
+                                        if (settings.sChannel[iResult].Audio != test)
                                         {
-                                            asf.sChannel[iResult].Audio = test;
+                                            settings.sChannel[iResult].Audio = test;
                                             bChanged = true;
                                         }
                                     }
@@ -318,17 +318,17 @@ namespace AlriRia
                                 //  触发事件
                                 if (bChanged)
                                 {
-                                    ash?.Invoke(asf.sChannel);
+                                    outputChanged?.Invoke(settings.sChannel);
                                 }
-                                ase.eWriteMode = EnumWriteMode.Idle;
+                                readState.eWriteMode = EnumWriteMode.Idle;
                                 // The stopwatch restarts after a complete reply, so the next poll
-                                // comes CheckTime ms after this one finished.
-                                asf.Stopwatch.Restart();
+                                // comes TimeoutMs ms after this one finished.
+                                settings.Stopwatch.Restart();
                             }
-                            else if (DateTimeDifference(ase.dtReceive) >= CheckTime)
+                            else if (MillisSince(readState.dtReceive) >= TimeoutMs)
                             {
-                                ase.eWriteMode = EnumWriteMode.Write;
-                                asi?.Invoke(EnumError.StatusNotReceived, string.Empty);
+                                readState.eWriteMode = EnumWriteMode.Write;
+                                errorRaised?.Invoke(EnumError.StatusNotReceived, string.Empty);
                             }
                         }
 
@@ -354,13 +354,13 @@ namespace AlriRia
             /// </summary>
             /// <param name="sender"></param>
             /// <param name="e"></param>
-            private void DataReceived(object sender, SerialDataReceivedEventArgs e)
+            private void OnDataReceived(object sender, SerialDataReceivedEventArgs e)
             {
                 try
                 {
                     // This runs on the port's receive event, outside the polling thread, and
                     // appends whatever bytes are waiting.
-                    asf.list_receive_byte.AddRange(Port_Read());
+                    settings.list_receive_byte.AddRange(Port_Read());
                 }
                 catch (Exception ex)
                 {
@@ -376,8 +376,8 @@ namespace AlriRia
                 bool result;
                 try
                 {
-                    asg.Write(cSend, 0, cSend.Length);
-                    asf.dtWrite = DateTime.UtcNow;
+                    serialPort.Write(cSend, 0, cSend.Length);
+                    settings.dtWrite = DateTime.UtcNow;
                     result = true;
                     return result;
                 }
@@ -385,7 +385,7 @@ namespace AlriRia
                 {
                     if (show)
                     {
-                        asi?.Invoke(EnumError.Write, ex.Message);
+                        errorRaised?.Invoke(EnumError.Write, ex.Message);
                     }
                     result = false;
                 }
@@ -396,11 +396,11 @@ namespace AlriRia
             private string Port_Clear()
             {
                 string result = string.Empty;
-                if (IsOpen())
+                if (IsPortOpen())
                 {
                     try
                     {
-                        string port_Clear = asg.ReadExisting();
+                        string port_Clear = serialPort.ReadExisting();
                         result = port_Clear;
                     }
                     catch (Exception ex)
@@ -426,17 +426,17 @@ namespace AlriRia
                 int iLength = 0;
                 byte[] cData = new byte[0];
 
-                if (IsOpen())
+                if (IsPortOpen())
                 {
                     try
                     {
-                        iLength = asg.BytesToRead;
+                        iLength = serialPort.BytesToRead;
                         if (iLength > 0)
                         {
                             // iLength - 1 + 1 equals iLength, so the buffer fits exactly the bytes
                             // reported by BytesToRead.
                             cData = new byte[iLength - 1 + 1];
-                            asg.Read(cData, 0, iLength);
+                            serialPort.Read(cData, 0, iLength);
                         }
                     }
                     catch (Exception ex)
@@ -461,7 +461,7 @@ namespace AlriRia
                 byte[] result = new byte[0];
                 if (!string.IsNullOrEmpty(strSend))
                 {
-                    result = asg.Encoding.GetBytes(strSend);
+                    result = serialPort.Encoding.GetBytes(strSend);
                 }
                 return result;
             }
@@ -472,27 +472,27 @@ namespace AlriRia
                 string result = string.Empty;
                 if (strSend.Length != 0)
                 {
-                    result = asg.Encoding.GetString(strSend);
+                    result = serialPort.Encoding.GetString(strSend);
                 }
                 return result;
             }
 
             //  时间差
-            private long DateTimeDifference(DateTime time1)
+            private long MillisSince(DateTime time1)
             {
                 long num = 0L;
                 DateTime dateTime = default(DateTime);
                 dateTime = time1;
                 DateTime dateTime2 = default(DateTime);
                 dateTime2 = DateTime.UtcNow;
-                num = DateTimeDifference(dateTime, dateTime2);
+                num = MillisSince(dateTime, dateTime2);
                 // The result is made absolute, so an earlier or a later time1 both give a positive
                 // gap.
                 return Math.Abs(value: num);
             }
 
             //  时间差(毫秒)
-            private long DateTimeDifference(DateTime time1, DateTime time2)
+            private long MillisSince(DateTime time1, DateTime time2)
             {
                 // If the subtraction throws, a default of one year in milliseconds is returned, so
                 // any "waited long enough" test passes.
@@ -554,8 +554,8 @@ namespace AlriRia
 
         private sealed partial class QueuedSerialRouter : IRouterDevice
         {
-            private sDev_Thread sWrite_Current;
-            private sDev_Status sStatus;
+            private PollState sWrite_Current;
+            private PortState sStatus;
             private SerialPort serialPort_port;
             private long iCheckTime;
             private bool bIsRunning;
@@ -570,41 +570,41 @@ namespace AlriRia
             {
                 // dtWrite is set an hour back, so the first queued command is not held back by the
                 // delay.
-                sStatus.dtWrite = DateTime.UtcNow.AddHours(-1);
-                sStatus.list_receive = new List<byte>();
-                sStatus.bRunning = true;
-                sStatus.eType = eType;
+                sStatus.LastWrite = DateTime.UtcNow.AddHours(-1);
+                sStatus.Received = new List<byte>();
+                sStatus.IsOpen = true;
+                sStatus.Type = eType;
                 // dtCheck starts a day in the past, so the first check is not deferred.
-                sStatus.dtCheck = DateTime.UtcNow.AddDays(-1);
-                sStatus.list_sWriteCache = new List<sDev_Video_Write>();
+                sStatus.LastPoll = DateTime.UtcNow.AddDays(-1);
+                sStatus.Queue = new List<WriteCommand>();
 
-                sStatus.strOrder_C = new byte[4];
-                sStatus.strOrder_C[0] = Convert.ToByte(Strings.ChrW(65));
-                sStatus.strOrder_C[1] = Convert.ToByte(Strings.ChrW(67));
-                sStatus.strOrder_C[2] = Convert.ToByte(Strings.ChrW(88));
-                sStatus.strOrder_C[3] = Convert.ToByte(Strings.ChrW(120));
+                sStatus.Header = new byte[4];
+                sStatus.Header[0] = Convert.ToByte(Strings.ChrW(65));
+                sStatus.Header[1] = Convert.ToByte(Strings.ChrW(67));
+                sStatus.Header[2] = Convert.ToByte(Strings.ChrW(88));
+                sStatus.Header[3] = Convert.ToByte(Strings.ChrW(120));
 
                 serialPort_port = null;
 
                 // The table has one slot more than there are outputs, so outputs can be indexed
                 // from 1 and slot 0 stays unused.
-                sStatus.sChannel = new S_OutputInput[VideoOutput_Count + 1];
+                sStatus.Outputs = new S_OutputInput[VideoOutput_Count + 1];
             }
 
             /// <summary>
             /// 通道变化
             /// </summary>
-            public event ChannelsChangedHandler event_hvr;
+            public event gg event_hvr;
 
             /// <summary>
             /// 错误
             /// </summary>
-            public event ErrorHandler event_vr;
+            public event fg event_vr;
 
             /// <summary>
             /// 状态
             /// </summary>
-            public event StatusHandler event_status;
+            public event gu event_status;
 
             /// <summary>
             /// 被销毁
@@ -616,10 +616,10 @@ namespace AlriRia
                 try
                 {
                     // The null checks let cleanup run even if the lists were never created.
-                    if (sStatus.list_sWriteCache != null)
+                    if (sStatus.Queue != null)
                     {
-                        sStatus.list_sWriteCache.Clear();
-                        sStatus.list_sWriteCache = null;
+                        sStatus.Queue.Clear();
+                        sStatus.Queue = null;
                     }
                     if (serialPort_port != null)
                     {
@@ -630,10 +630,10 @@ namespace AlriRia
                 catch (Exception ex)
                 {
                 }
-                sStatus.list_receive.Clear();
-                sStatus.list_receive = null;
-                sStatus.sChannel = null;
-                sStatus.sChannel = null;
+                sStatus.Received.Clear();
+                sStatus.Received = null;
+                sStatus.Outputs = null;
+                sStatus.Outputs = null;
             }
 
             /// <summary>
@@ -659,21 +659,21 @@ namespace AlriRia
             /// </summary>
             public int VideoOutput_Count
             {
-                get { return sStatus.iOutput_Count; }
+                get { return sStatus.OutputCount; }
                 set
                 {
                     // Setting the same count again keeps the existing table untouched.
-                    if (sStatus.iOutput_Count != value)
+                    if (sStatus.OutputCount != value)
                     {
-                        sStatus.iOutput_Count = value;
-                        S_OutputInput[] infos_old = sStatus.sChannel;
+                        sStatus.OutputCount = value;
+                        S_OutputInput[] infos_old = sStatus.Outputs;
                         // The table is rebuilt to the new count + 1 slots, and existing routing is
                         // kept for as many slots as fit. Going from 8 to 4 outputs keeps slots
                         // 0..4.
-                        sStatus.sChannel = new S_OutputInput[sStatus.iOutput_Count + 1];
+                        sStatus.Outputs = new S_OutputInput[sStatus.OutputCount + 1];
                         if (infos_old != null)
                         {
-                            Array.Copy(infos_old, sStatus.sChannel, Math.Min(sStatus.iOutput_Count + 1, infos_old.Length));
+                            Array.Copy(infos_old, sStatus.Outputs, Math.Min(sStatus.OutputCount + 1, infos_old.Length));
                         }
                     }
                 }
@@ -684,12 +684,12 @@ namespace AlriRia
             /// </summary>
             public int VideoInput_Count
             {
-                get { return sStatus.iInput_Count; }
+                get { return sStatus.InputCount; }
                 set
                 {
-                    if (sStatus.iInput_Count != value)
+                    if (sStatus.InputCount != value)
                     {
-                        sStatus.iInput_Count = value;
+                        sStatus.InputCount = value;
                     }
                 }
             }
@@ -740,20 +740,20 @@ namespace AlriRia
             /// <returns></returns>
             public bool Port_Open(string strPortName, int iBaudRate, long iDelay)
             {
-                sStatus.iDelay = iDelay;
+                sStatus.WriteInterval = iDelay;
 
                 // The port is reopened only when the baud rate or port name changes. Names are
                 // compared ignoring case, so "com1" and "COM1" count as equal.
-                if (sStatus.iPort_BaudRate != iBaudRate
-                    || string.Compare(sStatus.strPort_Name, strPortName, ignoreCase: true) != 0)
+                if (sStatus.BaudRate != iBaudRate
+                    || string.Compare(sStatus.PortName, strPortName, ignoreCase: true) != 0)
                 {
                     Port_Close();
-                    sStatus.iPort_BaudRate = iBaudRate;
-                    sStatus.strPort_Name = strPortName;
+                    sStatus.BaudRate = iBaudRate;
+                    sStatus.PortName = strPortName;
                 }
 
                 // An empty port name means the port is not opened, and the method returns false.
-                if (!IsOpen() && !string.IsNullOrEmpty(sStatus.strPort_Name))
+                if (!IsOpen() && !string.IsNullOrEmpty(sStatus.PortName))
                 {
                     try
                     {
@@ -761,8 +761,8 @@ namespace AlriRia
                         // The handler is attached before Open, so bytes arriving right after
                         // opening are not missed.
                         serialPort_port.DataReceived += DataReceived;
-                        serialPort_port.PortName = sStatus.strPort_Name;
-                        serialPort_port.BaudRate = sStatus.iPort_BaudRate;
+                        serialPort_port.PortName = sStatus.PortName;
+                        serialPort_port.BaudRate = sStatus.BaudRate;
                         serialPort_port.Parity = Parity.None;
                         serialPort_port.DataBits = 8;
                         serialPort_port.StopBits = StopBits.One;
@@ -770,7 +770,7 @@ namespace AlriRia
                         serialPort_port.DtrEnable = true;
                         serialPort_port.RtsEnable = true;
                         serialPort_port.Open();
-                        sStatus.eWriteMode = EnumWriteMode.Idle;
+                        sWrite_Current.Step = PollStep.Idle;
                     }
                     catch (Exception ex)
                     {
@@ -823,7 +823,7 @@ namespace AlriRia
             public void Video_Write(EnumWriteType cWriteType, int iSource, int iDestination)
             {
                 bool flag = false;
-                sDev_Video_Write new_Video_Write = default(sDev_Video_Write);
+                WriteCommand new_Video_Write = default(WriteCommand);
                 switch (cWriteType)
                 {
                     case EnumWriteType.Preset:
@@ -852,15 +852,15 @@ namespace AlriRia
                 }
                 if (flag)
                 {
-                    new_Video_Write.eType = EnumCommandType.Change;
-                    new_Video_Write.cWriteType = cWriteType;
-                    new_Video_Write.iSource = iSource;
-                    new_Video_Write.iDestination = iDestination;
+                    new_Video_Write.Kind = CommandKind.Change;
+                    new_Video_Write.WriteType = cWriteType;
+                    new_Video_Write.Input = iSource;
+                    new_Video_Write.Output = iDestination;
                     // Requests are only queued here. They are sent later by Thread_Run, one per
                     // call.
-                    sStatus.list_sWriteCache.Add(new_Video_Write);
+                    sStatus.Queue.Add(new_Video_Write);
                 }
-                new_Video_Write = default(sDev_Video_Write);
+                new_Video_Write = default(WriteCommand);
             }
 
             /// <summary>
@@ -868,43 +868,43 @@ namespace AlriRia
             /// </summary>
             public void Thread_Run()
             {
-                sDev_Video_Write sWrite = default(sDev_Video_Write);
+                WriteCommand sWrite = default(WriteCommand);
                 bool bWrite = false;
                 try
                 {
                     // With nothing queued, each call issues a status check, provided CheckTime is
                     // positive.
-                    if (sStatus.list_sWriteCache.Count < 1)
+                    if (sStatus.Queue.Count < 1)
                     {
                         //  无待写内容时检查状态
                         if (CheckTime > 0L)
                         {
-                            sWrite.eType = EnumCommandType.Check;
+                            sWrite.Kind = CommandKind.Check;
                             bWrite = true;
                         }
                     }
-                    else if (sStatus.iDelay == 0L || DateTimeDifference(sStatus.dtWrite) >= sStatus.iDelay)
+                    else if (sStatus.WriteInterval == 0L || DateTimeDifference(sStatus.LastWrite) >= sStatus.WriteInterval)
                     {
                         // The queue is first-in, first-out. The item is removed before it is sent,
                         // so a failed write is not retried.
-                        sWrite = sStatus.list_sWriteCache[0];
-                        sStatus.list_sWriteCache.RemoveAt(0);
+                        sWrite = sStatus.Queue[0];
+                        sStatus.Queue.RemoveAt(0);
                         bWrite = true;
                     }
 
                     if (bWrite)
                     {
-                        switch (sWrite.eType)
+                        switch (sWrite.Kind)
                         {
-                            case EnumCommandType.Check:
+                            case CommandKind.Check:
                                 Write_Check();
                                 break;
-                            case EnumCommandType.Change:
+                            case CommandKind.Change:
                                 Write_Command(sWrite);
-                                sWrite_Current.eStep = EnumThreadStep.Idle;
+                                sWrite_Current.Step = PollStep.Idle;
                                 // dtCheck is pushed back after a switch, so a status check is not
                                 // deferred by this write.
-                                sStatus.dtCheck = DateTime.UtcNow.AddHours(-1);
+                                sStatus.LastPoll = DateTime.UtcNow.AddHours(-1);
                                 break;
                         }
                     }
@@ -912,7 +912,7 @@ namespace AlriRia
                 catch (Exception ex)
                 {
                 }
-                sWrite = default(sDev_Video_Write);
+                sWrite = default(WriteCommand);
             }
         }
     }

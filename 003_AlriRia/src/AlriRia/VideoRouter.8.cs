@@ -2,26 +2,26 @@ namespace AlriRia
 {
   public partial class VideoRouter
   {
-    private sealed partial class SerialDevice : VideoRouter.DeviceBase
+    private sealed partial class QueuedSerialRouter
     {
       /// <summary>
       /// Builds one header-prefixed frame for a routing, preset or preview command, sends it and
       /// mirrors the result into the cached output table. Does nothing while disconnected.
       /// </summary>
-      private void SendCommand(VideoRouter.SerialDevice.WriteCommand command)
+      private void Write_Command(VideoRouter.QueuedSerialRouter.WriteCommand command)
       {
         byte[] data;
         int code = 0;
         bool changed = false;
         data = new byte[0];
-        if (this.IsConnected())
+        if (this.IsOpen())
         {
           VideoRouter.S_OutputInput output;
           int index;
           // Default frame after the header is a lead byte, type code, input, output and end byte,
           // so the last index is Header.Length + 4 and the array is Header.Length + 5 long. With a
           // 2-byte header that is 7 bytes.
-          int lastIndex = this.atx.Header.Length + 5;
+          int lastIndex = this.sStatus.Header.Length + 5;
           VideoRouter.EnumWriteType writeType = command.WriteType;
           switch (writeType)
           {
@@ -37,7 +37,7 @@ namespace AlriRia
             case VideoRouter.EnumWriteType.Preset:
               // A preset frame carries no input/output pair and is one byte shorter than the
               // routing frame.
-              lastIndex = this.atx.Header.Length + 4;
+              lastIndex = this.sStatus.Header.Length + 4;
               // The preset number is padded to two digits before it joins the prefix and is parsed
               // as one integer. Input 7 gives the text "07" after the prefix.
               code = System.Convert.ToInt32(u.ib(-1556850237) + command.Input.ToString(u.ib(-1556850214)).PadLeft(2, '0'));
@@ -52,27 +52,27 @@ namespace AlriRia
           }
           // Must come after the switch, because a preset shortens lastIndex.
           data = new byte[lastIndex + 1];
-          for (index = 0; index <= this.atx.Header.Length - 1; index++)
+          for (index = 0; index <= this.sStatus.Header.Length - 1; index++)
           {
-            data[index] = this.atx.Header[index];
+            data[index] = this.sStatus.Header[index];
           }
           switch (command.WriteType)
           {
             case VideoRouter.EnumWriteType.Preset:
               {
-                data[this.atx.Header.Length] = System.Convert.ToByte(u.ib(-1556850222));
-                data[this.atx.Header.Length + 1] = 3;
-                data[this.atx.Header.Length + 2] = (byte)code;
-                data[this.atx.Header.Length + 3] = System.Convert.ToByte(u.ib(-1556850201));
+                data[this.sStatus.Header.Length] = System.Convert.ToByte(u.ib(-1556850222));
+                data[this.sStatus.Header.Length + 1] = 3;
+                data[this.sStatus.Header.Length + 2] = (byte)code;
+                data[this.sStatus.Header.Length + 3] = System.Convert.ToByte(u.ib(-1556850201));
                 break;
               }
             default:
               {
-                data[this.atx.Header.Length] = System.Convert.ToByte(u.ib(-1556850180));
-                data[this.atx.Header.Length + 1] = (byte)code;
-                data[this.atx.Header.Length + 2] = (byte)command.Input;
-                data[this.atx.Header.Length + 3] = (byte)command.Output;
-                data[this.atx.Header.Length + 4] = System.Convert.ToByte(u.ib(-1556850201));
+                data[this.sStatus.Header.Length] = System.Convert.ToByte(u.ib(-1556850180));
+                data[this.sStatus.Header.Length + 1] = (byte)code;
+                data[this.sStatus.Header.Length + 2] = (byte)command.Input;
+                data[this.sStatus.Header.Length + 3] = (byte)command.Output;
+                data[this.sStatus.Header.Length + 4] = System.Convert.ToByte(u.ib(-1556850201));
                 break;
               }
           }
@@ -82,7 +82,7 @@ namespace AlriRia
           this.Send(data, true);
           // The cached crosspoints are updated from the command itself, not from a device reply.
           // Outputs is indexed by output number, so Output must lie in 1..OutputCount.
-          output = this.atx.Outputs[command.Output];
+          output = this.sStatus.Outputs[command.Output];
           switch (command.WriteType)
           {
             case VideoRouter.EnumWriteType.Audio:
@@ -124,11 +124,11 @@ namespace AlriRia
           }
           // S_OutputInput is copied out of the array and must be written back, or the changes are
           // lost.
-          this.atx.Outputs[command.Output] = output;
+          this.sStatus.Outputs[command.Output] = output;
           // Listeners are told only when a crosspoint actually differs from the cached value.
           if (changed)
           {
-            this.atz?.Invoke(this.atx.Outputs);
+            this.event_hvr?.Invoke(this.sStatus.Outputs);
           }
         }
       }
@@ -137,71 +137,71 @@ namespace AlriRia
       /// WaitReply -&gt; Idle. It alternates video and audio requests and must be called
       /// repeatedly. A StatusInterval of 0 or less stops new polls.
       /// </summary>
-      private void Poll()
+      private void Write_Check()
       {
         int index = default;
-        byte[] buffer = new byte[this.atx.Header.Length + 1];
+        byte[] buffer = new byte[this.sStatus.Header.Length + 1];
         try
         {
-          if (this.IsConnected())
+          if (this.IsOpen())
           {
-            if (this.atw.Step == VideoRouter.SerialDevice.PollStep.Idle && this.StatusInterval > 0L && ElapsedMilliseconds(this.atx.LastPoll) >= this.StatusInterval)
+            if (this.sWrite_Current.Step == VideoRouter.QueuedSerialRouter.PollStep.Idle && this.CheckTime > 0L && DateTimeDifference(this.sStatus.LastPoll) >= this.CheckTime)
             {
-              this.atw.Step = VideoRouter.SerialDevice.PollStep.Request;
+              this.sWrite_Current.Step = VideoRouter.QueuedSerialRouter.PollStep.Request;
             }
-            if (this.atw.Step == VideoRouter.SerialDevice.PollStep.Request)
+            if (this.sWrite_Current.Step == VideoRouter.QueuedSerialRouter.PollStep.Request)
             {
               // The request waits until WriteInterval has passed since the last write so it does
               // not crowd a routing command.
-              if (this.atx.WriteInterval == 0L || ElapsedMilliseconds(this.atx.LastWrite) >= this.atx.WriteInterval)
+              if (this.sStatus.WriteInterval == 0L || DateTimeDifference(this.sStatus.LastWrite) >= this.sStatus.WriteInterval)
               {
                 this.ReadExisting();
                 // Clearing here means any bytes in Received afterwards belong to this request.
-                this.atx.Received.Clear();
-                buffer = new byte[this.atx.Header.Length + 2 + 1];
-                for (index = 0; index <= this.atx.Header.Length - 1; index++)
+                this.sStatus.Received.Clear();
+                buffer = new byte[this.sStatus.Header.Length + 2 + 1];
+                for (index = 0; index <= this.sStatus.Header.Length - 1; index++)
                 {
-                  buffer[index] = this.atx.Header[index];
+                  buffer[index] = this.sStatus.Header[index];
                 }
-                buffer[this.atx.Header.Length] = System.Convert.ToByte(u.ib(-1556850191));
-                switch (this.atx.PollTarget)
+                buffer[this.sStatus.Header.Length] = System.Convert.ToByte(u.ib(-1556850191));
+                switch (this.sStatus.PollTarget)
                 {
-                  case VideoRouter.SerialDevice.PollKind.Video:
+                  case VideoRouter.QueuedSerialRouter.PollKind.Video:
                     {
-                      buffer[this.atx.Header.Length + 1] = System.Convert.ToByte(u.ib(-1556850652));
+                      buffer[this.sStatus.Header.Length + 1] = System.Convert.ToByte(u.ib(-1556850652));
                       break;
                     }
-                  case VideoRouter.SerialDevice.PollKind.Audio:
+                  case VideoRouter.QueuedSerialRouter.PollKind.Audio:
                     {
-                      buffer[this.atx.Header.Length + 1] = System.Convert.ToByte(u.ib(-1556850631));
+                      buffer[this.sStatus.Header.Length + 1] = System.Convert.ToByte(u.ib(-1556850631));
                       break;
                     }
                 }
-                buffer[this.atx.Header.Length + 2] = System.Convert.ToByte(u.ib(-1556850201));
+                buffer[this.sStatus.Header.Length + 2] = System.Convert.ToByte(u.ib(-1556850201));
                 this.Send(buffer, false);
-                this.atw.Step = VideoRouter.SerialDevice.PollStep.WaitReply;
-                this.atw.RequestTime = System.DateTime.UtcNow;
+                this.sWrite_Current.Step = VideoRouter.QueuedSerialRouter.PollStep.WaitReply;
+                this.sWrite_Current.RequestTime = System.DateTime.UtcNow;
               }
             }
-            if (this.atw.Step == VideoRouter.SerialDevice.PollStep.WaitReply)
+            if (this.sWrite_Current.Step == VideoRouter.QueuedSerialRouter.PollStep.WaitReply)
             {
               int offset, value;
               bool changed;
               VideoRouter.S_OutputInput output;
               bool valid = false;
-              buffer = this.atx.Received.ToArray();
+              buffer = this.sStatus.Received.ToArray();
               offset = 0;
               // A valid reply frame is OutputCount + 7 bytes long. If exactly 7 extra bytes
               // arrived ahead of it, the frame starts at offset 7. With 16 outputs, 30 received
               // bytes are read from offset 7.
-              if (buffer.Length == this.OutputCount + 14)
+              if (buffer.Length == this.VideoOutput_Count + 14)
               {
                 offset = 7;
               }
               // The frame is checked for five fixed lead bytes and a terminator at offset +
               // OutputCount + 6. A shorter buffer stays unmatched until more bytes arrive or the
               // wait times out.
-              if (buffer.Length >= this.OutputCount + 7 && buffer[offset] == System.Convert.ToInt32(u.ib(-1556850565)) && buffer[offset + 1] == System.Convert.ToInt32(u.ib(-1556850576)) && buffer[offset + 2] == System.Convert.ToInt32(u.ib(-1556850662)) && buffer[offset + 3] == System.Convert.ToInt32(u.ib(-1556850683)) && buffer[offset + 4] == System.Convert.ToInt32(u.ib(-1556850298)) && buffer[offset + (this.OutputCount + 7) - 1] == System.Convert.ToInt32(u.ib(-1556850201)))
+              if (buffer.Length >= this.VideoOutput_Count + 7 && buffer[offset] == System.Convert.ToInt32(u.ib(-1556850565)) && buffer[offset + 1] == System.Convert.ToInt32(u.ib(-1556850576)) && buffer[offset + 2] == System.Convert.ToInt32(u.ib(-1556850662)) && buffer[offset + 3] == System.Convert.ToInt32(u.ib(-1556850683)) && buffer[offset + 4] == System.Convert.ToInt32(u.ib(-1556850298)) && buffer[offset + (this.VideoOutput_Count + 7) - 1] == System.Convert.ToInt32(u.ib(-1556850201)))
               {
                 valid = true;
               }
@@ -209,14 +209,14 @@ namespace AlriRia
               {
                 changed = false;
                 index = 1;
-                for (; index <= this.OutputCount; index++)
+                for (; index <= this.VideoOutput_Count; index++)
                 {
-                  output = this.atx.Outputs[index];
+                  output = this.sStatus.Outputs[index];
                   // Byte offset + 5 holds the reply type. The input for output n follows at offset
                   // + 5 + n, for n from 1 to OutputCount.
                   value = buffer[offset + 5 + index];
                   // An input number outside 1..InputCount is stored as 0, meaning no valid source.
-                  if (value < 1 || value > this.InputCount)
+                  if (value < 1 || value > this.VideoInput_Count)
                   {
                     value = 0;
                   }
@@ -244,38 +244,38 @@ namespace AlriRia
                         break;
                       }
                   }
-                  this.atx.Outputs[index] = output;
+                  this.sStatus.Outputs[index] = output;
                 }
                 if (changed)
                 {
-                  this.atz?.Invoke(this.atx.Outputs);
+                  this.event_hvr?.Invoke(this.sStatus.Outputs);
                 }
-                this.atw.Step = VideoRouter.SerialDevice.PollStep.Idle;
-                this.atx.LastPoll = System.DateTime.UtcNow;
-                switch (this.atx.PollTarget)
+                this.sWrite_Current.Step = VideoRouter.QueuedSerialRouter.PollStep.Idle;
+                this.sStatus.LastPoll = System.DateTime.UtcNow;
+                switch (this.sStatus.PollTarget)
                 {
-                  case VideoRouter.SerialDevice.PollKind.Video:
+                  case VideoRouter.QueuedSerialRouter.PollKind.Video:
                     {
-                      this.atx.PollTarget = VideoRouter.SerialDevice.PollKind.Audio;
+                      this.sStatus.PollTarget = VideoRouter.QueuedSerialRouter.PollKind.Audio;
                       // After a video reply, LastPoll is moved back so the audio poll becomes due
                       // about 300 ms later instead of a whole interval. With StatusInterval 5000,
                       // LastPoll = now - 4700, which reaches 5000 elapsed after 300 ms.
-                      this.atx.LastPoll = this.atx.LastPoll.AddMilliseconds((double)(-this.StatusInterval + 300L));
+                      this.sStatus.LastPoll = this.sStatus.LastPoll.AddMilliseconds((double)(-this.CheckTime + 300L));
                       break;
                     }
-                  case VideoRouter.SerialDevice.PollKind.Audio:
+                  case VideoRouter.QueuedSerialRouter.PollKind.Audio:
                     {
-                      this.atx.PollTarget = VideoRouter.SerialDevice.PollKind.Video;
+                      this.sStatus.PollTarget = VideoRouter.QueuedSerialRouter.PollKind.Video;
                       break;
                     }
                 }
               }
-              else if (ElapsedMilliseconds(this.atw.RequestTime) >= this.StatusInterval)
+              else if (DateTimeDifference(this.sWrite_Current.RequestTime) >= this.CheckTime)
               {
                 // No valid reply arrived within StatusInterval, so the same request is sent again
                 // on the next call and a missing-status error is raised.
-                this.atw.Step = VideoRouter.SerialDevice.PollStep.Request;
-                this.aua?.Invoke(VideoRouter.EnumError.StatusNotReceived, string.Empty);
+                this.sWrite_Current.Step = VideoRouter.QueuedSerialRouter.PollStep.Request;
+                this.event_vr?.Invoke(VideoRouter.EnumError.StatusNotReceived, string.Empty);
               }
             }
           }
@@ -285,14 +285,14 @@ namespace AlriRia
         }
       }
       /// <summary>
-      /// Runs on the serial port's event thread. It only appends to Received, and Poll reads that
+      /// Runs on the serial port's event thread. It only appends to Received, and Write_Check reads that
       /// list from its own call.
       /// </summary>
-      private void Port_DataReceived(object sender, System.IO.Ports.SerialDataReceivedEventArgs e)
+      private void DataReceived(object sender, System.IO.Ports.SerialDataReceivedEventArgs e)
       {
         try
         {
-          this.atx.Received.AddRange((System.Collections.Generic.IEnumerable<byte>)this.ReadBytes());
+          this.sStatus.Received.AddRange((System.Collections.Generic.IEnumerable<byte>)this.ReadBytes());
         }
         catch (System.Exception)
         {
@@ -307,17 +307,17 @@ namespace AlriRia
         bool result = default;
         try
         {
-          this.aty.Write(data, 0, data.Length);
+          this.serialPort_port.Write(data, 0, data.Length);
           // LastWrite is set only after a successful write and drives the WriteInterval spacing in
-          // Poll.
-          this.atx.LastWrite = System.DateTime.UtcNow;
+          // Write_Check.
+          this.sStatus.LastWrite = System.DateTime.UtcNow;
           result = true;
         }
         catch (System.Exception ex)
         {
           if (reportError)
           {
-            this.aua?.Invoke(VideoRouter.EnumError.Write, ex.Message);
+            this.event_vr?.Invoke(VideoRouter.EnumError.Write, ex.Message);
           }
           result = false;
         }
@@ -326,11 +326,11 @@ namespace AlriRia
       private string ReadExisting()
       {
         string text = string.Empty;
-        if (this.IsConnected())
+        if (this.IsOpen())
         {
           try
           {
-            text = this.aty.ReadExisting();
+            text = this.serialPort_port.ReadExisting();
           }
           catch (System.Exception)
           {
@@ -347,16 +347,16 @@ namespace AlriRia
       {
         int count = default;
         byte[] data = new byte[0];
-        if (this.IsConnected())
+        if (this.IsOpen())
         {
           try
           {
-            count = this.aty.BytesToRead;
+            count = this.serialPort_port.BytesToRead;
             if (count > 0)
             {
               // Allocates exactly count bytes.
               data = new byte[count - 1 + 1];
-              this.aty.Read(data, 0, count);
+              this.serialPort_port.Read(data, 0, count);
             }
           }
           catch (System.Exception)
@@ -377,7 +377,7 @@ namespace AlriRia
         byte[] data = new byte[0];
         if (!string.IsNullOrEmpty(text))
         {
-          data = this.aty.Encoding.GetBytes(text);
+          data = this.serialPort_port.Encoding.GetBytes(text);
         }
         return data;
       }
@@ -386,20 +386,20 @@ namespace AlriRia
         string text = string.Empty;
         if (data.Length != 0)
         {
-          text = this.aty.Encoding.GetString(data);
+          text = this.serialPort_port.Encoding.GetString(data);
         }
         return text;
       }
-      private long ElapsedMilliseconds(System.DateTime since)
+      private long DateTimeDifference(System.DateTime since)
       {
-        return ElapsedMilliseconds(since, System.DateTime.UtcNow);
+        return DateTimeDifference(since, System.DateTime.UtcNow);
       }
       /// <summary>
       /// Always returns a non-negative value, so a clock step backwards still counts as elapsed
       /// time. If the subtraction throws, it returns one 365-day year in milliseconds
       /// (31,536,000,000), which makes every timeout look expired.
       /// </summary>
-      private long ElapsedMilliseconds(System.DateTime from, System.DateTime to)
+      private long DateTimeDifference(System.DateTime from, System.DateTime to)
       {
         long result = 31536000000L;
         System.TimeSpan span;
@@ -417,7 +417,7 @@ namespace AlriRia
       }
       internal struct PollState
       {
-        public VideoRouter.SerialDevice.PollStep Step;
+        public VideoRouter.QueuedSerialRouter.PollStep Step;
         public System.DateTime RequestTime;
         public int Retries;
         public int Errors;
@@ -431,10 +431,10 @@ namespace AlriRia
         public string PortName;
         public int BaudRate;
         public long WriteInterval;
-        public VideoRouter.SerialDevice.PollKind PollTarget;
+        public VideoRouter.QueuedSerialRouter.PollKind PollTarget;
         public System.Collections.Generic.List<byte> Received;
         public byte[] Header;
-        public System.Collections.Generic.List<VideoRouter.SerialDevice.WriteCommand> Queue;
+        public System.Collections.Generic.List<VideoRouter.QueuedSerialRouter.WriteCommand> Queue;
         public bool Busy;
         public System.DateTime LastWrite;
         public System.DateTime LastPoll;
@@ -442,7 +442,7 @@ namespace AlriRia
       }
       internal struct WriteCommand
       {
-        public VideoRouter.SerialDevice.CommandKind Kind;
+        public VideoRouter.QueuedSerialRouter.CommandKind Kind;
         public VideoRouter.EnumWriteType WriteType;
         public int Input;
         public int Output;
@@ -475,9 +475,9 @@ namespace AlriRia
         // Outputs is indexed from 1, so slot 0 is never a real output.
         this.connection.Outputs = new VideoRouter.S_OutputInput[this.OutputCount + 1];
       }
-      public event VideoRouter.OutputsChangedEventHandler OutputsChanged;
-      public event VideoRouter.ErrorEventHandler Error;
-      public event VideoRouter.StatusEventHandler StatusChanged;
+      public event gg OutputsChanged;
+      public event fg Error;
+      public event gu StatusChanged;
       /// <summary>
       /// The client is disconnected and disposed before the timers are released. Every step
       /// tolerates a partly built object.

@@ -8,73 +8,73 @@ namespace AlriRia
 {
 	public partial class VideoRouter
 	{
-		private sealed partial class fo : VideoRouter.em
+		private sealed partial class NetworkDevice
 		{
-			private void avw(ft c)
+			private void SendJob(Job c)
 			{
 				// flag becomes true only when a stored source actually changes, so the host is
 				// notified only for real changes.
 				bool flag = default(bool);
 				string text;
-				if (__nb9071b89a86e2659ed2dfe5e())
+				if (IsConnected())
 				{
 					text = string.Empty;
-					// A command with its own text (axc) is sent as-is and leaves the routing table
-					// untouched. Only generated switch commands update awu.
-					if (string.IsNullOrEmpty(c.axc))
+					// A command with its own text (RawText) is sent as-is and leaves the routing table
+					// untouched. Only generated switch commands update Outputs.
+					if (string.IsNullOrEmpty(c.RawText))
 					{
-						text = "Input " + c.axb + " > Output " + c.axa + "/";
-						avy(text, true);
+						text = "Input " + c.Output + " > Output " + c.Input + "/";
+						Send(text, true);
 						// S_OutputInput is copied out of the array here, so it must be written
 						// back at line 58 or the change is lost.
-						VideoRouter.S_OutputInput s_OutputInput = avn.awu[c.axb];
-						switch (c.awz)
+						VideoRouter.S_OutputInput s_OutputInput = connection.Outputs[c.Output];
+						switch (c.WriteType)
 						{
 						case VideoRouter.EnumWriteType.Audio:
-							if (s_OutputInput.Audio != c.axa)
+							if (s_OutputInput.Audio != c.Input)
 							{
-								s_OutputInput.Audio = c.axa;
+								s_OutputInput.Audio = c.Input;
 								flag = true;
 							}
 							break;
 						case VideoRouter.EnumWriteType.Video:
-							if (s_OutputInput.Video != c.axa)
+							if (s_OutputInput.Video != c.Input)
 							{
-								s_OutputInput.Video = c.axa;
+								s_OutputInput.Video = c.Input;
 								flag = true;
 							}
 							break;
 						// Audio-follow-video sets both fields to the same input; either one
 						// changing is enough to notify.
 						case VideoRouter.EnumWriteType.AudioFollowVideo:
-							if (s_OutputInput.Video != c.axa)
+							if (s_OutputInput.Video != c.Input)
 							{
-								s_OutputInput.Video = c.axa;
+								s_OutputInput.Video = c.Input;
 								flag = true;
 							}
-							if (s_OutputInput.Audio != c.axa)
+							if (s_OutputInput.Audio != c.Input)
 							{
-								s_OutputInput.Audio = c.axa;
+								s_OutputInput.Audio = c.Input;
 								flag = true;
 							}
 							break;
 						}
-						avn.awu[c.axb] = s_OutputInput;
+						connection.Outputs[c.Output] = s_OutputInput;
 						if (flag)
 						{
-							avp?.Invoke(avn.awu);
+							OutputsChanged?.Invoke(connection.Outputs);
 						}
 					}
 					else
 					{
-						text = c.axc;
-						avy(text, true);
+						text = c.RawText;
+						Send(text, true);
 					}
 				}
 				text = null;
 			}
 
-			private void avx()
+			private void RequestStatus()
 			{
 				string text = default(string);
 				bool flag = default(bool);
@@ -87,57 +87,57 @@ namespace AlriRia
 				int num2;
 				try
 				{
-					if (__nb9071b89a86e2659ed2dfe5e())
+					if (IsConnected())
 					{
 						// State 0 is idle. When a poll interval is set and that interval has
 						// passed since the last completed poll, a new status request is armed.
-						if (avm.awb == 0 && __n2f5b69b4827a3227a9f06358() > 0)
+						if (receive.Step == 0 && StatusInterval > 0)
 						{
-							if (!avn.aws.IsRunning || avn.aws.ElapsedMilliseconds >= __n2f5b69b4827a3227a9f06358())
+							if (!connection.IdleTimer.IsRunning || connection.IdleTimer.ElapsedMilliseconds >= StatusInterval)
 							{
-								avm.awb = fr.awk;
+								receive.Step = ReceiveStep.Request;
 							}
 						}
-						if (avm.awb == fr.awk)
+						if (receive.Step == ReceiveStep.Request)
 						{
-							// awr restarts on every send in avy. The query therefore waits until
-							// awk ms have passed since the last transmission, so it is never sent
-							// right behind a switch command. An awk of 0 disables this wait.
-							if (avn.awk == 0 || !avn.awr.IsRunning || avn.awr.ElapsedMilliseconds >= avn.awk)
+							// WriteTimer restarts on every send in Send. The query therefore waits until
+							// WriteInterval ms have passed since the last transmission, so it is never sent
+							// right behind a switch command. An WriteInterval of 0 disables this wait.
+							if (connection.WriteInterval == 0 || !connection.WriteTimer.IsRunning || connection.WriteTimer.ElapsedMilliseconds >= connection.WriteInterval)
 							{
 								// The receive buffer is emptied before the query, so only the
-								// reply to this query is parsed. awa keeps appending incoming data
+								// reply to this query is parsed. OnReceive keeps appending incoming data
 								// to it.
-								avn.awl = string.Empty;
-								avm.awd.Clear();
+								connection.Received = string.Empty;
+								receive.Buffer.Clear();
 								// The poll passes false, so a failed status query raises no Write
 								// error. The timeout below reports it instead.
 								text = "@INST? ";
-								avy(text, false);
-								avm.awb = fr.awl;
-								avm.awc.Restart();
+								Send(text, false);
+								receive.Step = ReceiveStep.WaitReply;
+								receive.Timer.Restart();
 							}
 						}
-						if (avm.awb == fr.awl)
+						if (receive.Step == ReceiveStep.WaitReply)
 						{
 							flag = false;
-							text = avn.awl;
+							text = connection.Received;
 							if (!string.IsNullOrEmpty(text))
 							{
-								// A reply counts only when it is framed by aww + "ST:" at the
-								// start and "/" + aww at the end. Anything else is treated as
+								// A reply counts only when it is framed by Prefix + "ST:" at the
+								// start and "/" + Prefix at the end. Anything else is treated as
 								// still arriving.
-								if (text.StartsWith(avn.aww + "ST:") && text.EndsWith("/" + avn.aww))
+								if (text.StartsWith(connection.Prefix + "ST:") && text.EndsWith("/" + connection.Prefix))
 								{
-									text2 = text.Replace(avn.aww + "ST:", "ST:");
+									text2 = text.Replace(connection.Prefix + "ST:", "ST:");
 									text2 = text2.Replace("ST:", "");
-									text2 = text2.Replace("/" + avn.aww, string.Empty);
+									text2 = text2.Replace("/" + connection.Prefix, string.Empty);
 									text2 = text2.Replace("/", string.Empty);
 									array = text2.Split(' ');
 									// With fewer space-separated tokens than there are outputs,
 									// the reply is taken as incomplete and the code keeps waiting
 									// until the timeout.
-									if (array.Length >= __n4ddaa622a2b59b1d622dd743())
+									if (array.Length >= OutputCount)
 									{
 										flag = true;
 									}
@@ -148,7 +148,7 @@ namespace AlriRia
 								bool flag2 = false;
 								list.Clear();
 								// One slot per output, zero-based. 0 means no source.
-								for (num = 0; num <= __n4ddaa622a2b59b1d622dd743() - 1; num++)
+								for (num = 0; num <= OutputCount - 1; num++)
 								{
 									list.Add(0);
 								}
@@ -164,7 +164,7 @@ namespace AlriRia
 									// "P3,7" sets slot 2 to input 7. Tokens that do not start with
 									// P, have one field, or name an output outside 1..count are
 									// skipped.
-									if (array2.Length < 2 || Convert.ToInt32(array2[0]) < 1 || Convert.ToInt32(array2[0]) > __n4ddaa622a2b59b1d622dd743())
+									if (array2.Length < 2 || Convert.ToInt32(array2[0]) < 1 || Convert.ToInt32(array2[0]) > OutputCount)
 									{
 										continue;
 									}
@@ -188,14 +188,14 @@ namespace AlriRia
 										num2 = list[num];
 										// An input outside 1..input count is stored as 0 (no
 										// source).
-										if (num2 < 1 || num2 > __n0b0387501b9b2eb648321558())
+										if (num2 < 1 || num2 > InputCount)
 										{
 											num2 = 0;
 										}
-										if (avn.awu[num3].Video != num2)
+										if (connection.Outputs[num3].Video != num2)
 										{
-											avn.awu[num3].Video = num2;
-											avn.awu[num3].Audio = num2;
+											connection.Outputs[num3].Video = num2;
+											connection.Outputs[num3].Audio = num2;
 											flag2 = true;
 										}
 									}
@@ -205,18 +205,18 @@ namespace AlriRia
 								}
 								if (flag2)
 								{
-									avp?.Invoke(avn.awu);
+									OutputsChanged?.Invoke(connection.Outputs);
 								}
 								// Back to idle, and the poll interval restarts from now.
-								avm.awb = 0;
-								avn.aws.Restart();
+								receive.Step = 0;
+								connection.IdleTimer.Restart();
 							}
-							else if (avm.awc.ElapsedMilliseconds >= __n2f5b69b4827a3227a9f06358())
+							else if (receive.Timer.ElapsedMilliseconds >= StatusInterval)
 							{
-								avm.awb = fr.awk;
-								avq?.Invoke(VideoRouter.EnumError.StatusNotReceived, string.Empty);
-								avm.awc.Stop();
-								__n8983572951318cba92a78a4d();
+								receive.Step = ReceiveStep.Request;
+								Error?.Invoke(VideoRouter.EnumError.StatusNotReceived, string.Empty);
+								receive.Timer.Stop();
+								Close();
 							}
 						}
 					}
@@ -232,14 +232,14 @@ namespace AlriRia
 				text = null;
 			}
 
-			private bool avy(string c, bool l)
+			private bool Send(string c, bool l)
 			{
 				try
 				{
-					avo._Send(c);
-					// Every successful send restarts awr, which the poll uses to keep its distance
+					client._Send(c);
+					// Every successful send restarts WriteTimer, which the poll uses to keep its distance
 					// from commands.
-					avn.awr.Restart();
+					connection.WriteTimer.Restart();
 					return true;
 				}
 				catch (Exception ex)
@@ -247,97 +247,97 @@ namespace AlriRia
 					// l selects whether a send failure is reported to the host.
 					if (l)
 					{
-						avq?.Invoke(VideoRouter.EnumError.Write, ex.Message);
+						Error?.Invoke(VideoRouter.EnumError.Write, ex.Message);
 					}
 					return false;
 				}
 			}
 
-			private void avz(string c, WelsaLio._TcpIp.CSend.EnumSendError l, string r)
+			private void OnSendError(string c, WelsaLio._TcpIp.CSend.EnumSendError l, string r)
 			{
 				try
 				{
-					avn.awx = 1;
+					connection.DisconnectStep = 1;
 				}
 				catch (Exception ex)
 				{
 				}
 			}
 
-			private void awa(string c, WelsaLio._TcpIp.CSend.S_ReceiveData l)
+			private void OnReceive(string c, WelsaLio._TcpIp.CSend.S_ReceiveData l)
 			{
 				try
 				{
-					avn.awl = avn.awl + l.Value;
+					connection.Received = connection.Received + l.Value;
 				}
 				catch (Exception ex)
 				{
 				}
 			}
 
-			internal struct fp
+			internal struct ReceiveState
 			{
-				public fr awb;
+				public ReceiveStep Step;
 
-				public Stopwatch awc;
+				public Stopwatch Timer;
 
-				public List<byte> awd;
+				public List<byte> Buffer;
 			}
 
-			internal struct fs
+			internal struct ConnectionState
 			{
-				public int awe;
+				public int InputCount;
 
-				public int awf;
+				public int OutputCount;
 
-				public bool awg;
+				public bool Enabled;
 
-				public VideoRouter.EnumType awh;
+				public VideoRouter.EnumType Type;
 
-				public string awi;
+				public string Address;
 
-				public int awj;
+				public int Port;
 
-				public long awk;
+				public long WriteInterval;
 
-				public string awl;
+				public string Received;
 
-				public List<ft> awm;
+				public List<Job> Queue;
 
-				public bool awn;
+				public bool Busy;
 
-				public bool awo;
+				public bool Ready;
 
-				public bool awp;
+				public bool JustConnected;
 
-				public string awq;
+				public string Response;
 
-				public Stopwatch awr;
+				public Stopwatch WriteTimer;
 
-				public Stopwatch aws;
+				public Stopwatch IdleTimer;
 
-				public Stopwatch awt;
+				public Stopwatch ConnectTimer;
 
-				public VideoRouter.S_OutputInput[] awu;
+				public VideoRouter.S_OutputInput[] Outputs;
 
-				public string awv;
+				public string Terminator;
 
-				public string aww;
+				public string Prefix;
 
-				public int awx;
+				public int DisconnectStep;
 			}
 
-			internal struct ft
+			internal struct Job
 			{
-				public fq awy;
+				public JobState State;
 
-				public VideoRouter.EnumWriteType awz;
+				public VideoRouter.EnumWriteType WriteType;
 
-				public int axa;
+				public int Input;
 
-				public int axb;
+				public int Output;
 
-				public string axc;
+				public string RawText;
 			}
 		}
 
@@ -381,7 +381,7 @@ namespace AlriRia
 					axf = null;
 					// The table has count + 1 entries so outputs can be indexed 1..count. Index 0
 					// is unused.
-					axe.ayl = new S_OutputInput[__n4ddaa622a2b59b1d622dd743() + 1];
+					axe.ayl = new S_OutputInput[__MaxOutput_Get() + 1];
 				}
 			}
 
@@ -469,7 +469,7 @@ namespace AlriRia
 
 			~fu()
 			{
-				__n8983572951318cba92a78a4d();
+				__Disconect();
 				try
 				{
 					if (axe.ayh != null)
@@ -492,32 +492,32 @@ namespace AlriRia
 				axe.ayk = null;
 			}
 
-			public long __n2f5b69b4827a3227a9f06358()
+			public long __LastStatusWriteTime_Get()
 			{
 				return axj;
 			}
 
-			public void __n7304374572e7806089f20afa(long c)
+			public void __LastStatusWriteTime_Set(long c)
 			{
 				axj = c;
 			}
 
-			public bool __nfb004089e8cfd2bbc9b0c151()
+			public bool __ExistOnlyAudioFollowVideo_Get()
 			{
 				return axk;
 			}
 
-			public void __n94f6f4255a2c4b25f0a06f04(bool c)
+			public void __ExistOnlyAudioFollowVideo_Set(bool c)
 			{
 				axk = c;
 			}
 
-			public int __n0b0387501b9b2eb648321558()
+			public int __MaxInput_Get()
 			{
 				return axe.axz;
 			}
 
-			public void __n5fabe9bfe18c529cc6e6cbca(int c)
+			public void __MaxInput_Set(int c)
 			{
 				if (axe.axz != c)
 				{
@@ -525,12 +525,12 @@ namespace AlriRia
 				}
 			}
 
-			public int __n4ddaa622a2b59b1d622dd743()
+			public int __MaxOutput_Get()
 			{
 				return axe.aya;
 			}
 
-			public void __n206006df6dd45fd615f670cd(int c)
+			public void __MaxOutput_Set(int c)
 			{
 				checked
 				{
@@ -549,27 +549,27 @@ namespace AlriRia
 				}
 			}
 
-			public int __n826d7045b53bb9d024b69a43()
+			public int __MaxPreset_Get()
 			{
 				return axl;
 			}
 
-			public void __nb127e98c2b8d83463c3621a5(int c)
+			public void __MaxPreset_Set(int c)
 			{
 				axl = c;
 			}
 
-			public bool __n4fcd57b4b9230c97f97de324()
+			public bool __HasPreview_Get()
 			{
 				return axm;
 			}
 
-			public void __n18ad087c8158bf027cd9c4e5(bool c)
+			public void __HasPreview_Set(bool c)
 			{
 				axm = c;
 			}
 
-			public bool __nb9071b89a86e2659ed2dfe5e()
+			public bool __IsOpen()
 			{
 				bool result = false;
 				if (axf != null)
@@ -587,18 +587,18 @@ namespace AlriRia
 				return result;
 			}
 
-			public bool __n83eca05cb6f846ccbe62b654(string c, int l, long r)
+			public bool __Connect(string c, int l, long r)
 			{
 				axe.ayf = r;
 				// A change of baud rate or port name closes the current port so it is reopened
 				// with the new settings. Port names compare case-insensitively.
 				if (axe.aye != l || string.Compare(axe.ayd, c, true) != 0)
 				{
-					__n8983572951318cba92a78a4d();
+					__Disconect();
 					axe.aye = l;
 					axe.ayd = c;
 				}
-				if (!__nb9071b89a86e2659ed2dfe5e() && !string.IsNullOrEmpty(axe.ayd))
+				if (!__IsOpen() && !string.IsNullOrEmpty(axe.ayd))
 				{
 					try
 					{
@@ -624,10 +624,10 @@ namespace AlriRia
 				return false;
 			}
 
-			public void __n8983572951318cba92a78a4d()
+			public void __Disconect()
 			{
 				// Close and Dispose run only for an open port.
-				if (!__nb9071b89a86e2659ed2dfe5e())
+				if (!__IsOpen())
 				{
 					return;
 				}
@@ -648,7 +648,7 @@ namespace AlriRia
 				axf = null;
 			}
 
-			public void __n3a420cb486947a731e88706f(VideoRouter.EnumWriteType c, int l, int r)
+			public void __WriteData(VideoRouter.EnumWriteType c, int l, int r)
 			{
 				bool flag = false;
 				fz item = default(fz);
@@ -657,14 +657,14 @@ namespace AlriRia
 				// count.
 				if (c == VideoRouter.EnumWriteType.Preset)
 				{
-					if (l >= 1 && l <= __n826d7045b53bb9d024b69a43())
+					if (l >= 1 && l <= __MaxPreset_Get())
 					{
 						flag = true;
 					}
 				}
 				else if (c != VideoRouter.EnumWriteType.Preview)
 				{
-					if (l >= 1 && l <= __n0b0387501b9b2eb648321558() && r >= 1 && r <= __n4ddaa622a2b59b1d622dd743())
+					if (l >= 1 && l <= __MaxInput_Get() && r >= 1 && r <= __MaxOutput_Get())
 					{
 						flag = true;
 					}
@@ -679,7 +679,7 @@ namespace AlriRia
 				}
 			}
 
-			public void __nd29baf253c3528b08b5bae88()
+			public void __TimerExecute()
 			{
 				int index = default(int);
 				fz item = default(fz);
@@ -690,7 +690,7 @@ namespace AlriRia
 					// poll interval is set.
 					if (axe.ayh.Count < 1)
 					{
-						if (__n2f5b69b4827a3227a9f06358() > 0)
+						if (__LastStatusWriteTime_Get() > 0)
 						{
 							item.ayn = fw.ayt;
 							flag = true;
@@ -775,7 +775,7 @@ namespace AlriRia
 			{
 				string text = string.Empty;
 				bool flag = default(bool);
-				if (__nb9071b89a86e2659ed2dfe5e())
+				if (__IsOpen())
 				{
 					// Pending input is read off before sending, so leftover data is not mistaken
 					// for the reply.
@@ -843,13 +843,13 @@ namespace AlriRia
 				{
 					checked
 					{
-						if (__nb9071b89a86e2659ed2dfe5e())
+						if (__IsOpen())
 						{
 							// The serial path uses the same poll cycle as avx: idle, request, then
 							// wait for the reply.
-							if (axd.axw == fx.axz && __n2f5b69b4827a3227a9f06358() > 0)
+							if (axd.axw == fx.axz && __LastStatusWriteTime_Get() > 0)
 							{
-								if (!axe.ayk.IsRunning || axe.ayk.ElapsedMilliseconds >= __n2f5b69b4827a3227a9f06358())
+								if (!axe.ayk.IsRunning || axe.ayk.ElapsedMilliseconds >= __LastStatusWriteTime_Get())
 								{
 									axd.axw = fx.ayw;
 								}
@@ -870,12 +870,12 @@ namespace AlriRia
 							{
 								string text2 = axe.ayg;
 								int num5 = text2.ToLower().IndexOf("UJM/");
-								num = num5 >= 0 ? text2.IndexOf("VALUE" + __n4ddaa622a2b59b1d622dd743().ToString("00") + "/", num5) : -1;
+								num = num5 >= 0 ? text2.IndexOf("VALUE" + __MaxOutput_Get().ToString("00") + "/", num5) : -1;
 								if (num5 >= 0 && num >= 0)
 								{
 									num = text2.IndexOf("/", num);
 									list.Clear();
-									for (num5 = 1; num5 <= __n4ddaa622a2b59b1d622dd743(); num5++)
+									for (num5 = 1; num5 <= __MaxOutput_Get(); num5++)
 									{
 										list.Add(0);
 									}
@@ -883,11 +883,11 @@ namespace AlriRia
 									{
 										text2 = text2.Substring(num5 + 10, num - (num5 + 10));
 										num3 = num5 + 10;
-										int num6 = __n4ddaa622a2b59b1d622dd743();
+										int num6 = __MaxOutput_Get();
 										for (int i = 1; i <= num6; i++)
 										{
 											num2 = Convert.ToInt32(text2.Substring(num3, 2));
-											if (num2 >= 1 && num2 <= __n4ddaa622a2b59b1d622dd743())
+											if (num2 >= 1 && num2 <= __MaxOutput_Get())
 											{
 												list[num2 - 1] = Convert.ToInt32(text2.Substring(num3 + 3, 4));
 											}
@@ -907,7 +907,7 @@ namespace AlriRia
 										{
 											num2 = list[i];
 											// An input outside 1..input count is stored as 0.
-											if (num2 < 1 || num2 > __n0b0387501b9b2eb648321558())
+											if (num2 < 1 || num2 > __MaxInput_Get())
 											{
 												num2 = 0;
 											}
@@ -939,7 +939,7 @@ namespace AlriRia
 									bool flag2 = false;
 									// No usable reply within the poll interval. The query is
 									// re-armed and the missing status is reported.
-									if (axv(axd.axx) >= __n2f5b69b4827a3227a9f06358())
+									if (axv(axd.axx) >= __LastStatusWriteTime_Get())
 									{
 										flag2 = true;
 									}

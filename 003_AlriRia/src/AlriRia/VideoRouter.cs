@@ -17,7 +17,7 @@ namespace AlriRia
         #region Variables Globales
 
         private VideoRouterServices nVRs;
-        private VideoRouterManager nVRm;
+        private em nVRm;
         private string nKey;
 
         public static readonly EnumNamesCache<EnumType> DeviceTypeNamesCache = new EnumNamesCache<EnumType>();
@@ -659,7 +659,7 @@ namespace AlriRia
                 if (nVRs.TimeoutReadStatus != value)
                 {
                     nVRs.TimeoutReadStatus = value;
-                    nVRm._set_TimeoutReadStatus(nVRs.TimeoutReadStatus);
+                    nVRm.__LastStatusWriteTime_Set(nVRs.TimeoutReadStatus);
                 }
             }
         }

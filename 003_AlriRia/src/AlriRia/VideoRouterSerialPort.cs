@@ -16,11 +16,11 @@ namespace AlriRia
 
             private SerialPort port;
 
-            private OutputChangedHandler outputsChanged;
+            private gg outputsChanged;
 
-            private ErrorHandler errorRaised;
+            private fg errorRaised;
 
-            private StatusChangedHandler statusChanged;
+            private gu statusChanged;
 
             private Int64 timestamp;
 
@@ -49,14 +49,14 @@ namespace AlriRia
                 routerState.Outputs = new S_OutputInput[this.GetOutputCount() + 1];
             }
 
-            public void AddOutputsChanged(OutputChangedHandler handler)
+            public void AddOutputsChanged(gg handler)
             {
-                OutputChangedHandler current = this.outputsChanged;
-                OutputChangedHandler original;
+                gg current = this.outputsChanged;
+                gg original;
                 do
                 {
                     original = current;
-                    OutputChangedHandler combined = (OutputChangedHandler)Delegate.Combine(original, handler);
+                    gg combined = (gg)Delegate.Combine(original, handler);
                     // Lock-free subscribe: if another thread replaced the delegate between the
                     // read and the exchange, CompareExchange returns that newer value and the
                     // combine is retried on it, so no concurrent subscription is lost.
@@ -66,72 +66,72 @@ namespace AlriRia
                 while (current != original);
             }
 
-            public void RemoveOutputsChanged(OutputChangedHandler handler)
+            public void RemoveOutputsChanged(gg handler)
             {
-                OutputChangedHandler current = this.outputsChanged;
-                OutputChangedHandler original;
+                gg current = this.outputsChanged;
+                gg original;
                 do
                 {
                     original = current;
                     // Removing a handler that is not subscribed leaves the list as it was;
                     // removing the last one leaves null, which the ?.Invoke calls allow for.
-                    OutputChangedHandler combined = (OutputChangedHandler)Delegate.Remove(original, handler);
+                    gg combined = (gg)Delegate.Remove(original, handler);
                     current = Interlocked.CompareExchange(ref this.outputsChanged, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void AddErrorRaised(ErrorHandler handler)
+            public void AddErrorRaised(fg handler)
             {
-                ErrorHandler current = this.errorRaised;
-                ErrorHandler original;
+                fg current = this.errorRaised;
+                fg original;
                 do
                 {
                     original = current;
-                    ErrorHandler combined = (ErrorHandler)Delegate.Combine(original, handler);
+                    fg combined = (fg)Delegate.Combine(original, handler);
                     current = Interlocked.CompareExchange(ref this.errorRaised, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void RemoveErrorRaised(ErrorHandler handler)
+            public void RemoveErrorRaised(fg handler)
             {
-                ErrorHandler current = this.errorRaised;
-                ErrorHandler original;
+                fg current = this.errorRaised;
+                fg original;
                 do
                 {
                     original = current;
-                    ErrorHandler combined = (ErrorHandler)Delegate.Remove(original, handler);
+                    fg combined = (fg)Delegate.Remove(original, handler);
                     current = Interlocked.CompareExchange(ref this.errorRaised, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void AddStatusChanged(StatusChangedHandler handler)
+            public void AddStatusChanged(gu handler)
             {
-                StatusChangedHandler current = this.statusChanged;
-                StatusChangedHandler original;
+                gu current = this.statusChanged;
+                gu original;
                 do
                 {
                     original = current;
-                    StatusChangedHandler combined = (StatusChangedHandler)Delegate.Combine(original, handler);
+                    gu combined = (gu)Delegate.Combine(original, handler);
                     current = Interlocked.CompareExchange(ref this.statusChanged, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void RemoveStatusChanged(StatusChangedHandler handler)
+            public void RemoveStatusChanged(gu handler)
             {
-                StatusChangedHandler current = this.statusChanged;
-                StatusChangedHandler original;
+                gu current = this.statusChanged;
+                gu original;
                 do
                 {
                     original = current;
-                    StatusChangedHandler combined = (StatusChangedHandler)Delegate.Remove(original, handler);
+                    gu combined = (gu)Delegate.Remove(original, handler);
                     current = Interlocked.CompareExchange(ref this.statusChanged, combined, original);
                 }
 

@@ -8,102 +8,64 @@ namespace AlriRia
     public partial class VideoRouter
     {
         // シリアルポート接続型コントローラ管理用
-        private sealed partial class SerialStreamChannel : VideoRouter.RouterBase
+        private sealed partial class fu
         {
-            private struct PendingPacket
-            {
-                public SerialCommand Command;
-                public List<Byte> Buffer;
-                public DateTime SentAt;
-            }
-
-            /// <summary>
-            /// Mutable struct: change it through the field that holds it, since members set on a
-            /// copy are lost.
-            /// </summary>
-            private struct ChannelState
-            {
-                public List<QueuedCommand> PendingCommands;
-                public EnumType ChannelType;
-                public Boolean IsBusy;
-                public DateTime LastWriteTime;
-                public System.Diagnostics.Stopwatch Clock;
-                public Int32 RetryCount;
-                public Int32 MaxRetries;
-                public Boolean IsOpen;
-                public String PortName;
-                public Int32 BaudRate;
-                public Int64 Timeout;
-                public String Name;
-                public S_OutputInput[] Outputs;
-                public Int32 ItemCount;
-            }
-
-            private struct QueuedCommand
-            {
-                public QueuedRequest Request;
-                public EnumWriteType Kind;
-                public Int32 Source;
-                public Int32 Destination;
-                public String Payload;
-            }
-
             /// <summary>
             /// LastWriteTime moves only when the write succeeds. The error event fires only when
             /// reportError is set, but failure is returned either way.
             /// </summary>
-            private Boolean WriteBytes(Byte[] data, Boolean reportError)
+            private Boolean axq(Byte[] data, Boolean reportError)
             {
                 Boolean result;
                 try
                 {
-                    this.port.Write(data, 0, data.Length);
-                    this.channelState.LastWriteTime = DateTime.UtcNow;
+                    this.axf.Write(data, 0, data.Length);
+                    this.axe.ayj = DateTime.UtcNow;
                     result = true;
                 }
                 catch (System.Exception ex)
                 {
                     if (reportError)
                     {
-                        this.errorHandler?.Invoke(VideoRouter.EnumError.Write, ex.Message);
+                        this.axh?.Invoke(VideoRouter.EnumError.Write, ex.Message);
                     }
                     result = false;
                 }
                 return result;
             }
 
-            private Boolean WriteText(String text, Boolean reportError)
+            private Boolean axq(String text, Boolean reportError)
             {
                 Boolean result;
                 try
                 {
-                    // SerialPort.Write(string) encodes with the port's Encoding, the same one
-                    // EncodeText and DecodeText use.
-                    this.port.Write(text);
-                    this.channelState.LastWriteTime = DateTime.UtcNow;
+                    // SerialPort.Write(string) encodes with the axf's Encoding, the same one
+                    // axt and axu use.
+                    this.axf.Write(text);
+                    this.axe.ayj = DateTime.UtcNow;
                     result = true;
                 }
                 catch (System.Exception ex)
                 {
                     if (reportError)
                     {
-                        this.errorHandler?.Invoke(VideoRouter.EnumError.Write, ex.Message);
+                        this.axh?.Invoke(VideoRouter.EnumError.Write, ex.Message);
                     }
                     result = false;
                 }
                 return result;
             }
 
-            private String ReadExistingText()
+            private String axr()
             {
-                // Empty when the port is closed, nothing is waiting, or the read throws, so
+                // Empty when the axf is closed, nothing is waiting, or the read throws, so
                 // callers cannot tell a failure from no data.
                 String result = String.Empty;
-                if (this.IsPortOpen())
+                if (this.__IsOpen())
                 {
                     try
                     {
-                        result = this.port.ReadExisting();
+                        result = this.axf.ReadExisting();
                     }
                     catch (System.Exception)
                     {
@@ -112,32 +74,32 @@ namespace AlriRia
                 return result;
             }
 
-            private Byte[] ReadExistingBytes(ref String text)
+            private Byte[] axr(ref String text)
             {
                 // The bytes are rebuilt from the decoded text, so they match what arrived only
                 // where the encoding round-trips; with the default ASCII encoding, bytes above 127
                 // come back as 63.
-                text = this.ReadExistingText();
-                return this.EncodeText(text);
+                text = this.axr();
+                return this.axt(text);
             }
 
-            private Byte[] ReadAvailableBytes()
+            private Byte[] axs()
             {
                 Int32 num = default(Int32);
                 Byte[] result = new Byte[0];
-                if (this.IsPortOpen())
+                if (this.__IsOpen())
                 {
                     try
                     {
                         // Only the bytes waiting at this moment are read; later ones stay for the
                         // next call.
-                        num = this.port.BytesToRead;
+                        num = this.axf.BytesToRead;
                         if (num > 0)
                         {
-                            // Same length as num; an empty array comes back when the port is
+                            // Same length as num; an empty array comes back when the axf is
                             // closed, nothing is waiting, or the read throws.
                             result = new Byte[num - 1 + 1];
-                            this.port.Read(result, 0, num);
+                            this.axf.Read(result, 0, num);
                         }
                     }
                     catch (System.Exception)
@@ -147,45 +109,45 @@ namespace AlriRia
                 return result;
             }
 
-            private Byte[] ReadAvailableText(ref String text)
+            private Byte[] axs(ref String text)
             {
                 // Returns the raw bytes and hands back their decoded text through the ref
                 // parameter.
                 Byte[] array = new Byte[0];
-                array = this.ReadAvailableBytes();
-                text = this.DecodeText(array);
+                array = this.axs();
+                text = this.axu(array);
                 return array;
             }
 
-            private Byte[] EncodeText(String text)
+            private Byte[] axt(String text)
             {
                 Byte[] result = new Byte[0];
-                // Null or empty text gives an empty array without touching the port.
+                // Null or empty text gives an empty array without touching the axf.
                 if (!String.IsNullOrEmpty(text))
                 {
-                    result = this.port.Encoding.GetBytes(text);
+                    result = this.axf.Encoding.GetBytes(text);
                 }
                 return result;
             }
 
-            private String DecodeText(Byte[] data)
+            private String axu(Byte[] data)
             {
                 String result = String.Empty;
-                // An empty array gives an empty string without touching the port; data itself must
+                // An empty array gives an empty string without touching the axf; data itself must
                 // not be null.
                 if (data.Length != 0)
                 {
-                    result = this.port.Encoding.GetString(data);
+                    result = this.axf.Encoding.GetString(data);
                 }
                 return result;
             }
 
-            private Int64 MillisecondsSince(DateTime start)
+            private Int64 axv(DateTime start)
             {
-                return this.MillisecondsBetween(start, DateTime.UtcNow);
+                return this.axv(start, DateTime.UtcNow);
             }
 
-            private Int64 MillisecondsBetween(DateTime start, DateTime end)
+            private Int64 axv(DateTime start, DateTime end)
             {
                 // Fallback of 365 days in milliseconds (365 × 86,400,000 = 31,536,000,000),
                 // returned if the subtraction throws.
@@ -247,11 +209,11 @@ namespace AlriRia
 
             private MatrixState state;
 
-            private OutputChangedHandler outputsChanged;
+            private gg outputsChanged;
 
-            private ErrorHandler errorRaised;
+            private fg errorRaised;
 
-            private StatusChangedHandler statusChanged;
+            private gu statusChanged;
 
             private Int64 timestamp;
 
@@ -301,84 +263,84 @@ namespace AlriRia
                 this.state.Outputs = new S_OutputInput[this.GetOutputCount() + 1];
             }
 
-            public void AddOutputsChanged(OutputChangedHandler handler)
+            public void AddOutputsChanged(gg handler)
             {
-                OutputChangedHandler current = this.outputsChanged;
-                OutputChangedHandler original;
+                gg current = this.outputsChanged;
+                gg original;
                 do
                 {
                     original = current;
-                    OutputChangedHandler combined = (OutputChangedHandler)Delegate.Combine(original, handler);
+                    gg combined = (gg)Delegate.Combine(original, handler);
                     current = Interlocked.CompareExchange(ref this.outputsChanged, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void RemoveOutputsChanged(OutputChangedHandler handler)
+            public void RemoveOutputsChanged(gg handler)
             {
-                OutputChangedHandler current = this.outputsChanged;
-                OutputChangedHandler original;
+                gg current = this.outputsChanged;
+                gg original;
                 do
                 {
                     original = current;
-                    OutputChangedHandler combined = (OutputChangedHandler)Delegate.Remove(original, handler);
+                    gg combined = (gg)Delegate.Remove(original, handler);
                     current = Interlocked.CompareExchange(ref this.outputsChanged, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void AddErrorRaised(ErrorHandler handler)
+            public void AddErrorRaised(fg handler)
             {
-                ErrorHandler current = this.errorRaised;
-                ErrorHandler original;
+                fg current = this.errorRaised;
+                fg original;
                 do
                 {
                     original = current;
-                    ErrorHandler combined = (ErrorHandler)Delegate.Combine(original, handler);
+                    fg combined = (fg)Delegate.Combine(original, handler);
                     current = Interlocked.CompareExchange(ref this.errorRaised, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void RemoveErrorRaised(ErrorHandler handler)
+            public void RemoveErrorRaised(fg handler)
             {
-                ErrorHandler current = this.errorRaised;
-                ErrorHandler original;
+                fg current = this.errorRaised;
+                fg original;
                 do
                 {
                     original = current;
-                    ErrorHandler combined = (ErrorHandler)Delegate.Remove(original, handler);
+                    fg combined = (fg)Delegate.Remove(original, handler);
                     current = Interlocked.CompareExchange(ref this.errorRaised, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void AddStatusChanged(StatusChangedHandler handler)
+            public void AddStatusChanged(gu handler)
             {
-                StatusChangedHandler current = this.statusChanged;
-                StatusChangedHandler original;
+                gu current = this.statusChanged;
+                gu original;
                 do
                 {
                     original = current;
-                    StatusChangedHandler combined = (StatusChangedHandler)Delegate.Combine(original, handler);
+                    gu combined = (gu)Delegate.Combine(original, handler);
                     current = Interlocked.CompareExchange(ref this.statusChanged, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void RemoveStatusChanged(StatusChangedHandler handler)
+            public void RemoveStatusChanged(gu handler)
             {
-                StatusChangedHandler current = this.statusChanged;
-                StatusChangedHandler original;
+                gu current = this.statusChanged;
+                gu original;
                 do
                 {
                     original = current;
-                    StatusChangedHandler combined = (StatusChangedHandler)Delegate.Remove(original, handler);
+                    gu combined = (gu)Delegate.Remove(original, handler);
                     current = Interlocked.CompareExchange(ref this.statusChanged, combined, original);
                 }
 
