@@ -14,7 +14,7 @@ namespace AlriRia
         /// <summary>
         /// RS232C通信を行う
         /// </summary>
-        private sealed partial class SerialPortConnection : RouterBase
+        private sealed partial class SerialPortConnection : em
         {
             #region "構造体"
 
@@ -284,7 +284,7 @@ namespace AlriRia
                             // The preset command is the resource text followed by the zero-based
                             // preset number, parsed as a decimal integer. Only its low 8 bits are
                             // sent, and the frame is just the header plus this byte.
-                            cmd = Convert.ToInt32(ResourceStrings.Get(-1556850286) + (stk.Value - 1).ToString());
+                            cmd = Convert.ToInt32(u.ib(-1556850286) + (stk.Value - 1).ToString());
                             length = routerState.CommandHeader.Length;
                             break;
                         case EnumWriteType.Preview:
@@ -393,7 +393,7 @@ namespace AlriRia
                                     bte[i] = routerState.CommandHeader[i];
                                 }
 
-                                bte[routerState.CommandHeader.Length] = Convert.ToByte(ResourceStrings.Get(-1556850264));
+                                bte[routerState.CommandHeader.Length] = Convert.ToByte(u.ib(-1556850264));
                                 // Poll write failures are not reported here. A failed send shows
                                 // up as StatusNotReceived once the reply times out.
                                 WriteBytes(bte, false);
@@ -414,7 +414,7 @@ namespace AlriRia
                             // not parsed, and the phase stays Read until the reply timeout.
                             if (bte.Length == GetInputCount() + GetOutputCount() + 3)
                             {
-                                if (bte[0] == Convert.ToInt32(ResourceStrings.Get(-1556850243)) && bte[1] == Convert.ToInt32(ResourceStrings.Get(-1556850254)) && bte[2] == Convert.ToInt32(ResourceStrings.Get(-1556850264)))
+                                if (bte[0] == Convert.ToInt32(u.ib(-1556850243)) && bte[1] == Convert.ToInt32(u.ib(-1556850254)) && bte[2] == Convert.ToInt32(u.ib(-1556850264)))
                                 {
                                     bff = true;
                                 }
@@ -680,7 +680,7 @@ namespace AlriRia
         /// <summary>
         /// TCP/IP通信を行う
         /// </summary>
-        private sealed partial class TcpRouterSession : RouterBase
+        private sealed partial class TcpRouterSession : em
         {
             #region "メンバ"
 

@@ -9,38 +9,6 @@ namespace AlriRia
 {
     public partial class VideoRouter
     {
-        /// <summary>
-        /// Contract each router model's driver implements so the owning router can enable, connect,
-        /// queue writes and poll one device type the same way. Process is the periodic pump that
-        /// does all protocol work.
-        /// </summary>
-        private interface IRouterDriver
-        {
-            bool GetEnabled();
-            void SetEnabled(bool value);
-            long GetStatusInterval();
-            void SetStatusInterval(long value);
-            int GetMaxInput();
-            void SetMaxInput(int value);
-            int GetMaxOutput();
-            void SetMaxOutput(int value);
-            int GetMaxPreset();
-            void SetMaxPreset(int value);
-            bool GetOnlyAudioFollowVideo();
-            void SetOnlyAudioFollowVideo(bool value);
-            bool IsConnected();
-            bool Connect(string address, int port, long waitAfterWrite);
-            void Disconnect();
-            void Write(EnumWriteType type, int input, int output);
-            void Process();
-            void AddStatusHandler(StatusCallback handler);
-            void RemoveStatusHandler(StatusCallback handler);
-            void AddErrorHandler(ErrorCallback handler);
-            void RemoveErrorHandler(ErrorCallback handler);
-            void AddLogHandler(LogCallback handler);
-            void RemoveLogHandler(LogCallback handler);
-        }
-
         private sealed partial class TcpRouterSession
         {
             /// <summary>
@@ -635,17 +603,17 @@ namespace AlriRia
             public bool HasPreview;
         }
 
-        private struct DeviceInfo
+        private struct VideoRouterServices
         {
             public EnumType Type;
 
-            public bool Enabled;
+            public bool WriteLogFileEnabled;
 
-            public long WaitAfterWrite;
+            public long TimeoutReadStatus;
 
             public List<S_TypeList> TypeList;
 
-            public int Index;
+            public int TypeSelected;
         }
 
         public enum EnumError
@@ -672,10 +640,10 @@ namespace AlriRia
 
         public delegate void _evStatusEventHandler(string Key, S_OutputInput[] vVideoAudio);
 
-        internal delegate void ErrorCallback(EnumError err, string Description);
+        internal delegate void fg(EnumError err, string Description);
 
-        internal delegate void StatusCallback(S_OutputInput[] vVideoAudio);
+        internal delegate void gg(S_OutputInput[] vVideoAudio);
 
-        internal delegate void LogCallback(string _LogData);
+        internal delegate void gu(string _LogData);
     }
 }

@@ -80,7 +80,7 @@ namespace AlriRia
                                 while (index <= alh.Buffer.Count - 2)
                                 {
                                     // A frame is accepted only when bytes 0 and 1 hold 3 and 66,
-                                    // __ErrorEvent five bytes are present, and the int sum of bytes 0 to 3
+                                    // all five bytes are present, and the int sum of bytes 0 to 3
                                     // equals byte 4. The sum is not wrapped to a byte, so a frame
                                     // whose first four bytes add up to more than 255 can never
                                     // match.

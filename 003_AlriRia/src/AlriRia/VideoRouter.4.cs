@@ -186,10 +186,10 @@ namespace AlriRia
                                     }
 
                                     data = receiveState.Reply.ToArray();
-                                    // Starts from the pending flag so a change requested elsewhere
-                                    // is still reported even when this reply matches the stored
+                                    // Starts from the error flag so the routing is reported again
+                                    // after an error even when this reply matches the stored
                                     // routing.
-                                    changed = anb;
+                                    changed = hasError;
                                     output = receiveState.Output;
                                     try {
                                         // Byte 2 carries the input offset by 128, so 131 means
@@ -216,7 +216,7 @@ namespace AlriRia
                                         OutputsChanged?.Invoke(state.Outputs);
                                     }
 
-                                    anb = false;
+                                    hasError = false;
                                     receiveState.Step = PollStep.Idle;
                                     state.StatusTimer.Restart();
                                 }
@@ -383,7 +383,7 @@ namespace AlriRia
             }
         }
 
-        private sealed partial class TelnetDevice : VideoRouter.IRouterDevice
+        private sealed partial class TelnetDevice : em
         {
             private readonly VideoRouter.EnumType deviceType;
 

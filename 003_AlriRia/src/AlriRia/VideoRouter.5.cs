@@ -95,7 +95,7 @@ namespace AlriRia
                     if (received && !IsOpen())
                     {
                         received = false;
-                        Log(string.Format(ResourceStrings.ib(-1556850073), pending.GetKind()));
+                        Log(string.Format(u.ib(-1556850073), pending.GetKind()));
                         hasPending = true;
                     }
                     try
@@ -107,7 +107,7 @@ namespace AlriRia
                     }
                     catch (Exception ex)
                     {
-                        Log(string.Format(ResourceStrings.ib(-1556850137), pending, ex.Message));
+                        Log(string.Format(u.ib(-1556850137), pending, ex.Message));
                         ErrorOccurred?.Invoke(EnumError.StatusNotReceived, ex.Message);
                         Close();
                     }
@@ -117,9 +117,9 @@ namespace AlriRia
             {
                 // Each read must follow its own write, because the reply to the first query is
                 // read before the second query is sent.
-                await telnet.WriteLineAsync(ResourceStrings.ib(-1556849703)).WithTimeout(ConnectTimeout);
+                await telnet.WriteLineAsync(u.ib(-1556849703)).WithTimeout(ConnectTimeout);
                 string receivedLine = await telnet.Reader.ReadLineAsync().WithTimeout(ConnectTimeout);
-                await telnet.WriteLineAsync(ResourceStrings.ib(-1556849711)).WithTimeout(ConnectTimeout);
+                await telnet.WriteLineAsync(u.ib(-1556849711)).WithTimeout(ConnectTimeout);
                 string secondLine = await telnet.Reader.ReadLineAsync().WithTimeout(ConnectTimeout);
                 VideoRouter.S_OutputInput first = ParseStatus(receivedLine);
                 VideoRouter.S_OutputInput second = ParseStatus(secondLine);
@@ -131,14 +131,14 @@ namespace AlriRia
                 }
                 if (first.Video != this.outputs[1].Video || second.Video != this.outputs[2].Video)
                 {
-                    Log(string.Format(ResourceStrings.ib(-1556849687), VideoRouter.DeviceTypeNamesCache[deviceType], first.Video, second.Video));
+                    Log(string.Format(u.ib(-1556849687), VideoRouter.DeviceTypeNamesCache[deviceType], first.Video, second.Video));
                     this.outputs[1] = first;
                     this.outputs[2] = second;
                     // Index 0 stays default because outputs are numbered from 1. A fresh array is
                     // queued so that later changes to outputs do not reach what was already queued.
                     VideoRouter.S_OutputInput[] outputs = new VideoRouter.S_OutputInput[3];
-                    this.outputs[1] = first;
-                    this.outputs[2] = second;
+                    outputs[1] = first;
+                    outputs[2] = second;
                     pendingStatus.Enqueue(outputs);
                 }
             }
@@ -146,8 +146,8 @@ namespace AlriRia
             {
                 // Index 1 gives 'A', 2 gives 'B' and 3 gives 'C'.
                 char id = (char)('A' + index - 1);
-                Log(string.Concat(ResourceStrings.ib(-1556849847), number.ToString(), ResourceStrings.ib(-1556849836), id.ToString(), ResourceStrings.ib(-1556849822), VideoRouter.DeviceTypeNamesCache[deviceType]));
-                string command = string.Concat(id.ToString(), ResourceStrings.ib(-1556853249), number.ToString());
+                Log(string.Concat(u.ib(-1556849847), number.ToString(), u.ib(-1556849836), id.ToString(), u.ib(-1556849822), VideoRouter.DeviceTypeNamesCache[deviceType]));
+                string command = string.Concat(id.ToString(), u.ib(-1556853249), number.ToString());
                 await telnet.WriteLineAsync(command).WithTimeout(ConnectTimeout);
                 // The reply is read and discarded so that it is not taken later as the answer to a
                 // status query.
@@ -159,7 +159,7 @@ namespace AlriRia
                 }
             }
         }
-        private sealed partial class SerialRouter : RouterBase
+        private sealed partial class SerialRouter : em
         {
             private PollState pollState;
 

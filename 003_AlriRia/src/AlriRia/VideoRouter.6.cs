@@ -9,7 +9,7 @@ namespace AlriRia
 	{
 		#region Serial Router
 
-		private sealed partial class SerialRouter : RouterBase
+		private sealed partial class SerialRouter : em
 		{
 			internal struct PollState
 			{
@@ -114,7 +114,7 @@ namespace AlriRia
 							break;
 						case PendingKind.AwaitingReply:
 							finished = false;
-							index = routerState.ReceiveBuffer.ToLower ().IndexOf (ResourceStrings.GetString (-1556850361));
+							index = routerState.ReceiveBuffer.ToLower ().IndexOf (u.ib (-1556850361));
 							// A reply counts only once a newline follows the match, so a partly
 							// received line is not taken as complete.
 							if (index >= 0 && routerState.ReceiveBuffer.IndexOf (Environment.NewLine, index) > 0)
@@ -123,7 +123,7 @@ namespace AlriRia
 							}
 							else
 							{
-								index = routerState.ReceiveBuffer.ToLower ().IndexOf (ResourceStrings.GetString (-1556850351));
+								index = routerState.ReceiveBuffer.ToLower ().IndexOf (u.ib (-1556850351));
 								// && binds tighter than ||, so either a terminated error reply or
 								// an elapsed WriteDelay since the last send triggers a resend.
 								if (index >= 0 && routerState.ReceiveBuffer.IndexOf (Environment.NewLine, index) > 0 || MillisSince (routerState.LastWriteTime) >= routerState.WriteDelay)
@@ -266,7 +266,7 @@ namespace AlriRia
 								ReadText ();
 								routerState.ReceiveBuffer = string.Empty;
 								pollState.PendingBytes.Clear ();
-								response = ResourceStrings.GetString (-1556850314) + Environment.NewLine;
+								response = u.ib (-1556850314) + Environment.NewLine;
 								SendText (response, false);
 								pollState.State = PollPhase.Waiting;
 								pollState.LastPollTime = DateTime.UtcNow;
@@ -276,8 +276,8 @@ namespace AlriRia
 						if (pollState.State == PollPhase.Waiting)
 						{
 							response = routerState.ReceiveBuffer;
-							index = response.ToLower ().IndexOf (ResourceStrings.GetString (-1556850419));
-							if (index >= 0 && response.ToLower ().IndexOf (ResourceStrings.GetString (-1556850411)) >= 0 && response.ToLower ().IndexOf (ResourceStrings.GetString (-1556849971)) >= 0)
+							index = response.ToLower ().IndexOf (u.ib (-1556850419));
+							if (index >= 0 && response.ToLower ().IndexOf (u.ib (-1556850411)) >= 0 && response.ToLower ().IndexOf (u.ib (-1556849971)) >= 0)
 							{
 								inputs.Clear ();
 								for (index = 1; index <= InputCount; index++)
@@ -356,12 +356,12 @@ namespace AlriRia
 							else
 							{
 								failed = false;
-								index = response.ToLower ().IndexOf (ResourceStrings.GetString (-1556849947));
+								index = response.ToLower ().IndexOf (u.ib (-1556849947));
 								if (index >= 0 && response.IndexOf (Environment.NewLine, index) > 0)
 								{
 									failed = true;
 									pending.Kind = PendingKind.Write;
-									pending.Label = ResourceStrings.GetString (-1556855645);
+									pending.Label = u.ib (-1556855645);
 									if (routerState.Queue.Count > 0)
 									{
 										// The labelled command goes to the head of the queue so it
@@ -375,7 +375,7 @@ namespace AlriRia
 								}
 								else
 								{
-									index = response.ToLower ().IndexOf (ResourceStrings.GetString (-1556850351));
+									index = response.ToLower ().IndexOf (u.ib (-1556850351));
 									// Same precedence as in Poll: a terminated error reply or
 									// PollDelay elapsed since the query both count as a failed
 									// poll.
@@ -550,7 +550,7 @@ namespace AlriRia
 		#endregion
 
 		#region Router Connection
-		private sealed partial class RouterConnection : RouterBase
+		private sealed partial class RouterConnection : em
 		{
 			private sDev_Thread readState;
 			private sDev_Status settings;

@@ -552,7 +552,7 @@ namespace AlriRia
             #endregion
         }
 
-        private sealed partial class QueuedSerialRouter : IRouterDevice
+        private sealed partial class QueuedSerialRouter : em
         {
             private PollState sWrite_Current;
             private PortState sStatus;
@@ -838,7 +838,6 @@ namespace AlriRia
                         if (iSource >= 1 && iSource <= VideoInput_Count)
                         {
                             flag = true;
-                            iDestination = Convert.ToInt32(Strings.ChrW(11) + ';');
                         }
                         break;
                     default:

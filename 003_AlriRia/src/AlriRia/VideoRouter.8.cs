@@ -448,7 +448,7 @@ namespace AlriRia
         public int Output;
       }
     }
-    private sealed partial class NetworkDevice : VideoRouter.DeviceBase
+    private sealed partial class NetworkDevice : em
     {
       private VideoRouter.NetworkDevice.ReceiveState receive;
       private VideoRouter.NetworkDevice.ConnectionState connection;
@@ -638,6 +638,8 @@ namespace AlriRia
             if ((object)this.client == null)
             {
               this.client = new WelsaLio._TcpIp.CSend(System.Text.Encoding.Default);
+              this.client._evReceive += this.OnReceive;
+              this.client._evError += this.OnSendError;
             }
             if (!string.IsNullOrEmpty(address))
             {

@@ -621,7 +621,7 @@ namespace AlriRia
 						axh?.Invoke(VideoRouter.EnumError.Open, ex.Message);
 					}
 				}
-				return false;
+				return __IsOpen();
 			}
 
 			public void __Disconect()
@@ -869,20 +869,20 @@ namespace AlriRia
 							if (axd.axw == fx.ayx)
 							{
 								string text2 = axe.ayg;
-								int num5 = text2.ToLower().IndexOf("UJM/");
+								int num5 = text2.IndexOf("UJM/");
 								num = num5 >= 0 ? text2.IndexOf("VALUE" + __MaxOutput_Get().ToString("00") + "/", num5) : -1;
 								if (num5 >= 0 && num >= 0)
 								{
 									num = text2.IndexOf("/", num);
 									list.Clear();
-									for (num5 = 1; num5 <= __MaxOutput_Get(); num5++)
+									for (int k = 1; k <= __MaxOutput_Get(); k++)
 									{
 										list.Add(0);
 									}
 									try
 									{
 										text2 = text2.Substring(num5 + 10, num - (num5 + 10));
-										num3 = num5 + 10;
+										num3 = 0;
 										int num6 = __MaxOutput_Get();
 										for (int i = 1; i <= num6; i++)
 										{

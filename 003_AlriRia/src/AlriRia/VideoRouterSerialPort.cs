@@ -8,7 +8,7 @@ namespace AlriRia
 {
     public partial class VideoRouter
     {
-        private sealed partial class SerialPortConnection : VideoRouter.RouterBase
+        private sealed partial class SerialPortConnection : em
         {
             private PendingReadState pollState;
 

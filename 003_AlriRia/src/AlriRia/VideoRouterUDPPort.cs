@@ -39,7 +39,7 @@ namespace AlriRia
                 Boolean result;
                 try
                 {
-                    // SerialPort.Write(string) encodes with the axf's Encoding, the same one
+                    // SerialPort.Write(string) encodes with the port's Encoding, the same one
                     // axt and axu use.
                     this.axf.Write(text);
                     this.axe.ayj = DateTime.UtcNow;
@@ -58,7 +58,7 @@ namespace AlriRia
 
             private String axr()
             {
-                // Empty when the axf is closed, nothing is waiting, or the read throws, so
+                // Empty when the port is closed, nothing is waiting, or the read throws, so
                 // callers cannot tell a failure from no data.
                 String result = String.Empty;
                 if (this.__IsOpen())
@@ -122,7 +122,7 @@ namespace AlriRia
             private Byte[] axt(String text)
             {
                 Byte[] result = new Byte[0];
-                // Null or empty text gives an empty array without touching the axf.
+                // Null or empty text gives an empty array without touching the port.
                 if (!String.IsNullOrEmpty(text))
                 {
                     result = this.axf.Encoding.GetBytes(text);
@@ -133,7 +133,7 @@ namespace AlriRia
             private String axu(Byte[] data)
             {
                 String result = String.Empty;
-                // An empty array gives an empty string without touching the axf; data itself must
+                // An empty array gives an empty string without touching the port; data itself must
                 // not be null.
                 if (data.Length != 0)
                 {
@@ -170,7 +170,7 @@ namespace AlriRia
             }
         }
 
-        private sealed partial class MatrixRouteChannel : VideoRouter.RouterBase
+        private sealed partial class MatrixRouteChannel : em
         {
             private struct PendingRead
             {
