@@ -1,4 +1,3 @@
-using WelsaLio;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
