@@ -921,7 +921,7 @@ namespace AlriRia
                                             bTcp[5] = System.Convert.ToByte(0);
                                             bTcp[6] = 35; // #
                                             //
-                                            for (n = (tmp.Address * 8 + 1); n <= (tmp.Address + 1) * 8 - 1; n++)
+                                            for (n = (tmp.Address * 8 + 1); n <= (tmp.Address + 1) * 8; n++)
                                             {
                                                 bTcp[2] = (byte)n;
                                                 if (d.Bits[n - 1] == true)
@@ -1919,7 +1919,7 @@ namespace AlriRia
                                             g_ReadString();
                                             bTcp = null;
                                             bTcp = new byte[2];
-                                            bTcp[0] = (byte)i;
+                                            bTcp[0] = 92; // '\' as the default board's byte write
                                             bTcp[1] = (byte)tmp.Value;
                                             g_WriteSerial(bTcp, true);
                                             break;

@@ -1533,7 +1533,18 @@ namespace AlriRia
                         return;
 
                     case EnumAction.Action:
-                        vResult = pWrite(in vCmd);
+                        try
+                        {
+                            vResult = pWrite(in vCmd);
+                        }
+                        catch (Exception ex)
+                        {
+                            // A value that cannot be built into a frame leaves the queue, so later
+                            // writes and status polls go on.
+                            vCmdWrites.RemoveAt(0);
+                            FireError(EnumError.Write, ex.Message);
+                            return;
+                        }
                         // In persistent mode the command moves to WaitResponse even if pWrite
                         // failed, so it is removed later by the time-out rather than retried.
                         if (vResult || AlwaysConnected)
@@ -1901,12 +1912,16 @@ namespace AlriRia
             }
             private byte[] pBuildMessage(string vCmd, string vValue)
             {
+                return pBuildMessage(pBuildCommand(vCmd, vValue));
+            }
+            private byte[] pBuildMessage(byte[] vCommand)
+            {
                 int vChecksum;
                 List<byte> vMessage = new List<byte>();
 
                 vMessage.Add(254);
                 vMessage.Add(0);
-                vMessage.AddRange(pBuildCommand(vCmd, vValue));
+                vMessage.AddRange(vCommand);
 
                 vChecksum = 0;
                 // The checksum sums every byte after the leading 254, including the 0 address
@@ -1931,8 +1946,8 @@ namespace AlriRia
                 {
                     case DoUserStatusName:
                         // DOUSER values map by subtraction: "0" gives 35 and "1" gives 34. A
-                        // non-numeric value throws FormatException here, and the caller catches
-                        // it.
+                        // non-numeric value throws FormatException here, and pExecute drops the
+                        // write.
                         vResult = new byte[] { (byte)(35 - Convert.ToInt32(vValue)), 66, 0 };
                         break;
 

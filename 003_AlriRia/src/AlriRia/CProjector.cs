@@ -19,6 +19,10 @@ namespace AlriRia
             /// Http communication with Sony Projectors
             /// </summary>
             SONY = 2,
+            /// <summary>
+            /// No driver in this code: runs as NULL
+            /// </summary>
+            Optoma = 3,
         }
 
         public struct S_TypeList
@@ -102,7 +106,10 @@ namespace AlriRia
             Open = 0,
             Read = 1,
             Write = 2,
-            StatusNotReceived = 3
+            StatusNotReceived = 3,
+            Opening = Open,
+            Reading = Read,
+            Writing = Write
         }
 
         private S_DataInternal Data;
@@ -264,8 +271,7 @@ namespace AlriRia
                     }
                     vIO = null;
 
-                    // An enum value with no case leaves vIO null, and the event wiring below then
-                    // throws.
+                    // An enum value with no driver of its own runs as NULL.
                     switch (Data.vType)
                     {
                         case EnumType.BARCO:
@@ -278,6 +284,7 @@ namespace AlriRia
 
                             break;
                         case EnumType.NULL:
+                        default:
                             vIO = new _Null(Data.vType);
                             break;
                     }
