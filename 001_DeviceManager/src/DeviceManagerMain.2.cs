@@ -1,5 +1,4 @@
 using WelsaLio._String;
-using WelsaLio._Time;
 using WelsaLio.Key._HwKey;
 using System;
 using System.Collections.Generic;
@@ -1064,7 +1063,11 @@ namespace DeviceManager
             {
                 if (disposing)
                 {
-                    _runningTimer.Dispose();
+                    stPrivate.bExit = true;
+                    _runningTimer?.Dispose();
+                    _deviceTimer?.Dispose();
+                    oUdpReceive?.Dispose();
+                    _Devices_Close();
                 }
 
                 disposedValue = true;

@@ -14,19 +14,11 @@ using System.Collections.Generic;
 
 using System.Diagnostics;
 using WelsaLio;
-using WelsaLio._Convert;
 using WelsaLio._String;
 using WelsaLio.Key._HwKey;
 
 using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel;
-using System.Data.SqlClient;
-using Microsoft.AspNetCore;
-using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Hosting;
-using Microsoft.AspNetCore.Hosting.Server;
-using Microsoft.AspNetCore.Hosting.Server.Features;
-using Microsoft.AspNetCore.Http;
 using WelsaLio._Udp;
 using WelsaLio._File;
 using System.Diagnostics.Eventing.Reader;
@@ -394,7 +386,6 @@ namespace DeviceManager {
                 try {
                     if (deviceIndex >= 0) {
                         oLogCmdNotExecuted.Add(String.Format("Device selected {0} exceed max {1}/{2}", G_Device[deviceIndex].Description, deviceIndex + 1, _MaxDevices()));
-                        oLogCmdType.Add(G_Device[deviceIndex].Type);
                     }
                     else {
                         oLogCmdNotExecuted.Add("Device not found");
@@ -584,7 +575,7 @@ namespace DeviceManager {
                             }
                             else {
                                 modGeneral.S_Device d = device;
-                                d.CountRetry = 1;
+                                d.CountRetry = 0;
                                 G_Device[deviceIndex] = d;
 
                                 bWriteLog = false;

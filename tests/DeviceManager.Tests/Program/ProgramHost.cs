@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using DeviceManager;
+using DeviceManagerDB;
+using MySqlConnector;
+using WelsaLio.Key._HwKey;
+
+namespace DeviceManager.Tests.Program
+{
+    /// <summary>
+    /// The program started as Program.Main starts it: a settings file (shared folder in a temporary
+    /// folder, the test's database, a free UDP port), the sample instance of
+    /// 001_DeviceManager/sample/sample.sql plus the test's own SQL, and a UDP socket of the test's own
+    /// that sends commands and gets the answers.
+    /// </summary>
+    public sealed class ProgramHost : IDisposable
+    {
+        public readonly TestDatabase Database = new TestDatabase();
+        public readonly string Folder = Directory.CreateTempSubdirectory("dm").FullName;
+        public readonly UdpClient Socket = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+        public int Port { get; private set; }
+        public DeviceManagerMain Main { get; private set; }
+
+        public int SocketPort => ((IPEndPoint)Socket.Client.LocalEndPoint).Port;
+
+        public void Start(string extraSql = "")
+        {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+            using (var db = new DeviceManagerContext(Database.ConnectionString))
+                Util.CheckAndCreateDBAsync(db);
+            var sample = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "sample.sql"));
+            using (var connection = new MySqlConnection(Database.ConnectionString + ";AllowUserVariables=true"))
+            {
+                connection.Open();
+                new MySqlCommand(sample + extraSql, connection).ExecuteNonQuery();
+            }
+
+            using (var probe = new UdpClient(0))
+                Port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+            var settings = Path.Combine(Folder, "DeviceManager.xml");
+            File.WriteAllText(settings, $"<Settings><DeviceManager><SharedFolder>{Folder}</SharedFolder><Suffix></Suffix>" +
+                $"<ConnectionString>{Database.ConnectionString}</ConnectionString><UdpPort>{Port}</UdpPort></DeviceManager></Settings>");
+            Main = new DeviceManagerMain(modGeneral.ReadConfiguration(settings));
+            Main.Start();
+        }
+
+        /// <summary>Sets the licence state in the test's own code: a valid key of product type S.</summary>
+        public void License()
+        {
+            var field = typeof(DeviceManagerMain).GetField("stPrivate", BindingFlags.NonPublic | BindingFlags.Instance);
+            object state = field.GetValue(Main);
+            var keyField = state.GetType().GetField("oKeyData");
+            var key = (CCheckKey.S_Key)keyField.GetValue(state);
+            key.Mode = CCheckKey.EnumMessage.keSucceed;
+            key.ProductType = "S";
+            keyField.SetValue(state, key);
+            field.SetValue(Main, state);
+        }
+
+        public void Send(string command)
+        {
+            var data = Encoding.UTF8.GetBytes(command);
+            Socket.Send(data, data.Length, new IPEndPoint(IPAddress.Loopback, Port));
+        }
+
+        /// <summary>The next datagram that reaches the test's socket.</summary>
+        public string Receive(int timeoutMs = 5000)
+        {
+            Socket.Client.ReceiveTimeout = timeoutMs;
+            IPEndPoint from = null;
+            return Encoding.UTF8.GetString(Socket.Receive(ref from));
+        }
+
+        /// <summary>Waits until the day's log file holds the text.</summary>
+        public bool WaitForLog(string text, int timeoutMs = 5000)
+        {
+            var folder = Path.Combine(Folder, "Log", "DeviceManager", Environment.MachineName);
+            for (var waited = 0; waited < timeoutMs; waited += 50)
+            {
+                foreach (var file in Directory.Exists(folder) ? Directory.GetFiles(folder) : Array.Empty<string>())
+                {
+                    using var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
+                    if (reader.ReadToEnd().Contains(text))
+                        return true;
+                }
+                Thread.Sleep(50);
+            }
+            return false;
+        }
+
+        public void Dispose()
+        {
+            Main?.Dispose();
+            Socket.Dispose();
+            Database.Dispose();
+            Directory.Delete(Folder, true);
+        }
+    }
+}

@@ -1,0 +1,179 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace DeviceManager.Tests.Program
+{
+    public class StartTests : IDisposable
+    {
+        private readonly ProgramHost host = new ProgramHost();
+
+        public void Dispose() => host.Dispose();
+
+        [Fact]
+        public void Start_LoadsTheDevices_AndWithTheStandInKeyACommandIsNotExecuted()
+        {
+            host.Start();
+            Assert.True(host.WaitForLog("Started : 3 devices"));
+            host.Send("/COMMAND:WRITE \"/DEVICE:VR1\" \"/PARAM:V 2 1\"");
+            Assert.True(host.WaitForLog("DEMO MODE. Not executed : /COMMAND:WRITE"));
+        }
+    }
+
+    /// <summary>
+    /// The sample instance plus one device of each other kind, each on a loopback fake, with the
+    /// licence state set by the test.
+    /// </summary>
+    public sealed class LicensedProgram : IDisposable
+    {
+        public readonly ProgramHost Host = new ProgramHost();
+        public readonly TcpListener Tcp = new TcpListener(IPAddress.Loopback, 0);
+        public readonly UdpClient Udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+        private readonly Process socat;
+
+        public LicensedProgram()
+        {
+            Tcp.Start();
+            var folder = Host.Folder;
+            socat = Process.Start("socat", $"pty,raw,echo=0,link={folder}/pty0 pty,raw,echo=0,link={folder}/pty1");
+            for (var i = 0; i < 100 && !File.Exists($"{folder}/pty1"); i++)
+                Thread.Sleep(50);
+
+            string Device(string key, string type, params (string Key, string Value)[] settings) =>
+                $"INSERT INTO m_devices (ID_INSTANCE, DESCRIPTION) VALUES (@instance, '{key}'); SET @device = LAST_INSERT_ID();" +
+                string.Concat(settings.Append(("Key", key)).Append(("Type", type)).Append(("Enabled", "1"))
+                    .Select(s => $"INSERT INTO m_device_settings (ID_DEVICE, KEY1, VALUESTRING) VALUES (@device, '{s.Key}', '{s.Value}');"));
+            Host.Start(
+                Device("T1", "Tcp_Ip", ("Address", "127.0.0.1"), ("Port", ((IPEndPoint)Tcp.LocalEndpoint).Port.ToString())) +
+                Device("U1", "Udp", ("Address", "127.0.0.1"), ("Port", ((IPEndPoint)Udp.Client.LocalEndPoint).Port.ToString())) +
+                Device("S1", "Serial", ("Port", $"{folder}/pty1"), ("BaudRate", "9600")) +
+                Device("X1", "Application", ("Exe", "/usr/bin/touch"), ("Arguments", $"{folder}/app")) +
+                Device("G1", "Gpi", ("SubType", "ETH_8O"), ("Port", "1:127.0.0.1")));
+            Host.License();
+        }
+
+        public void Dispose()
+        {
+            Host.Dispose();
+            Tcp.Stop();
+            Udp.Dispose();
+            socat.Kill();
+        }
+    }
+
+    public class ProgramTests : IClassFixture<LicensedProgram>
+    {
+        private readonly LicensedProgram program;
+        private ProgramHost Host => program.Host;
+
+        public ProgramTests(LicensedProgram program) => this.program = program;
+
+        private string Answer(string command)
+        {
+            Host.Send(command + $" /SEND_TO_IP:127.0.0.1 /SEND_TO_PORT:{Host.SocketPort}");
+            return Host.Receive();
+        }
+
+        /// <summary>Asks READSTATUS until the device's status holds the text.</summary>
+        private string StatusWith(string device, string text)
+        {
+            var status = "";
+            for (var i = 0; i < 50 && !status.Contains(text); i++, Thread.Sleep(100))
+                status = Answer($"/COMMAND:READSTATUS \"/DEVICE:{device}\"");
+            return status;
+        }
+
+        [Fact]
+        public void Write_ChangesTheStatusOfTheNullRouterAudioProcessorAndProjector()
+        {
+            Host.Send("/COMMAND:WRITE \"/DEVICE:VR1\" \"/PARAM:V 3 2\"");
+            Host.Send("/COMMAND:WRITE \"/DEVICE:AP1\" \"/PARAM:MUTE 1\"");
+            Host.Send("/COMMAND:WRITE \"/DEVICE:PJ1\" \"/PARAM:LAMP ON\"");
+
+            Assert.Matches("\"/VIDEO:\\d+ 3", StatusWith("VR1", "/VIDEO:"));
+            Assert.Contains("\"/PARAM:MUTE=1\"", StatusWith("AP1", "MUTE"));
+            Assert.Contains("\"/PARAM:LAMP=ON\"", StatusWith("PJ1", "LAMP"));
+        }
+
+        [Fact]
+        public void StatusAndRemoteIsActive_AreAnswered()
+        {
+            Host.Send("/COMMAND:STATUS");
+            Assert.Contains("<Device Key=\"VR1\"", Host.Receive());
+            Assert.StartsWith("/COMMAND:REMOTE_ACTIVE", Answer("/COMMAND:REMOTE_IS_ACTIVE"));
+        }
+
+        [Fact]
+        public void Tags_RunTheirDetailsFromTheDatabase()
+        {
+            Host.Send("\"/TAGS:SHOW\"");
+            Assert.Contains("\"/AUDIO:2", StatusWith("VR1", "/AUDIO:2"));
+            Assert.Contains("\"/PARAM:GAIN=5\"", StatusWith("AP1", "GAIN"));
+        }
+
+        [Fact]
+        public void GpiBitWithHold_QueuesItsInverseForLater()
+        {
+            Host.Send("/COMMAND:WRITE \"/DEVICE:G1\" \"/PARAM:BIT 3 1 100\"");
+            Assert.True(Host.WaitForLog("\"/DEVICE:G1\" /COMMAND:WRITE \"/PARAM:BIT 3 0\""));
+        }
+
+        [Fact]
+        public void TcpWrite_ConnectsFirst_ThenReachesTheListener()
+        {
+            Host.Send("/COMMAND:WRITE \"/DEVICE:T1\" \"/PARAM:HELLO[13]\"");
+            using var client = program.Tcp.AcceptTcpClient();
+            client.ReceiveTimeout = 5000;
+            var buffer = new byte[6];
+            var read = 0;
+            while (read < buffer.Length)
+                read += client.GetStream().Read(buffer, read, buffer.Length - read);
+            Assert.Equal("HELLO\r", Encoding.ASCII.GetString(buffer));
+        }
+
+        [Fact]
+        public void UdpWrite_ReachesTheSocket()
+        {
+            Host.Send("/COMMAND:WRITE \"/DEVICE:U1\" \"/PARAM:PING[10]\"");
+            program.Udp.Client.ReceiveTimeout = 5000;
+            IPEndPoint from = null;
+            Assert.Equal("PING\n", Encoding.ASCII.GetString(program.Udp.Receive(ref from)));
+        }
+
+        [Fact]
+        public void SerialWrite_HexByteAndAsc_ReachThePort()
+        {
+            using var port = new FileStream($"{Host.Folder}/pty0", FileMode.Open, FileAccess.Read);
+            Host.Send("/COMMAND:WRITE \"/DEVICE:S1\" \"/PARAM:HEX 41 0a\"");
+            Host.Send("/COMMAND:WRITE \"/DEVICE:S1\" \"/PARAM:BYTE 66 200\"");
+            Host.Send("/COMMAND:WRITE \"/DEVICE:S1\" \"/PARAM:ASC Cé\"");
+            var buffer = new byte[6];
+            var read = 0;
+            var reading = System.Threading.Tasks.Task.Run(() => { while (read < buffer.Length) read += port.Read(buffer, read, buffer.Length - read); });
+            Assert.True(reading.Wait(5000));
+            Assert.Equal(new byte[] { 0x41, 0x0A, 66, 200, 0x43, 0xE9 }, buffer);
+        }
+
+        [Fact]
+        public void Application_RunsItsProgramWithTheArguments()
+        {
+            Host.Send($"/COMMAND:WRITE \"/DEVICE:X1\" \"/PARAM:{Host.Folder}/param\"");
+            for (var i = 0; i < 50 && !File.Exists($"{Host.Folder}/param"); i++)
+                Thread.Sleep(100);
+            Assert.True(File.Exists($"{Host.Folder}/app") && File.Exists($"{Host.Folder}/param"));
+        }
+
+        [Fact]
+        public void UnknownDevice_IsLoggedDeviceNotFound()
+        {
+            Host.Send("/COMMAND:WRITE \"/DEVICE:NOPE\" \"/PARAM:V 1 1\"");
+            Assert.True(Host.WaitForLog("Device not found"));
+        }
+    }
+}
