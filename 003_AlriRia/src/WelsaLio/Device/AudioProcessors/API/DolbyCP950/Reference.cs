@@ -334,9 +334,9 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         }
         
         private void OngetBitstreamInfoCompleted(object state) {
-            if ((this.sh != null)) {
+            if ((this.getBitstreamInfoHandler != null)) {
                 System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.sh(this, new getBitstreamInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getBitstreamInfoHandler(this, new getBitstreamInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -405,9 +405,9 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         }
         
         private void OngetInstalledEnablementsCompleted(object state) {
-            if ((this.si != null)) {
+            if ((this.getInstalledEnablementsHandler != null)) {
                 System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.si(this, new getInstalledEnablementsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getInstalledEnablementsHandler(this, new getInstalledEnablementsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -113,12 +113,12 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         /// discarded.
         /// </summary>
         private void OngetTimeZoneCompleted(object state) {
-            if ((this.ongetTimeZoneCompleted != null)) {
+            if ((this.getTimeZoneCompleted != null)) {
                 // InvokeAsync always hands this callback an InvokeAsyncCompletedEventArgs, so the
                 // cast holds; Results is meaningful only when Error is null and Cancelled is
                 // false.
                 System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.ongetTimeZoneCompleted(this, new getTimeZoneCompletedEventArgs1(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getTimeZoneCompleted(this, new getTimeZoneCompletedEventArgs1(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -212,9 +212,9 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         /// operation goes unnoticed.
         /// </summary>
         private void OnsetTimeZoneCompleted(object state) {
-            if ((this.onsetTimeZoneCompleted != null)) {
+            if ((this.setTimeZoneCompleted != null)) {
                 System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.onsetTimeZoneCompleted(this, new setTimeZoneCompletedEventArgs1(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.setTimeZoneCompleted(this, new setTimeZoneCompletedEventArgs1(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -299,9 +299,9 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         /// that order, the order their constructor takes them.
         /// </summary>
         private void OnisAutoEqModeEnabledCompleted(object state) {
-            if ((this.onisAutoEqModeEnabledCompleted != null)) {
+            if ((this.isAutoEqModeEnabledCompleted != null)) {
                 System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.onisAutoEqModeEnabledCompleted(this, new isAutoEqModeEnabledCompletedEventArgs1(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.isAutoEqModeEnabledCompleted(this, new isAutoEqModeEnabledCompletedEventArgs1(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -386,9 +386,9 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         /// succeeded.
         /// </summary>
         private void OnenableAutoEqModeCompleted(object state) {
-            if ((this.onenableAutoEqModeCompleted != null)) {
+            if ((this.enableAutoEqModeCompleted != null)) {
                 System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.onenableAutoEqModeCompleted(this, new enableAutoEqModeCompletedEventArgs1(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.enableAutoEqModeCompleted(this, new enableAutoEqModeCompletedEventArgs1(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -473,9 +473,9 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         /// suffix, so the event arguments type must match the event's declared type.
         /// </summary>
         private void OnisDolbyAtmosEnabledCompleted(object state) {
-            if ((this.onisDolbyAtmosEnabledCompleted != null)) {
+            if ((this.isDolbyAtmosEnabledHandler != null)) {
                 System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.onisDolbyAtmosEnabledCompleted(this, new isDolbyAtmosEnabledCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.isDolbyAtmosEnabledHandler(this, new isDolbyAtmosEnabledCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -78,12 +78,12 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         /// If nobody subscribed, the result, including any error, is dropped silently.
         /// </summary>
         private void OnperformSystemUpgradeCompleted(object state) {
-            if ((this.performSystemUpgradeCompleted != null)) {
+            if ((this.performSystemUpgradeHandler != null)) {
                 // The state is always the InvokeAsyncCompletedEventArgs created by ClientBase. A
                 // fault raised in EndperformSystemUpgrade arrives here as e.Error rather than as a
                 // thrown exception.
                 System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.performSystemUpgradeCompleted(this, new performSystemUpgradeCompletedEventArgs1(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.performSystemUpgradeHandler(this, new performSystemUpgradeCompletedEventArgs1(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -170,9 +170,9 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         /// it does nothing when no handler is attached.
         /// </summary>
         private void OngetCertificateCompleted(object state) {
-            if ((this.getCertificateCompleted != null)) {
+            if ((this.getCertificateHandler != null)) {
                 System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.getCertificateCompleted(this, new getCertificateCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getCertificateHandler(this, new getCertificateCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -257,9 +257,9 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         }
         
         private void OngetSystemVersionsCompleted(object state) {
-            if ((this.getSystemVersionsCompleted != null)) {
+            if ((this.getSystemVersionsHandler != null)) {
                 System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.getSystemVersionsCompleted(this, new getSystemVersionsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getSystemVersionsHandler(this, new getSystemVersionsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -336,9 +336,9 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         }
         
         private void OngetSerialNumberCompleted(object state) {
-            if ((this.getSerialNumberCompleted != null)) {
+            if ((this.getSerialNumberHandler != null)) {
                 System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.getSerialNumberCompleted(this, new getSerialNumberCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getSerialNumberHandler(this, new getSerialNumberCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -419,9 +419,9 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         /// subscriber, the failure of a write goes unnoticed.
         /// </summary>
         private void OnsetWayParamsCompleted(object state) {
-            if ((this.setWayParamsCompleted != null)) {
+            if ((this.setWayParamsHandler != null)) {
                 System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.setWayParamsCompleted(this, new setWayParamsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.setWayParamsHandler(this, new setWayParamsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

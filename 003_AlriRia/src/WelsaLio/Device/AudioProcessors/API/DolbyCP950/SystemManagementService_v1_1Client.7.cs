@@ -50,14 +50,14 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         /// error; no exception reaches the caller.
         /// </summary>
         private void OngetWayParamsCompleted(object state) {
-            if ((this.getWayParamsCompleted != null)) {
+            if ((this.getWayParamsHandler != null)) {
                 // state is always the InvokeAsyncCompletedEventArgs built by ClientBase, because
                 // this method is only reached through the callback registered in
                 // getWayParamsAsync.
                 System.ServiceModel.ClientBase<WelsaLio.Device.AudioProcessors.API.DolbyCP950.SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<WelsaLio.Device.AudioProcessors.API.DolbyCP950.SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
                 // Results, Error, Cancelled and UserState are passed through unchanged. When Error
                 // is set, reading the result from the event args is not meaningful.
-                this.getWayParamsCompleted(this, new getWayParamsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getWayParamsHandler(this, new getWayParamsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -151,9 +151,9 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         /// lost, including errors.
         /// </summary>
         private void OngetWayFiltersCompleted(object state) {
-            if ((this.getWayFiltersCompleted != null)) {
+            if ((this.getWayFiltersHandler != null)) {
                 System.ServiceModel.ClientBase<WelsaLio.Device.AudioProcessors.API.DolbyCP950.SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<WelsaLio.Device.AudioProcessors.API.DolbyCP950.SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.getWayFiltersCompleted(this, new getWayFiltersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getWayFiltersHandler(this, new getWayFiltersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -236,9 +236,9 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         /// unnoticed.
         /// </summary>
         private void OnsetWayFilterCompleted(object state) {
-            if ((this.setWayFilterCompleted != null)) {
+            if ((this.setWayFilterHandler != null)) {
                 System.ServiceModel.ClientBase<WelsaLio.Device.AudioProcessors.API.DolbyCP950.SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<WelsaLio.Device.AudioProcessors.API.DolbyCP950.SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.setWayFilterCompleted(this, new setWayFilterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.setWayFilterHandler(this, new setWayFilterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -320,9 +320,9 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         /// delete are discarded.
         /// </summary>
         private void OndeleteWayFilterCompleted(object state) {
-            if ((this.deleteWayFilterCompleted != null)) {
+            if ((this.deleteWayFilterHandler != null)) {
                 System.ServiceModel.ClientBase<WelsaLio.Device.AudioProcessors.API.DolbyCP950.SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<WelsaLio.Device.AudioProcessors.API.DolbyCP950.SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.deleteWayFilterCompleted(this, new deleteWayFilterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.deleteWayFilterHandler(this, new deleteWayFilterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -401,9 +401,9 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         /// The event is raised through the posted callback, and only when someone is subscribed.
         /// </summary>
         private void OngetWayCountCompleted(object state) {
-            if ((this.getWayCountCompleted != null)) {
+            if ((this.getWayCountHandler != null)) {
                 System.ServiceModel.ClientBase<WelsaLio.Device.AudioProcessors.API.DolbyCP950.SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<WelsaLio.Device.AudioProcessors.API.DolbyCP950.SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.getWayCountCompleted(this, new getWayCountCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getWayCountHandler(this, new getWayCountCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -490,9 +490,9 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP950 {
         /// passed through unchanged.
         /// </summary>
         private void OngetHotButtonAssignmentsCompleted(object state) {
-            if ((this.getHotButtonAssignmentsCompleted != null)) {
+            if ((this.getHotButtonAssignmentsHandler != null)) {
                 System.ServiceModel.ClientBase<WelsaLio.Device.AudioProcessors.API.DolbyCP950.SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<WelsaLio.Device.AudioProcessors.API.DolbyCP950.SystemManagementService_v1_1>.InvokeAsyncCompletedEventArgs)(state));
-                this.getHotButtonAssignmentsCompleted(this, new getHotButtonAssignmentsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getHotButtonAssignmentsHandler(this, new getHotButtonAssignmentsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
