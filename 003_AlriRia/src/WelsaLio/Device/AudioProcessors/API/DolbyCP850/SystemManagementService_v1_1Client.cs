@@ -2,6 +2,7 @@ namespace WelsaLio.Device.AudioProcessors.API.DolbyCP850 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     public class SystemManagementService_v1_1Client : System.ServiceModel.ClientBase<SystemManagementService_v1_1>, SystemManagementService_v1_1 {
+        public SystemManagementService_v1_1Client(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : base(binding, remoteAddress) { }
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         listMacrosResponse SystemManagementService_v1_1.listMacros(listMacrosRequest1 request) {
             return base.Channel.listMacros(request);
