@@ -4,7 +4,8 @@ using System.Globalization;
 using System.Linq;
 using System.ServiceModel;
 using WelsaLio.Device.AudioProcessors.API.DolbyCP850;
-using AlriRia.AudioProcessor;
+using static AlriRia.AudioProcessor;
+using AlriRia;
 
 /// <summary>
 /// Talks to the processor's SOAP management service and writes each value it reads into the status
@@ -114,6 +115,12 @@ internal sealed class DolbyMacroClient : AsyncServiceBase
     protected override bool IsConnected()
     {
         return client != null && client.ChannelFactory.State == CommunicationState.Opened;
+    }
+
+    protected override void Send_message_disconnect()
+    {
+        // Connect replaces the closed client on the next attempt.
+        client?.Abort();
     }
 
     protected override void SetGain(string gain)

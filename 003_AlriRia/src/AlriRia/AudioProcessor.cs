@@ -18,20 +18,20 @@ namespace AlriRia
 		{ // Begin enum ProcessorType
 			NULL = 0,
 			DOLBY_CP650 = 1,
-			/// <summary>
-			/// No type list entry is made for this value, so selecting it falls back to list index
-			/// 0 for its defaults.
-			/// </summary>
 			DOLBY_CP750 = 2,
 			F_760 = 3,
 			F_8631 = 4,
 			DOLBY_CP850 = 5,
 			DOLBY_CP851 = 6,
-			/// <summary>
-			/// No type list entry is made for this value; _Type falls back to list index 0 for it.
-			/// </summary>
 			DOLBY_CP950 = 7,
-			DOLBY_CP951 = 8
+			DOLBY_CP951 = 8,
+			/// <summary>
+			/// No type list entry is made for these values and no driver exists for them; _Type
+			/// falls back to list index 0 (CP650) for them.
+			/// </summary>
+			NWiP1 = 9,
+			NWiP8 = 10,
+			Easycomm = 11
 		} // End enum ProcessorType
 
 		public enum PortType
@@ -53,7 +53,12 @@ namespace AlriRia
 			Open = 0,
 			Read = 1,
 			Write = 2,
-			StatusNotReceived = 3
+			StatusNotReceived = 3,
+			None = 4,
+			Opening = Open,
+			Reading = Read,
+			Writing = Write,
+			ConnectionFailed = Open
 		} // End enum EnumError
 
 		/// <summary>
@@ -239,7 +244,7 @@ namespace AlriRia
 					this._vList._AlwaysConnected = value;
 					// Needs _cm_Base, which the constructor sets only after assigning this field
 					// directly.
-					this._cm_Base._AlwaysConnected = this._vList._AlwaysConnected;
+					this._cm_Base._AlwaysConnected = this._vList._AlwaysConnected || this._vList._TypeCurrent == AudioProcessor.ProcessorType.DOLBY_CP850;
 				} // End CHANGED logic protector.
 			} // End property set
 		} // End property declaration
@@ -359,10 +364,11 @@ namespace AlriRia
 					{
 					} // End try-catch logic
 					this._cm_Base = null;
-					// Every ProcessorType member has a case, so _cm_Base is not null after the
-					// switch for any defined value.
+					// A type without a driver of its own gets the CP650 one, like the type list
+					// fallback above, so _cm_Base is not null after the switch for any value.
 					switch (this._vList._TypeCurrent)
 					{ // Begin case statement
+						default:
 						case AudioProcessor.ProcessorType.DOLBY_CP650:
 							this._cm_Base = new _CP650();
 							break;

@@ -4,13 +4,16 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.ServiceModel;
 using System.Threading;
+using StatusHandler = AudioStatusCallback;
+using ErrorHandler = AudioErrorCallback;
+using InformHandler = AudioLogCallback;
 
 namespace AlriRia
 {
     /// <summary>   A base class for station service control. </summary>
     ///
     /// <date>  2020/9/16. </date>
-    internal abstract class StationServiceBase : IStationService
+    internal abstract class AsyncServiceBase : IStationService
     {
         /// <summary>   Values that represent station service states. </summary>
         ///
@@ -216,7 +219,7 @@ namespace AlriRia
         /// <summary>   States reported by the server. </summary>
         ///
         /// <date>  2020/9/16. </date>
-        protected ConcurrentDictionary<string, AudioProcessor.S_Status> _ServerStates = new ConcurrentDictionary<string, AudioProcessor.S_Status>();
+        protected ConcurrentDictionary<string, AudioProcessor.S_Status> status = new ConcurrentDictionary<string, AudioProcessor.S_Status>();
         #endregion
         #region Abstract Methods
 
@@ -224,54 +227,54 @@ namespace AlriRia
         ///
         /// <param name="server">   The server. </param>
         /// <param name="binding">  The binding. </param>
-        protected abstract void Open_client(string server, BasicHttpBinding binding);
+        protected abstract void Connect(string server, BasicHttpBinding binding);
 
         /// <summary>   Query if the client is open. </summary>
         ///
         /// <returns>   True if open, false if not. </returns>
-        protected abstract bool Is_client_open();
+        protected abstract bool IsConnected();
 
         /// <summary>   Closes the client. </summary>
         protected abstract void Send_message_disconnect();
 
-        /// <summary>   Sends a pause request. </summary>
+        /// <summary>   Sends a gain request. </summary>
         ///
         /// <param name="value">    The value. </param>
-        protected abstract void Send_pause_request(string value);
+        protected abstract void SetGain(string value);
 
-        /// <summary>   Sends a move request. </summary>
+        /// <summary>   Sends a current macro request. </summary>
         ///
         /// <param name="value">    The value. </param>
-        protected abstract void Send_move_request(string value);
+        protected abstract void SetCurrentMacro(string value);
 
-        /// <summary>   Sends an unrestrict request. </summary>
+        /// <summary>   Sends a mute request. </summary>
         ///
         /// <param name="value">    The value. </param>
-        protected abstract void Send_unrestrict_request(bool value);
+        protected abstract void SetMute(bool value);
 
-        /// <summary>   Sends the time and date status request. </summary>
-        protected abstract void Send_restrict_time_date_request();
+        /// <summary>   Sends the gain status request. </summary>
+        protected abstract void GetGain();
 
-        /// <summary>   Sends the online status request. </summary>
-        protected abstract void Send_restrict_all_online_status_request();
+        /// <summary>   Sends the mute status request. </summary>
+        protected abstract void GetMute();
 
-        /// <summary>   Sends the ip address status request. </summary>
-        protected abstract void Send_restrict_ip_addr_request();
+        /// <summary>   Sends the current macro status request. </summary>
+        protected abstract void GetCurrentMacro();
 
-        /// <summary>   Sends the status request. </summary>
-        protected abstract void Send_status_request();
+        /// <summary>   Sends the macro list request. </summary>
+        protected abstract void LoadMacros();
 
         /// <summary>   Gets the supported commands. </summary>
         ///
         /// <returns>   The commands. </returns>
-        public abstract IEnumerable<string> Get_commands();
+        public abstract IEnumerable<string> GetMacroNames();
         #endregion
         #region Public Methods
 
-        /// <summary>   Initializes a new instance of the <see cref="StationServiceBase"/> class. </summary>
+        /// <summary>   Initializes a new instance of the <see cref="AsyncServiceBase"/> class. </summary>
         ///
         /// <date>  2020/9/9. </date>
-        public StationServiceBase()
+        public AsyncServiceBase()
         {
             // 30 s minus 10 s gives 20 s. A cleanup pass that has not received all four status
             // replies moves on once the connection timer passes 20000 ms, well before the 30 s
@@ -418,12 +421,12 @@ namespace AlriRia
         private bool Send_connection_request()
         {
             // A connection is attempted only when it is closed and a server is set. The result
-            // reflects the client's actual state after the attempt, not whether Open_client threw.
+            // reflects the client's actual state after the attempt, not whether Connect threw.
             if (!Check_stations_are_connected() && !String.IsNullOrEmpty(_Current.Server))
             {
                 try
                 {
-                    Open_client(_Current.Server, _Binding);
+                    Connect(_Current.Server, _Binding);
                 }
                 catch (Exception e)
                 {
@@ -601,19 +604,19 @@ namespace AlriRia
                 _Failure = true;
                 // Method names match case-insensitively. Any other name still returns true and is
                 // completed without sending anything.
-                if (String.Compare(input.Method, "unrestrict", true) == 0)
+                if (String.Compare(input.Method, "MUTE", true) == 0)
                 {
-                    // Only the exact lowercase text "true" unrestricts. Any other value, including
+                    // Only the exact lowercase text "true" mutes. Any other value, including
                     // "True" or null, sends false.
-                    Send_unrestrict_request(input.Value == "true");
+                    SetMute(input.Value == "true");
                 }
-                else if (String.Compare(input.Method, "move", true) == 0)
+                else if (String.Compare(input.Method, "CURRENTMACRO", true) == 0)
                 {
-                    Send_move_request(input.Value);
+                    SetCurrentMacro(input.Value);
                 }
-                else if (String.Compare(input.Method, "pause", true) == 0)
+                else if (String.Compare(input.Method, "GAIN", true) == 0)
                 {
-                    Send_pause_request(input.Value);
+                    SetGain(input.Value);
                 }
                 // A successful send clears the reopen backoff so the next failure can retry at
                 // once.
@@ -636,15 +639,15 @@ namespace AlriRia
 
             // States are cleared before sending, so a value that no reply delivers in this round
             // is dropped from the results by Update_results.
-            _ServerStates.Clear();
+            status.Clear();
             _Connection_timer.Restart();
 
             
             // start new connections
-            Send_status_request();
-            Send_restrict_ip_addr_request();
-            Send_restrict_all_online_status_request();
-            Send_restrict_time_date_request();
+            LoadMacros();
+            GetCurrentMacro();
+            GetMute();
+            GetGain();
         }
 
         /// <summary>   Asynchronous message requesting. </summary>
@@ -654,7 +657,7 @@ namespace AlriRia
         /// <param name="request">  The function to request. </param>
         /// <param name="get">      The result of the request. </param>
         /// <param name="data">     The data. </param>
-        protected void Async_message_request<TReq, TRes>(Func<TReq, AsyncCallback, object, IAsyncResult> request, Func<IAsyncResult, TRes> get, TReq data)
+        protected void trySimpleRequestAsync<TReq, TRes>(Func<TReq, AsyncCallback, object, IAsyncResult> request, Func<IAsyncResult, TRes> get, TReq data)
         {
             request(data, ar =>
             {
@@ -678,7 +681,7 @@ namespace AlriRia
         /// <param name="data">     The data. </param>
         /// <param name="function"> The function. </param>
         /// <param name="cb">       The callback function. </param>
-        protected void Async_message_request<TReq, TRes>(Func<TReq, AsyncCallback, object, IAsyncResult> request, Func<IAsyncResult, TRes> get, TReq data, string function, Action<TRes, string> cb)
+        protected void tryRequestAsync<TReq, TRes>(Func<TReq, AsyncCallback, object, IAsyncResult> request, Func<IAsyncResult, TRes> get, TReq data, string function, Action<TRes, string> cb)
         {
             new RequestStateInfo<TRes>(function, get, cb);
 
@@ -726,7 +729,7 @@ namespace AlriRia
             var notifiable = _Failure;
             try
             {
-                foreach (var next in _ServerStates)
+                foreach (var next in status)
                 {
                     // Keys match case-sensitively. A new key or a changed value makes the result
                     // notifiable.
@@ -757,7 +760,7 @@ namespace AlriRia
                 // freed slot is still checked.
                 for (var index_ = 0; index_ < _Current.Results.Count;)
                 {
-                    if (!_ServerStates.ContainsKey(_Current.Results[index_].Param))
+                    if (!status.ContainsKey(_Current.Results[index_].Param))
                     {
                         _Current.Results.RemoveAt(index_);
                         notifiable = true;
@@ -779,7 +782,7 @@ namespace AlriRia
         /// <date>  2020/9/16. </date>
         ///
         /// <returns>   True if connected, false if not. </returns>
-        public bool Check_stations_are_connected() => Is_client_open();
+        public bool Check_stations_are_connected() => IsConnected();
 
         /// <summary>   Request collect. </summary>
         ///
@@ -1046,5 +1049,21 @@ namespace AlriRia
             {
             }
         }
+    }
+
+    /// <summary>   What a driver uses of a station service. </summary>
+    internal interface IStationService
+    {
+        event StatusHandler OnStatus;
+        event ErrorHandler OnError;
+        event InformHandler OnInform;
+        bool New_channel { get; set; }
+        long Max_pending_task_time { get; set; }
+        bool Check_stations_are_connected();
+        bool Request_collect(string server, int interval, long timer);
+        void Check_requests();
+        void Send_disconnect_request();
+        void Post_request(string method, string value);
+        IEnumerable<string> GetMacroNames();
     }
 }

@@ -567,6 +567,40 @@ namespace AlriRia
 				} // End private function _Port_Write
 
 				/// <summary>
+				/// Sends the status request when a reply is due (see _CheckIfOpenned_Cleaver_LinkLost),
+				/// reconnecting an always-on link first, at most every 3000 ms. The request is the
+				/// frame header with the status command 27 of the reply frames.
+				/// </summary>
+				private void _Write_Status()
+				{ // Begin private subroutine _Write_Status
+					if (this._CheckIfOpenned_Cleaver_LinkLost())
+					{ // Begin IF logic
+						if (this._AlwaysConnected && !this._Port_IsOpen() && (!this._vBroadcast._StopWatch.IsRunning || this._vBroadcast._StopWatch.ElapsedMilliseconds >= 3000L))
+						{ // Begin IF logic
+							if (!this._Port_Open())
+							{ // Begin IF logic
+								this._vBroadcast._StopWatch.Restart();
+							} // End IF logic
+							else
+							{ // Begin else-if logic
+								this._vBroadcast._StopWatch.Reset();
+							} // End else-if logic
+						} // End IF logic
+						if (this._Port_IsOpen())
+						{ // Begin IF logic
+							// Bytes of an earlier reply are dropped so the parse starts at this reply.
+							this._vBroadcast._CommandString.Clear();
+							byte _Model = (byte)(this._vBroadcast._TypeCurrent == AudioProcessor.ProcessorType.F_8631 ? 253 : 252);
+							if (this._Port_Broadcast_Send(new byte[] { 240, _Model, 0, 27, 0, 0, 0, 0, 0, 0, 0 }))
+							{ // Begin IF logic
+								this._vBroadcast._StatusString._Type = _Type_Enum.System_ReadUntilLine;
+								this._vBroadcast._StatusTimer.Restart();
+							} // End IF logic
+						} // End IF logic
+					} // End IF logic
+				} // End private subroutine _Write_Status
+
+				/// <summary>
 				/// True when a status reply is due: the link was lost, or nothing came back within
 				/// _TimeoutReadStatus ms. It is false while a write is still inside its
 				/// WaitAfterWrite window.
@@ -718,9 +752,8 @@ namespace AlriRia
 				} // End private function _Port_Broadcast_Receive_Status
 
 				/// <summary>
-				/// The value is added as decimal text, not as one byte. Example: value "2" adds
-				/// "249", so the frame gets three more chars. A value that matches no name adds
-				/// nothing.
+				/// The value is added as one char after the header. Example: value "2" adds char
+				/// 249. A value that matches no name adds nothing.
 				/// </summary>
 				private string _Broadcast_Level(string Param, string value)
 				{ // Begin function _Broadcast_Level
@@ -734,30 +767,30 @@ namespace AlriRia
 							{ // Begin switch-case statement
 								if (value == _Lib_Base._UDLS_14530)
 								{ // Begin IF logic
-									r_Level += Convert.ToString(247);
+									r_Level += (char)247;
 								} // End IF logic
 								else if (value == _Lib_Base._UDLS_5637)
 								{ // Begin else-if logic
-									r_Level += Convert.ToString(248);
+									r_Level += (char)248;
 								} // End else-if logic
 								else if (value == _Lib_Base._UDLS_11745)
 								{ // Begin else-if logic
-									r_Level += Convert.ToString(249);
+									r_Level += (char)249;
 								} // End else-if logic
 								else if (value == _Lib_Base._UDLS_2690)
 								{ // Begin else-if logic
-									r_Level += Convert.ToString(250);
+									r_Level += (char)250;
 								} // End else-if logic
 								else if (value == _Lib_Base._UDLS_8681)
 								{ // Begin else-if logic
-									r_Level += Convert.ToString(251);
+									r_Level += (char)251;
 								} // End else-if logic
 							} // End switch-case statement
 							else if (Param_Upper == _Lib_Base._UDLS_16884 || Param_Upper == _Lib_Base._UDLS_9650 || Param_Upper == _Lib_Base._UDLS_9654)
 							{ // Begin switch-case statement
 								// A value that is not a number throws FormatException, which the
 								// caller's tick-level catch swallows.
-								r_Level += Convert.ToString((ushort)Convert.ToInt32(value) + 247);
+								r_Level += (char)((ushort)Convert.ToInt32(value) + 247);
 							} // End switch-case statement
 							break;
 

@@ -1,0 +1,115 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using AlriRia;
+using Xunit;
+
+namespace DeviceManager.Tests.Audio
+{
+    public class AudioProcessorTests
+    {
+        /// <summary>The last status the device reported, by parameter.</summary>
+        private static Dictionary<string, string> Watch(AudioProcessor device)
+        {
+            var status = new Dictionary<string, string>();
+            device._evStatus += (key, rows, force) =>
+            {
+                lock (status) foreach (var row in rows) status[row.Param] = row.Value;
+            };
+            return status;
+        }
+
+        private static bool Has(Dictionary<string, string> status, string param, string value)
+        {
+            lock (status) return status.TryGetValue(param, out var v) && v == value;
+        }
+
+        [Fact]
+        public void Null_WriteComesBackAsStatus()
+        {
+            var device = new AudioProcessor { _Key = "A1", _Type = AudioProcessor.ProcessorType.NULL };
+            string key = null;
+            AudioProcessor.S_Status[] rows = null;
+            device._evStatus += (k, s, force) => { key = k; rows = s.ToArray(); };
+            Assert.True(device._Open());
+
+            device._Write("GAIN", "55");
+
+            Assert.Equal("A1", key);
+            Assert.Equal(new[] { ("GAIN", "55") }, rows.Select(r => (r.Param, r.Value)));
+        }
+
+        private static AudioProcessor F760(TcpFake fake) => new AudioProcessor
+        {
+            _Type = AudioProcessor.ProcessorType.F_760,
+            _Port = fake.Port + ":127.0.0.1"
+        };
+
+        [Fact]
+        public void F760_WriteSendsTheHeaderAndTheValueAsOneByte()
+        {
+            using var fake = new TcpFake(chunk => null);
+            var device = F760(fake);
+            device._TimeoutReadStatus = 0;
+            Assert.True(device._Open());
+
+            device._Write(_Lib_Base._UDLS_16884, "3");
+            device._Write(_Lib_Base._UDLS_21627, _Lib_Base._UDLS_11745);
+
+            byte[] expected = { 0xF0, 0xFC, 0, 1, 0xFF, 0, 0, 0, 0, 0, 0, 250, 0xF0, 0xFC, 0, 13, 0, 0, 0, 0, 0, 0, 0, 249 };
+            Assert.True(TcpFake.Pump(device, () => fake.Received.Length >= expected.Length));
+            Assert.Equal(expected, fake.Received);
+        }
+
+        [Fact]
+        public void F760_PollAsksForStatusAndTheReplyBecomesStatusRows()
+        {
+            byte[] request = { 0xF0, 0xFC, 0, 27, 0, 0, 0, 0, 0, 0, 0 };
+            using var fake = new TcpFake(chunk => chunk.SequenceEqual(request)
+                ? new byte[] { 0xF0, 0xFC, 0, 27, 0, 0, 0, 0, 5, 6, 7, 0 } : null);
+            var device = F760(fake);
+            var status = Watch(device);
+            Assert.True(device._Open());
+
+            Assert.True(TcpFake.Pump(device, () => Has(status, _Lib_Base._UDLS_3838, _Lib_Base._UDLS_5637)));
+            Assert.True(Has(status, _Lib_Base._UDLS_16884, "5"));
+            Assert.True(Has(status, _Lib_Base._UDLS_9650, "6"));
+            Assert.True(Has(status, _Lib_Base._UDLS_21627, "7"));
+        }
+
+        /// <summary>A text processor: answers each query line with the query and its value.</summary>
+        private static byte[] Cp750Reply(byte[] chunk)
+        {
+            var replies = new Dictionary<string, string> { ["volume?\r"] = "70", ["mute?\r"] = "1", ["currentmacro?\r"] = "3" };
+            var text = Encoding.UTF8.GetString(chunk);
+            return replies.TryGetValue(text, out var value) ? Encoding.UTF8.GetBytes(text.TrimEnd('\r') + " " + value + "\r\n") : null;
+        }
+
+        [Fact]
+        public void Cp750_PollRoundBecomesGainMuteAndCurrentMacro()
+        {
+            using var fake = new TcpFake(Cp750Reply);
+            var device = new AudioProcessor { _Type = AudioProcessor.ProcessorType.DOLBY_CP750, _Port = fake.Port + ":127.0.0.1", _TimeoutReadStatus = 100 };
+            var status = Watch(device);
+            Assert.True(device._Open());
+
+            Assert.True(TcpFake.Pump(device, () => Has(status, "CURRENTMACRO", "3")));
+            Assert.True(Has(status, "GAIN", "70"));
+            Assert.True(Has(status, "MUTE", "1"));
+            Assert.Equal("volume?\rmute?\rcurrentmacro?\r", Encoding.UTF8.GetString(fake.Received));
+        }
+
+        [Fact]
+        public void Cp750_WriteSendsItsCommand()
+        {
+            using var fake = new TcpFake(chunk => null);
+            var device = new AudioProcessor { _Type = AudioProcessor.ProcessorType.DOLBY_CP750, _Port = fake.Port + ":127.0.0.1", _TimeoutReadStatus = 0 };
+            Assert.True(device._Open());
+
+            device._Write("GAIN", "45");
+
+            Assert.True(TcpFake.Pump(device, () => fake.Received.Length >= 11));
+            Assert.Equal("volume? 45 ", Encoding.UTF8.GetString(fake.Received));
+        }
+    }
+}
