@@ -119,8 +119,9 @@ internal sealed class DolbyMacroClient : AsyncServiceBase
 
     protected override void Send_message_disconnect()
     {
-        // Connect replaces the closed client on the next attempt.
+        // IsConnected then reports false, and Connect makes a new client on the next attempt.
         client?.Abort();
+        client = null;
     }
 
     protected override void SetGain(string gain)

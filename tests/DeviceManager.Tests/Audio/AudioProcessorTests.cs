@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using AlriRia;
 using Xunit;
 
@@ -75,6 +76,20 @@ namespace DeviceManager.Tests.Audio
             Assert.True(Has(status, _Lib_Base._UDLS_16884, "5"));
             Assert.True(Has(status, _Lib_Base._UDLS_9650, "6"));
             Assert.True(Has(status, _Lib_Base._UDLS_21627, "7"));
+        }
+
+        [Fact]
+        public void F760_ChangeAfterAnUnchangedReplyIsReported()
+        {
+            int polls = 0;
+            using var fake = new TcpFake(chunk => chunk[3] != 27 ? null
+                : new byte[] { 0xF0, 0xFC, 0, 27, 0, 0, 0, 0, (byte)(Interlocked.Increment(ref polls) < 3 ? 1 : 2), 0, 0, 0 });
+            var device = F760(fake);
+            device._TimeoutReadStatus = 50;
+            var status = Watch(device);
+            Assert.True(device._Open());
+
+            Assert.True(TcpFake.Pump(device, () => Has(status, _Lib_Base._UDLS_16884, "2")));
         }
 
         /// <summary>A text processor: answers each query line with the query and its value.</summary>
