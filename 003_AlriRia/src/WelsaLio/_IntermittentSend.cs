@@ -6,6 +6,9 @@ using System.IO;
 using System.Text;
 using WelsaLio;
 using AlriRia;
+using _ReceiveEventHandler = AudioStatusCallback;
+using EnumConnectionErrorHandler = AudioErrorCallback;
+using _MessageEventHandler = AudioLogCallback;
 
 namespace WelsaLio {
 #pragma warning disable IDE0060
