@@ -115,6 +115,18 @@ namespace DeviceManager.Tests.Audio
         }
 
         [Fact]
+        public void Cp750_SilentDeviceRaisesStatusNotReceived()
+        {
+            using var fake = new TcpFake(chunk => null);
+            var device = new AudioProcessor { _Type = AudioProcessor.ProcessorType.DOLBY_CP750, _Port = fake.Port + ":127.0.0.1", _TimeoutReadStatus = 50 };
+            var errors = new List<AudioProcessor.EnumError>();
+            device._evError += (key, type, description) => { lock (errors) errors.Add(type); };
+            Assert.True(device._Open());
+
+            Assert.True(TcpFake.Pump(device, () => { lock (errors) return errors.Contains(AudioProcessor.EnumError.StatusNotReceived); }));
+        }
+
+        [Fact]
         public void Cp750_WriteSendsItsCommand()
         {
             using var fake = new TcpFake(chunk => null);
