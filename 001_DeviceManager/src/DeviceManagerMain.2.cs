@@ -116,7 +116,6 @@ namespace DeviceManager
 
                     if (oTag.vDetails != null)
                     {
-                        oTag.vDetails.Clear();
                         oTag.vDetails = null;
                     }
 
@@ -490,18 +489,18 @@ namespace DeviceManager
 
                                                                         // iPort is built from the current input and iPos
                                                                         // from the last handled one. Each adds 2^(iBit-1)
-                                                                        // for bits 1 to Gpi_Port, always reading the
-                                                                        // character at (Gpi_Port-1)*8+1. The result is then
-                                                                        // masked with Gpi_Value.
+                                                                        // for bits 1 to 8 of byte Gpi_Port, reading the
+                                                                        // character at (Gpi_Port-1)*8+iBit-1. The result is
+                                                                        // then masked with Gpi_Value.
                                                                         iPort = 0;
                                                                         iPos = 0;
                                                                         if (vRouting[x].oTag.vDetails[y].Gpi_Port <= sInput.Length)
                                                                         {
-                                                                            for (int iBit = 1; iBit <= vRouting[x].oTag.vDetails[y].Gpi_Port; iBit++)
+                                                                            for (int iBit = 1; iBit <= 8; iBit++)
                                                                             {
-                                                                                if ((vRouting[x].oTag.vDetails[y].Gpi_Port - 1) * 8 + 1 < sInput.Length)
+                                                                                if ((vRouting[x].oTag.vDetails[y].Gpi_Port - 1) * 8 + iBit - 1 < sInput.Length)
                                                                                 {
-                                                                                    if ((sInput.Substring((vRouting[x].oTag.vDetails[y].Gpi_Port - 1) * 8 + 1, 1) ?? "") == "1")
+                                                                                    if ((sInput.Substring((vRouting[x].oTag.vDetails[y].Gpi_Port - 1) * 8 + iBit - 1, 1) ?? "") == "1")
                                                                                     {
                                                                                         iPort += (int)Pow(2d, iBit - 1);
                                                                                     }
@@ -511,11 +510,11 @@ namespace DeviceManager
 
                                                                         if (vRouting[x].oTag.vDetails[y].Gpi_Port <= t.Length)
                                                                         {
-                                                                            for (int iBit = 1; iBit <= vRouting[x].oTag.vDetails[y].Gpi_Port; iBit++)
+                                                                            for (int iBit = 1; iBit <= 8; iBit++)
                                                                             {
-                                                                                if ((vRouting[x].oTag.vDetails[y].Gpi_Port - 1) * 8 + 1 < t.Length)
+                                                                                if ((vRouting[x].oTag.vDetails[y].Gpi_Port - 1) * 8 + iBit - 1 < t.Length)
                                                                                 {
-                                                                                    if ((t.Substring((vRouting[x].oTag.vDetails[y].Gpi_Port - 1) * 8 + 1, 1) ?? "") == "1")
+                                                                                    if ((t.Substring((vRouting[x].oTag.vDetails[y].Gpi_Port - 1) * 8 + iBit - 1, 1) ?? "") == "1")
                                                                                     {
                                                                                         iPos += (int)Pow(2d, iBit - 1);
                                                                                     }
@@ -703,7 +702,7 @@ namespace DeviceManager
         }
 
         /// <summary>
-        /// Long-running loop that does one step every 100 ms, so a full pass over the seven states
+        /// Long-running loop that does one step every 100 ms, so a full pass over the eight states
         /// takes about 0.7 s. Every exception is swallowed so the loop never ends; it does nothing
         /// while bExit is set.
         /// </summary>
@@ -731,6 +730,7 @@ namespace DeviceManager
                                 {
                                     break;
                                 }
+                                SharedFolderVerifier.LastExists = Directory.Exists(G_Configuration.SharedFolder);
 
                                 if (stPrivate.bCommonRead)
                                 {
@@ -818,6 +818,17 @@ namespace DeviceManager
 
                                 _Garbage_Start();
                                 swGarbage.Restart();
+                                break;
+
+                            case 6:
+                                iCase++;
+                                _Schedule_Execute(DateTime.Now);
+                                _Maintenance_Execute(DateTime.Now);
+                                if (stPrivate.bForceSaveStatus)
+                                {
+                                    stPrivate.bForceSaveStatus = false;
+                                    _Status_Save();
+                                }
                                 break;
 
                             default:
@@ -1067,6 +1078,7 @@ namespace DeviceManager
                     _runningTimer?.Dispose();
                     _deviceTimer?.Dispose();
                     oUdpReceive?.Dispose();
+                    fileWatcher?.Dispose();
                     _Devices_Close();
                 }
 

@@ -93,6 +93,10 @@ namespace DeviceManager {
             _Devices_Open();
             _deviceTimer = new Timer(_Execute_Devices, null, 50, 50);
 
+            SharedFolderVerifier.LastExists = Directory.Exists(G_Configuration.SharedFolder);
+            _Watcher_Start();
+            _Background_Start();
+
             oUdpReceive = new CReceive(new IPEndPoint(IPAddress.Any, G_Configuration.UdpPort));
             oUdpReceive._evReceive += oUdpReceive__evReceive;
             _runningTimer = new Timer(_Execute_Commands, null, 10, 10);
@@ -262,7 +266,7 @@ namespace DeviceManager {
         }
 
         private void _Devices_Close() {
-            foreach (var stDevice in G_Device) {
+            foreach (var stDevice in G_Device.ToArray()) {
                 try {
                     stDevice.oAudioProcessor?._Close();
                     stDevice.oProjector?._Close();
@@ -281,14 +285,18 @@ namespace DeviceManager {
         #region Timers
 
         /// <summary>
-        /// Runs the delayed commands that have come due (GPI hold, TCP retry), then the received
-        /// ones in their order.
+        /// Reloads the devices and tags when asked, runs the delayed commands that have come due
+        /// (GPI hold, TCP retry), then the received ones in their order, and sends the changed status.
         /// </summary>
         private void _Execute_Commands(object state) {
             if (!Monitor.TryEnter(_runningLock)) {
                 return;
             }
             try {
+                if (Interlocked.Exchange(ref _forceReloadFlag, 0) == 1) {
+                    _Configuration_Reload();
+                }
+
                 List<S_CmdAsync> vDue = new List<S_CmdAsync>();
                 for (int j = oCmdAsync.Count - 1; j >= 0; j--) {
                     if (oCmdAsync[j].swStart.ElapsedMilliseconds >= oCmdAsync[j].ElapsedMilliseconds) {
@@ -311,6 +319,8 @@ namespace DeviceManager {
                     }
                     Execute_Cmd(oCmd);
                 }
+
+                _Status_Send();
             }
             catch (Exception) { }
             finally {
@@ -323,7 +333,7 @@ namespace DeviceManager {
                 return;
             }
             try {
-                foreach (var stDevice in G_Device) {
+                foreach (var stDevice in G_Device.ToArray()) {
                     try {
                         stDevice.oAudioProcessor?._TimerExecute();
                         stDevice.oProjector?._TimerExecute();
@@ -359,10 +369,13 @@ namespace DeviceManager {
             _Event_Device_Error(Key, Type.ToString(), "GPI", Description);
         }
 
-        /// <summary>One entry per output: the input routed to it, 0 when unknown.</summary>
+        /// <summary>
+        /// One entry per output, from output 1 (the drivers' index 0 is unused): the input routed to
+        /// it, 0 when unknown.
+        /// </summary>
         private void _Event_VideoRouter_Status(string Key, AlriRia.VideoRouter.S_OutputInput[] vVideoAudio) {
-            _Event_Device_Status(Key, ("/VIDEO:" + string.Join(" ", vVideoAudio.Select(o => o.Video)))._DoubleQuoteEnclose() + " "
-                + ("/AUDIO:" + string.Join(" ", vVideoAudio.Select(o => o.Audio)))._DoubleQuoteEnclose());
+            _Event_Device_Status(Key, ("/VIDEO:" + string.Join(" ", vVideoAudio.Skip(1).Select(o => o.Video)))._DoubleQuoteEnclose() + " "
+                + ("/AUDIO:" + string.Join(" ", vVideoAudio.Skip(1).Select(o => o.Audio)))._DoubleQuoteEnclose());
         }
 
         private void _Event_VideoRouter_Error(string Key, AlriRia.VideoRouter.EnumError Type, string Description) {
@@ -481,7 +494,7 @@ namespace DeviceManager {
 
         private XDocument GetStatusXml() {
             var oRoot = new XElement("DeviceManager", new XAttribute("Machine", Environment.MachineName), new XAttribute("Instance", GetInstanceName()));
-            foreach (var oDevice in G_Device) {
+            foreach (var oDevice in G_Device.ToArray()) {
                 oRoot.Add(new XElement("Device", new XAttribute("Key", oDevice.Key ?? ""), new XAttribute("Description", oDevice.Description ?? ""),
                     new XAttribute("Type", oDevice.Type), new XAttribute("Enabled", oDevice.Enabled), oDevice.Status ?? ""));
             }

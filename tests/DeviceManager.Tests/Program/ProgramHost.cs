@@ -49,18 +49,33 @@ namespace DeviceManager.Tests.Program
             Main.Start();
         }
 
-        /// <summary>Sets the licence state in the test's own code: a valid key of product type S.</summary>
-        public void License()
+        /// <summary>Sets the licence state in the test's own code: a valid key of product type S, or none.</summary>
+        public void License(bool valid = true)
         {
             var field = typeof(DeviceManagerMain).GetField("stPrivate", BindingFlags.NonPublic | BindingFlags.Instance);
             object state = field.GetValue(Main);
             var keyField = state.GetType().GetField("oKeyData");
             var key = (CCheckKey.S_Key)keyField.GetValue(state);
-            key.Mode = CCheckKey.EnumMessage.keSucceed;
+            key.Mode = valid ? CCheckKey.EnumMessage.keSucceed : CCheckKey.EnumMessage.keNoKeyFound;
             key.ProductType = "S";
             keyField.SetValue(state, key);
             field.SetValue(Main, state);
         }
+
+        /// <summary>Writes a file of the instance's folder under the shared folder (Routing.xml, ...).</summary>
+        public void WriteConfig(string name, string xml)
+        {
+            var folder = Path.Combine(Folder, "Config", "DeviceManager", Environment.MachineName);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, name), xml);
+        }
+
+        /// <summary>Calls a private member of the program, as a driver's event or the loop would.</summary>
+        public object Call(string method, params object[] args) =>
+            typeof(DeviceManagerMain).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Main, args);
+
+        public object Field(string name) =>
+            typeof(DeviceManagerMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main);
 
         public void Send(string command)
         {
@@ -76,21 +91,28 @@ namespace DeviceManager.Tests.Program
             return Encoding.UTF8.GetString(Socket.Receive(ref from));
         }
 
-        /// <summary>Waits until the day's log file holds the text.</summary>
-        public bool WaitForLog(string text, int timeoutMs = 5000)
+        /// <summary>Waits until the log holds the text count times (or more); false on a time-out.</summary>
+        public bool WaitForLog(string text, int count = 1, int timeoutMs = 5000)
+        {
+            for (var waited = 0; waited < timeoutMs; waited += 50, Thread.Sleep(50))
+                if (LogCount(text) >= count)
+                    return true;
+            return false;
+        }
+
+        /// <summary>How many lines of the log hold the text.</summary>
+        public int LogCount(string text)
         {
             var folder = Path.Combine(Folder, "Log", "DeviceManager", Environment.MachineName);
-            for (var waited = 0; waited < timeoutMs; waited += 50)
+            var lines = 0;
+            foreach (var file in Directory.Exists(folder) ? Directory.GetFiles(folder) : Array.Empty<string>())
             {
-                foreach (var file in Directory.Exists(folder) ? Directory.GetFiles(folder) : Array.Empty<string>())
-                {
-                    using var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
-                    if (reader.ReadToEnd().Contains(text))
-                        return true;
-                }
-                Thread.Sleep(50);
+                using var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
+                for (var line = reader.ReadLine(); line != null; line = reader.ReadLine())
+                    if (line.Contains(text))
+                        lines++;
             }
-            return false;
+            return lines;
         }
 
         public void Dispose()

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -47,7 +48,7 @@ namespace DeviceManager.Tests.Program
 
             string Device(string key, string type, params (string Key, string Value)[] settings) =>
                 $"INSERT INTO m_devices (ID_INSTANCE, DESCRIPTION) VALUES (@instance, '{key}'); SET @device = LAST_INSERT_ID();" +
-                string.Concat(settings.Append(("Key", key)).Append(("Type", type)).Append(("Enabled", "1"))
+                string.Concat(settings.Append((Key: "Key", Value: key)).Append((Key: "Type", Value: type)).Append((Key: "Enabled", Value: "1"))
                     .Select(s => $"INSERT INTO m_device_settings (ID_DEVICE, KEY1, VALUESTRING) VALUES (@device, '{s.Key}', '{s.Value}');"));
             Host.Start(
                 Device("T1", "Tcp_Ip", ("Address", "127.0.0.1"), ("Port", ((IPEndPoint)Tcp.LocalEndpoint).Port.ToString())) +
@@ -74,18 +75,26 @@ namespace DeviceManager.Tests.Program
 
         public ProgramTests(LicensedProgram program) => this.program = program;
 
-        private string Answer(string command)
+        /// <summary>
+        /// The first datagram at the test's socket that holds the text; the socket also gets each
+        /// changed status, as it is a known sender.
+        /// </summary>
+        private string Answer(string command, string text)
         {
             Host.Send(command + $" /SEND_TO_IP:127.0.0.1 /SEND_TO_PORT:{Host.SocketPort}");
-            return Host.Receive();
+            var until = DateTime.Now.AddSeconds(5);
+            var answer = "";
+            while (!answer.Contains(text) && DateTime.Now < until)
+                answer = Host.Receive();
+            return answer;
         }
 
-        /// <summary>Asks READSTATUS until the device's status holds the text.</summary>
-        private string StatusWith(string device, string text)
+        /// <summary>Asks READSTATUS until the device's status matches the pattern.</summary>
+        private string StatusWith(string device, string pattern)
         {
             var status = "";
-            for (var i = 0; i < 50 && !status.Contains(text); i++, Thread.Sleep(100))
-                status = Answer($"/COMMAND:READSTATUS \"/DEVICE:{device}\"");
+            for (var i = 0; i < 50 && !Regex.IsMatch(status, pattern); i++, Thread.Sleep(100))
+                status = Answer($"/COMMAND:READSTATUS \"/DEVICE:{device}\"", $"\"/DEVICE:{device}\"");
             return status;
         }
 
@@ -96,17 +105,16 @@ namespace DeviceManager.Tests.Program
             Host.Send("/COMMAND:WRITE \"/DEVICE:AP1\" \"/PARAM:MUTE 1\"");
             Host.Send("/COMMAND:WRITE \"/DEVICE:PJ1\" \"/PARAM:LAMP ON\"");
 
-            Assert.Matches("\"/VIDEO:\\d+ 3", StatusWith("VR1", "/VIDEO:"));
-            Assert.Contains("\"/PARAM:MUTE=1\"", StatusWith("AP1", "MUTE"));
-            Assert.Contains("\"/PARAM:LAMP=ON\"", StatusWith("PJ1", "LAMP"));
+            Assert.Matches("\"/VIDEO:\\d+ 3 ", StatusWith("VR1", "\"/VIDEO:\\d+ 3 "));
+            Assert.Contains("\"/PARAM:MUTE=1\"", StatusWith("AP1", "MUTE=1"));
+            Assert.Contains("\"/PARAM:LAMP=ON\"", StatusWith("PJ1", "LAMP=ON"));
         }
 
         [Fact]
         public void StatusAndRemoteIsActive_AreAnswered()
         {
-            Host.Send("/COMMAND:STATUS");
-            Assert.Contains("<Device Key=\"VR1\"", Host.Receive());
-            Assert.StartsWith("/COMMAND:REMOTE_ACTIVE", Answer("/COMMAND:REMOTE_IS_ACTIVE"));
+            Assert.Contains("<Device Key=\"VR1\"", Answer("/COMMAND:STATUS", "<DeviceManager"));
+            Assert.Contains("/PORT_TO_SEND:" + Host.Port, Answer("/COMMAND:REMOTE_IS_ACTIVE", "/COMMAND:REMOTE_ACTIVE"));
         }
 
         [Fact]
@@ -114,7 +122,7 @@ namespace DeviceManager.Tests.Program
         {
             Host.Send("\"/TAGS:SHOW\"");
             Assert.Contains("\"/AUDIO:2", StatusWith("VR1", "/AUDIO:2"));
-            Assert.Contains("\"/PARAM:GAIN=5\"", StatusWith("AP1", "GAIN"));
+            Assert.Contains("\"/PARAM:GAIN=5\"", StatusWith("AP1", "GAIN=5"));
         }
 
         [Fact]
