@@ -74,6 +74,16 @@ namespace DeviceManager.Tests.Audio
             lock (clients) clients.ForEach(c => c.Dispose());
         }
 
+        /// <summary>A port on 127.0.0.1 that nothing listens on.</summary>
+        public static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
         /// <summary>Calls _TimerExecute every 10 ms, as the host's timer does, until done or the time-out.</summary>
         public static bool Pump(AudioProcessor device, Func<bool> done, int timeoutMs = 5000)
         {
