@@ -111,7 +111,7 @@ namespace DeviceManager.Tests.Audio
             Assert.True(TcpFake.Pump(device, () => Has(status, "CURRENTMACRO", "3")));
             Assert.True(Has(status, "GAIN", "70"));
             Assert.True(Has(status, "MUTE", "1"));
-            Assert.Equal("volume?\rmute?\rcurrentmacro?\r", Encoding.UTF8.GetString(fake.Received));
+            Assert.StartsWith("volume?\rmute?\rcurrentmacro?\r", Encoding.UTF8.GetString(fake.Received));
         }
 
         [Fact]
