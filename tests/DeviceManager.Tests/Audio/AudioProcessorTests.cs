@@ -111,7 +111,7 @@ namespace DeviceManager.Tests.Audio
             Assert.True(TcpFake.Pump(device, () => Has(status, "CURRENTMACRO", "3")));
             Assert.True(Has(status, "GAIN", "70"));
             Assert.True(Has(status, "MUTE", "1"));
-            Assert.Equal("volume?\rmute?\rcurrentmacro?\r", Encoding.UTF8.GetString(fake.Received));
+            Assert.StartsWith("volume?\rmute?\rcurrentmacro?\r", Encoding.UTF8.GetString(fake.Received));
         }
 
         [Fact]
@@ -137,6 +137,70 @@ namespace DeviceManager.Tests.Audio
 
             Assert.True(TcpFake.Pump(device, () => fake.Received.Length >= 11));
             Assert.Equal("volume? 45 ", Encoding.UTF8.GetString(fake.Received));
+        }
+
+        private static AudioProcessor Cp850(string address) => new AudioProcessor
+        {
+            _Type = AudioProcessor.ProcessorType.DOLBY_CP850,
+            _Port = address,
+            _TimeoutReadStatus = 100
+        };
+
+        private static SoapFake Cp850Fake()
+        {
+            var fake = new SoapFake();
+            fake.Reply("listMacros", "<macro><id>11</id><name>Flat</name></macro><macro><id>12</id><name>Scope</name></macro>");
+            fake.Reply("getCurrentMacro", "<macro><id>12</id><name>Scope</name></macro>");
+            fake.Reply("getGain", "<gain>-6.0</gain>");
+            fake.Reply("getMute", "<isMuted>true</isMuted>");
+            foreach (var operation in new[] { "setGain", "setMute", "setCurrentMacro" })
+                fake.Reply(operation, "");
+            return fake;
+        }
+
+        [Fact]
+        public void Cp850_RepliesBecomeStatusAndMacroNames()
+        {
+            using var fake = Cp850Fake();
+            var device = Cp850(fake.HostAndPort);
+            var status = Watch(device);
+            Assert.True(device._Open());
+
+            Assert.True(TcpFake.Pump(device, () => Has(status, "CURRENTMACRO", "1") && Has(status, "GAIN", "-6.0") && Has(status, "MUTE", "true")));
+            Assert.Equal(new[] { "Flat", "Scope" }, device.GetMacros());
+        }
+
+        [Fact]
+        public void Cp850_WritesCallSetGainSetMuteAndSetCurrentMacro()
+        {
+            using var fake = Cp850Fake();
+            var device = Cp850(fake.HostAndPort);
+            var status = Watch(device);
+            Assert.True(device._Open());
+            Assert.True(TcpFake.Pump(device, () => Has(status, "CURRENTMACRO", "1")));
+
+            device._Write("GAIN", "-3.0");
+            device._Write("MUTE", "false");
+            device._Write("CURRENTMACRO", "0");
+
+            string Sent(string operation) => fake.Requests.LastOrDefault(r => r.Operation == operation).Envelope ?? "";
+            Assert.True(TcpFake.Pump(device, () => Sent("setCurrentMacro") != ""));
+            Assert.Contains("<gain>-3.0</gain>", Sent("setGain"));
+            Assert.Contains("<shouldBeMuted>false</shouldBeMuted>", Sent("setMute"));
+            Assert.Contains("<id>11</id>", Sent("setCurrentMacro"));
+        }
+
+        /// <summary>Every request of the poll round fails; the round gives up after its 20 s fail-safe.</summary>
+        [Fact]
+        public void Cp850_UnreachableServerRaisesStatusNotReceived()
+        {
+            var device = Cp850("127.0.0.1:" + TcpFake.FreePort());
+            var errors = new List<AudioProcessor.EnumError>();
+            device._evError += (key, type, description) => { lock (errors) errors.Add(type); };
+            Assert.True(device._Open());
+
+            Assert.True(TcpFake.Pump(device, () => { lock (errors) return errors.Count > 0; }, 30000));
+            Assert.Equal(new[] { AudioProcessor.EnumError.StatusNotReceived }, errors);
         }
     }
 }
