@@ -703,7 +703,7 @@ namespace DeviceManager
 
         /// <summary>
         /// Long-running loop that does one step every 100 ms, so a full pass over the eight states
-        /// takes about 0.7 s. Every exception is swallowed so the loop never ends; it does nothing
+        /// takes about 0.8 s. Every exception is swallowed so the loop never ends; it does nothing
         /// while bExit is set.
         /// </summary>
         private void _Execute_ThreadBackground()
@@ -822,6 +822,11 @@ namespace DeviceManager
 
                             case 6:
                                 iCase++;
+                                if (stPrivate.bTagRead)
+                                {
+                                    stPrivate.bTagRead = false;
+                                    _Tags_Reload();
+                                }
                                 _Schedule_Execute(DateTime.Now);
                                 _Maintenance_Execute(DateTime.Now);
                                 if (stPrivate.bForceSaveStatus)

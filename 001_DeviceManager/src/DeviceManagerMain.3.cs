@@ -57,6 +57,7 @@ namespace DeviceManager {
         private readonly object _runningLock = new object();
         private readonly object _deviceLock = new object();
         private int _forceReloadFlag;
+        private readonly DateTime dStarted = DateTime.Now;
         private bool disposedValue;
 
         #endregion
@@ -71,7 +72,6 @@ namespace DeviceManager {
             stPrivate.bInternalRead = true;
             stPrivate.bScheduleRead = true;
             stPrivate.bRoutingRead = true;
-            stPrivate.bTagRead = true;
             oLogToFile = new CLogToFile(Path.Combine(G_Configuration.SharedFolder ?? "", "Log", "DeviceManager", Environment.MachineName));
         }
 

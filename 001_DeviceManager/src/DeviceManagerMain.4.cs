@@ -81,6 +81,7 @@ namespace DeviceManager {
                     oSchedule.Hour = (int)Conversion.Val(v_DataConfig._Read(sHeader, nameof(oSchedule.Hour), "0"));
                     oSchedule.Minute = (int)Conversion.Val(v_DataConfig._Read(sHeader, nameof(oSchedule.Minute), "0"));
                     oSchedule.Days = v_DataConfig._Read(sHeader, nameof(oSchedule.Days));
+                    oSchedule.dLastRun = vSchedule.FirstOrDefault(s => s.oTag.Id == oSchedule.oTag.Id).dLastRun;
                     vItems.Add(oSchedule);
                 }
             }
@@ -116,11 +117,12 @@ namespace DeviceManager {
         }
 
         /// <summary>
-        /// Runs the maintenance script at its hour and days, once a day, then a planned restart; a
-        /// restart logs why and ends the process with code 1, for its service manager.
+        /// Runs the maintenance script at its hour and days, once a day and not in the minute the
+        /// program started in, then a planned restart; a restart logs why and ends the process with code 1, for its service manager.
         /// </summary>
         private void _Maintenance_Execute(DateTime dNow) {
             if (stConfigurationInternal.CleanApp.bEnable && stConfigurationInternal.CleanApp.dExecute.Date != dNow.Date
+                && !(dNow - dStarted < TimeSpan.FromMinutes(1) && dNow.Minute == dStarted.Minute)
                 && _IsDue(stConfigurationInternal.CleanApp.Hour, stConfigurationInternal.CleanApp.Minute, stConfigurationInternal.CleanApp.Days, dNow)) {
                 stConfigurationInternal.CleanApp.dExecute = dNow;
                 try {
@@ -183,6 +185,13 @@ namespace DeviceManager {
             }
             catch (Exception ex) {
                 _AddLog(new modGeneral.S_Log() { Type = modGeneral.EnumLogType.Error, Value = modGeneral.GetMSG("Status not saved") + " : " + ex.Message });
+            }
+        }
+
+        /// <summary>The instance's tags again from the database.</summary>
+        private void _Tags_Reload() {
+            using (var db = new DeviceManagerContext(G_Configuration.ConnectionString)) {
+                _Tags_Read(db, Util.GetInstanceId(GetInstanceName(), db));
             }
         }
 

@@ -18,7 +18,7 @@ namespace DeviceManager {
                 oMain.Start();
                 oStop.Wait();
             }
-            return 0;
+            return Environment.ExitCode;
         }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -112,19 +114,26 @@ namespace DeviceManager.Tests.Program
         }
 
         [Fact]
-        public void Schedule_RunsAnEntryDueNow_NotOneOfAnotherDay()
+        public void Schedule_RunsAnEntryDueNow_NotOneOfAnotherDay_AndNotAgainAfterARead()
         {
-            if (DateTime.Now.Second > 54)
+            if (DateTime.Now.Second > 45)
                 Thread.Sleep((61 - DateTime.Now.Second) * 1000);
             var now = DateTime.Now;
             string Entry(int n, string tag, DayOfWeek day) =>
                 $"<Schedule_{n}><Id>{n}</Id><Enabled>1</Enabled><ExecuteTag>{tag}</ExecuteTag><Hour>{now.Hour}</Hour>" +
                 $"<Minute>{now.Minute}</Minute><Days>{(int)day}</Days></Schedule_{n}>";
-            host.WriteConfig("Schedule.xml", "<Schedule>" + Entry(1, "SCHED_NOW", now.DayOfWeek) +
-                Entry(2, "SCHED_OTHER", (DayOfWeek)(((int)now.DayOfWeek + 1) % 7)) + "</Schedule>");
+            var schedule = "<Schedule>" + Entry(1, "SCHED_NOW", now.DayOfWeek) +
+                Entry(2, "SCHED_OTHER", (DayOfWeek)(((int)now.DayOfWeek + 1) % 7)) + "</Schedule>";
+            host.WriteConfig("Schedule.xml", schedule);
 
             Assert.True(host.WaitForLog(Run("SCHED_NOW")));
             Assert.Equal(0, Runs("SCHED_OTHER"));
+
+            var reads = host.LogCount("Schedule loaded");
+            host.WriteConfig("Schedule.xml", schedule + " ");
+            Assert.True(host.WaitForLog("Schedule loaded", reads + 1));
+            Thread.Sleep(1000);
+            Assert.Equal(1, Runs("SCHED_NOW"));
         }
 
         [Fact]
@@ -146,11 +155,86 @@ namespace DeviceManager.Tests.Program
         }
 
         [Fact]
+        public void ATagAddedToTheDatabase_RunsOnceTheSettingsFileChanges()
+        {
+            host.Database.Scalar("INSERT INTO m_device_tags (ID_UNIVERSAL, DESCRIPTION, ENABLED, ID_INSTANCE) SELECT 'LATER', 'added', 1, ID FROM m_instances WHERE NAME = 'Generic';" +
+                "INSERT INTO m_device_tag_details (ID_TAG, ID_DETAIL, KEY1, VALUESTRING) VALUES (LAST_INSERT_ID(), 1, 'Key', 'VR1'), (LAST_INSERT_ID(), 1, 'VideoRouter_Mode', 'V')," +
+                " (LAST_INSERT_ID(), 1, 'VideoRouter_Input', '6'), (LAST_INSERT_ID(), 1, 'VideoRouter_Output', '4')");
+            var reads = host.LogCount("Schedule loaded");
+            File.SetLastWriteTime(Path.Combine(host.Folder, "DeviceManager.xml"), DateTime.Now.AddMinutes(-5));
+            Assert.True(host.WaitForLog("Schedule loaded", reads + 1, 10000));
+            Thread.Sleep(1000);
+
+            host.Send("\"/TAGS:LATER\"");
+            string Status() => ((List<modGeneral.S_Device>)host.Field("G_Device")).First(d => d.Key == "VR1").Status;
+            for (var i = 0; i < 50 && !Regex.IsMatch(Status(), "/VIDEO:\\d+ \\d+ \\d+ 6 "); i++)
+                Thread.Sleep(100);
+            Assert.Matches("/VIDEO:\\d+ \\d+ \\d+ 6 ", Status());
+        }
+
+        [Fact]
+        public void ReloadConfiguration_BringsInADeviceAddedToTheDatabase()
+        {
+            host.Database.Scalar("INSERT INTO m_devices (ID_INSTANCE, DESCRIPTION) SELECT ID, 'Projector' FROM m_instances WHERE NAME = 'Generic';" +
+                "INSERT INTO m_device_settings (ID_DEVICE, KEY1, VALUESTRING) VALUES (LAST_INSERT_ID(), 'Key', 'PJ2'), (LAST_INSERT_ID(), 'Type', 'Projector')," +
+                " (LAST_INSERT_ID(), 'SubType', 'NULL'), (LAST_INSERT_ID(), 'Enabled', '1')");
+            host.Main.ReloadConfiguration();
+            bool Loaded() => ((List<modGeneral.S_Device>)host.Field("G_Device")).Any(d => d.Key == "PJ2");
+            for (var i = 0; i < 50 && !Loaded(); i++)
+                Thread.Sleep(100);
+            Assert.True(Loaded());
+        }
+
+        [Fact]
         public void ChangingTheRoutingFile_ReloadsIt()
         {
             host.WriteConfig("Routing.xml", "<Routing>" + RoutedProgram.Rules +
                 RoutedProgram.Rule(4, "ON_OTHER", "<Key>VR1</Key><VideoRouter_Mode>A</VideoRouter_Mode>") + "</Routing>");
             Assert.True(host.WaitForLog("Routing command loaded : 4"));
+        }
+    }
+
+    /// <summary>Maintenance{Suffix}.xml with a script that adds a line to a file each time it runs.</summary>
+    public class MaintenanceTests : IDisposable
+    {
+        private readonly ProgramHost host = new ProgramHost();
+        private string Ran => Path.Combine(host.Folder, "ran");
+
+        public void Dispose() => host.Dispose();
+
+        private void Maintenance(DateTime due)
+        {
+            var script = Path.Combine(host.Folder, "clean.sh");
+            File.WriteAllText(script, $"#!/bin/sh\necho run >> {Ran}\n");
+            File.SetUnixFileMode(script, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+            host.WriteConfig("Maintenance.xml", $"<Maintenance><CleanApp><Enable>1</Enable><Hour>{due.Hour}</Hour><Minute>{due.Minute}</Minute>" +
+                $"<Days></Days><Script>{script}</Script></CleanApp></Maintenance>");
+        }
+
+        [Fact]
+        public void AtItsDueMinute_TheScriptRunsOnce()
+        {
+            host.Start();
+            var due = DateTime.Now.AddHours(1);
+            Maintenance(due);
+            host.Call("LoadMaintenanceSettings");
+            host.Call("_Maintenance_Execute", due);
+            host.Call("_Maintenance_Execute", due.AddSeconds(20));
+            for (var i = 0; i < 50 && !File.Exists(Ran); i++)
+                Thread.Sleep(100);
+            Thread.Sleep(500);
+            Assert.Single(File.ReadAllLines(Ran));
+        }
+
+        [Fact]
+        public void AStartInsideTheDueMinute_DoesNotRunTheScript()
+        {
+            if (DateTime.Now.Second > 54)
+                Thread.Sleep((61 - DateTime.Now.Second) * 1000);
+            Maintenance(DateTime.Now);
+            host.Start();
+            Thread.Sleep(2500);
+            Assert.False(File.Exists(Ran));
         }
     }
 }
