@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 using System.Threading;
 
 namespace DeviceManager {
@@ -9,7 +8,6 @@ namespace DeviceManager {
         /// and runs until Ctrl+C or a stop signal.
         /// </summary>
         private static int Main(string[] args) {
-            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             var oConfiguration = modGeneral.ReadConfiguration(args.Length > 0 ? args[0] : "DeviceManager.xml");
             var oStop = new ManualResetEventSlim();
             using (var oMain = new DeviceManagerMain(oConfiguration)) {

@@ -19,11 +19,12 @@ namespace DeviceManager.Tests
 
         public void Dispose() => Execute("DROP DATABASE IF EXISTS `" + Name + "`");
 
-        public object Scalar(string sql)
+        public object Scalar(string sql, params MySqlParameter[] parameters)
         {
             using var connection = new MySqlConnection(ConnectionString);
             connection.Open();
             using var command = new MySqlCommand(sql, connection);
+            command.Parameters.AddRange(parameters);
             return command.ExecuteScalar();
         }
 

@@ -1051,19 +1051,8 @@ namespace AlriRia
         }
     }
 
-    /// <summary>   What a driver uses of a station service. </summary>
+    /// <summary>   The station service type that AsyncServiceBase names; nothing calls through it. </summary>
     internal interface IStationService
     {
-        event StatusHandler OnStatus;
-        event ErrorHandler OnError;
-        event InformHandler OnInform;
-        bool New_channel { get; set; }
-        long Max_pending_task_time { get; set; }
-        bool Check_stations_are_connected();
-        bool Request_collect(string server, int interval, long timer);
-        void Check_requests();
-        void Send_disconnect_request();
-        void Post_request(string method, string value);
-        IEnumerable<string> GetMacroNames();
     }
 }

@@ -95,8 +95,8 @@ namespace AlriRia
                             if (found)
                             {
                                 found = false;
-                                values[0] = alh.Buffer[index + 3];
-                                values[1] = alh.Buffer[index + 4];
+                                values[0] = alh.Buffer[index + 2];
+                                values[1] = alh.Buffer[index + 3];
                                 output = 0;
                                 index = 0;
                                 // With two values this loop runs once (index 0) and fills only
@@ -545,7 +545,7 @@ namespace AlriRia
                                 // reconnects. Received bytes go into state.ReceiveBuffer for ProcessQueue to
                                 // match.
                                 tcpClient = new CSend(Encoding.Default);
-                                tcpClient._evDisconnect += OnConnected;
+                                tcpClient._evConnect += OnConnected;
                                 tcpClient._evError += OnSendError;
                                 tcpClient._evReceive += delegate (string _, CSend.S_ReceiveData received)
                                 {

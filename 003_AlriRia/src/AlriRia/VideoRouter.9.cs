@@ -23,7 +23,7 @@ namespace AlriRia
 					// untouched. Only generated switch commands update Outputs.
 					if (string.IsNullOrEmpty(c.RawText))
 					{
-						text = "Input " + c.Output + " > Output " + c.Input + "/";
+						text = "Input " + c.Input + " > Output " + c.Output + "/";
 						Send(text, true);
 						// S_OutputInput is copied out of the array here, so it must be written
 						// back at line 58 or the change is lost.

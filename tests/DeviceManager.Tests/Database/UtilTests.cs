@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Linq;
 using DeviceManagerDB;
 using Microsoft.EntityFrameworkCore;
+using MySqlConnector;
 using Xunit;
 
 namespace DeviceManager.Tests.Database
@@ -33,7 +34,8 @@ namespace DeviceManager.Tests.Database
             var tables = new[] { "m_instances", "m_instance_settings", "m_devices", "m_device_settings",
                 "m_device_tags", "m_device_tag_details", "m_status", "table_last_update" };
             foreach (var table in tables)
-                Assert.Equal(1L, database.Scalar($"SELECT COUNT(*) FROM information_schema.tables WHERE table_schema = DATABASE() AND table_name = '{table}'"));
+                Assert.Equal(1L, database.Scalar("SELECT COUNT(*) FROM information_schema.tables WHERE table_schema = DATABASE() AND table_name = @table",
+                    new MySqlParameter("@table", table)));
 
             AddInstance("KeepMe");
             using (var db = new DeviceManagerContext(database.ConnectionString))

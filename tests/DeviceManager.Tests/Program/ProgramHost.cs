@@ -28,16 +28,17 @@ namespace DeviceManager.Tests.Program
 
         public int SocketPort => ((IPEndPoint)Socket.Client.LocalEndPoint).Port;
 
-        public void Start(string extraSql = "")
+        public void Start(string extraSql = "", params MySqlParameter[] parameters)
         {
-            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             using (var db = new DeviceManagerContext(Database.ConnectionString))
                 Util.CheckAndCreateDBAsync(db);
             var sample = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "sample.sql"));
             using (var connection = new MySqlConnection(Database.ConnectionString + ";AllowUserVariables=true"))
             {
                 connection.Open();
-                new MySqlCommand(sample + extraSql, connection).ExecuteNonQuery();
+                var command = new MySqlCommand(sample + extraSql, connection);
+                command.Parameters.AddRange(parameters);
+                command.ExecuteNonQuery();
             }
 
             using (var probe = new UdpClient(0))

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -7,6 +8,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using MySqlConnector;
 using Xunit;
 
 namespace DeviceManager.Tests.Program
@@ -40,22 +42,33 @@ namespace DeviceManager.Tests.Program
 
         public LicensedProgram()
         {
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            var closedPort = ((IPEndPoint)closed.LocalEndpoint).Port.ToString();
+            closed.Stop();
             Tcp.Start();
             var folder = Host.Folder;
             socat = Process.Start("socat", $"pty,raw,echo=0,link={folder}/pty0 pty,raw,echo=0,link={folder}/pty1");
             for (var i = 0; i < 100 && !File.Exists($"{folder}/pty1"); i++)
                 Thread.Sleep(50);
 
+            var parameters = new List<MySqlParameter>();
+            string P(string value)
+            {
+                parameters.Add(new MySqlParameter("@p" + parameters.Count, value));
+                return "@p" + (parameters.Count - 1);
+            }
             string Device(string key, string type, params (string Key, string Value)[] settings) =>
-                $"INSERT INTO m_devices (ID_INSTANCE, DESCRIPTION) VALUES (@instance, '{key}'); SET @device = LAST_INSERT_ID();" +
+                $"INSERT INTO m_devices (ID_INSTANCE, DESCRIPTION) VALUES (@instance, {P(key)}); SET @device = LAST_INSERT_ID();" +
                 string.Concat(settings.Append((Key: "Key", Value: key)).Append((Key: "Type", Value: type)).Append((Key: "Enabled", Value: "1"))
-                    .Select(s => $"INSERT INTO m_device_settings (ID_DEVICE, KEY1, VALUESTRING) VALUES (@device, '{s.Key}', '{s.Value}');"));
+                    .Select(s => $"INSERT INTO m_device_settings (ID_DEVICE, KEY1, VALUESTRING) VALUES (@device, {P(s.Key)}, {P(s.Value)});"));
             Host.Start(
                 Device("T1", "Tcp_Ip", ("Address", "127.0.0.1"), ("Port", ((IPEndPoint)Tcp.LocalEndpoint).Port.ToString())) +
+                Device("T2", "Tcp_Ip", ("Address", "127.0.0.1"), ("Port", closedPort)) +
                 Device("U1", "Udp", ("Address", "127.0.0.1"), ("Port", ((IPEndPoint)Udp.Client.LocalEndPoint).Port.ToString())) +
                 Device("S1", "Serial", ("Port", $"{folder}/pty1"), ("BaudRate", "9600")) +
                 Device("X1", "Application", ("Exe", "/usr/bin/touch"), ("Arguments", $"{folder}/app")) +
-                Device("G1", "Gpi", ("SubType", "ETH_8O"), ("Port", "1:127.0.0.1")));
+                Device("G1", "Gpi", ("SubType", "ETH_8O"), ("Port", "1:127.0.0.1")), parameters.ToArray());
             Host.License();
         }
 
@@ -143,6 +156,13 @@ namespace DeviceManager.Tests.Program
             while (read < buffer.Length)
                 read += client.GetStream().Read(buffer, read, buffer.Length - read);
             Assert.Equal("HELLO\r", Encoding.ASCII.GetString(buffer));
+        }
+
+        [Fact]
+        public void TcpWrite_ToAClosedPort_IsLoggedPortDisconnected()
+        {
+            Host.Send("/COMMAND:WRITE \"/DEVICE:T2\" \"/PARAM:HELLO\"");
+            Assert.True(Host.WaitForLog("Port disconnected (C)"));
         }
 
         [Fact]

@@ -88,15 +88,34 @@ namespace DeviceManager.Tests.Video
         }
 
         [Fact]
-        public void RouterThatDoesNotAnswer_RaisesStatusNotReceived()
+        public void RouterThatDoesNotAnswer_IsReportedOpened_ThenStatusNotReceived()
         {
             using var fake = new FakeTcpRouter(null, null);
             var vr = new RouterHarness(VideoRouter.EnumType.KRAMER_VS81H_PROTOCOL2000, fake.Port, 200);
             Assert.True(vr.Open());
 
-            Assert.True(vr.PumpUntil(() => vr.Errors.Count > 0));
+            Assert.True(vr.PumpUntil(() => vr.Errors.Count > 1));
+            Assert.Equal(("VR1", VideoRouter.EnumError.OpenSucceed), vr.Errors.Take());
             Assert.Equal(("VR1", VideoRouter.EnumError.StatusNotReceived), vr.Errors.Take());
             Assert.Empty(vr.Status);
+        }
+
+        [Fact]
+        public void Sierra_WriteSendsTheInputThenTheOutput()
+        {
+            using var fake = new FakeTcpRouter(null, null);
+            var vr = new RouterHarness(VideoRouter.EnumType.SIERRA_ASPEN1616, fake.Port, 0);
+            Assert.True(vr.Open());
+
+            vr.Router._WriteVideo(3, 2);
+            string sent = "";
+            Assert.True(vr.PumpUntil(() =>
+            {
+                while (fake.Received.TryTake(out var data))
+                    sent += Encoding.UTF8.GetString(data);
+                return sent.Contains("/");
+            }));
+            Assert.Contains("Input 3 > Output 2/", sent);
         }
 
         [Fact]
