@@ -148,7 +148,7 @@ namespace DeviceManagerDB
                 script.AppendLine(@"   UPDATED_ON TIMESTAMP DEFAULT CURRENT_TIMESTAMP ON UPDATE CURRENT_TIMESTAMP,");
                 script.AppendLine(@"   CONSTRAINT ID_DEVICEDEV_FK FOREIGN KEY(ID_DEVICE) REFERENCES `DEVICE` (`ID`) ON DELETE CASCADE ON UPDATE CASCADE,");
                 script.AppendLine(@"   KEY ID_DEVICEDEV_IDX(ID_DEVICE)");
-                script.AppendLine(@") CHARACTER SET=utF8 ROW_FORMAT=COMPACT");
+                script.AppendLine(@") CHARACTER SET=utF8 ROW_FORMAT=COMPACT;");
 
 
                 script.AppendLine(@"CREATE TABLE IF NOT EXISTS `INSTANCE_AGENT_SERVICE` (");
@@ -158,7 +158,7 @@ namespace DeviceManagerDB
                 script.AppendLine(@"   VALUESTRING TEXT,");
                 script.AppendLine(@"   CONSTRAINT ID_INSTANCE_FK FOREIGN KEY(ID_INSTANCE) REFERENCES `INSTANCE` (`ID`) ON DELETE CASCADE ON UPDATE CASCADE,");
                 script.AppendLine(@"   KEY ID_INSTANCE_IDX(ID_INSTANCE)");
-                script.AppendLine(@") CHARACTER SET=utf8 ROW_FORMAT=COMPACT");
+                script.AppendLine(@") CHARACTER SET=utf8 ROW_FORMAT=COMPACT;");
 
                 //Features
                 script.AppendLine(@"CREATE TABLE IF NOT EXISTS `DEVICE_FEATURE` (");
@@ -170,7 +170,7 @@ namespace DeviceManagerDB
                 script.AppendLine(@"  CONSTRAINT `ID_DEVICEFEA_FK` FOREIGN KEY (`ID_DEVICE`) REFERENCES `DEVICE` (`ID`) ON DELETE CASCADE ON UPDATE CASCADE,");
                 script.AppendLine(@"  INDEX `ID_DEVICEFEA_IDX` (`ID_DEVICE`),");
                 script.AppendLine(@"  PRIMARY KEY(ID)");
-                script.AppendLine(@") CHARACTER SET=utf8 ROW_FORMAT=COMPACT");
+                script.AppendLine(@") CHARACTER SET=utf8 ROW_FORMAT=COMPACT;");
 
                 // Must come after DEVICE_FEATURE, which its foreign key references.
                 script.AppendLine(@"CREATE TABLE IF NOT EXISTS `DEVICE_FEATURE_DETAIL` (");
