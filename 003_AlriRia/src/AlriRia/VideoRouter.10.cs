@@ -16,6 +16,8 @@ namespace AlriRia
         /// </summary>
         private sealed partial class SerialPortConnection : em
         {
+            private readonly object receiveLock = new object();
+
             #region "構造体"
 
             /// <summary>
@@ -383,8 +385,11 @@ namespace AlriRia
                             {
                                 // Unread data is drained and the buffer emptied before asking, so
                                 // the length check below sees only bytes of this reply.
-                                ReadText();
-                                routerState.ReceiveBuffer.Clear();
+                                lock (receiveLock)
+                                {
+                                    ReadText();
+                                    routerState.ReceiveBuffer.Clear();
+                                }
 
                                 bte = new byte[routerState.CommandHeader.Length + 1];
 
@@ -405,7 +410,10 @@ namespace AlriRia
                         if (pollState.Phase == PollPhase.Read)
                         {
                             bff = false;
-                            bte = routerState.ReceiveBuffer.ToArray();
+                            lock (receiveLock)
+                            {
+                                bte = routerState.ReceiveBuffer.ToArray();
+                            }
                             // A valid status reply is exactly inputs + outputs + 3 bytes: three
                             // fixed leading bytes, the third echoing the poll command byte, then
                             // one video byte per output, followed by the audio bytes. For 16
@@ -500,7 +508,10 @@ namespace AlriRia
                 {
                     // Raised on the serial port's event thread. It appends every byte available,
                     // and PollStatus parses the accumulated buffer.
-                    routerState.ReceiveBuffer.AddRange(ReadBytes());
+                    lock (receiveLock)
+                    {
+                        routerState.ReceiveBuffer.AddRange(ReadBytes());
+                    }
                 }
                 catch (Exception ex)
                 {
