@@ -280,7 +280,7 @@ namespace AlriRia
 							if (index >= 0 && response.ToLower ().IndexOf (u.ib (-1556850411)) >= 0 && response.ToLower ().IndexOf (u.ib (-1556849971)) >= 0)
 							{
 								inputs.Clear ();
-								for (index = 1; index <= InputCount; index++)
+								for (count = 1; count <= InputCount; count++)
 								{
 									inputs.Add (0);
 								}
