@@ -137,18 +137,19 @@ public class AsyncHttpsWebRequest
 		{
 			return;
 		}
-		if (request != null)
+		HttpWebRequest pendingRequest = request;
+		request = null;
+		response = null;
+		if (pendingRequest != null)
 		{
 			try
 			{
-				request.Abort();
+				pendingRequest.Abort();
 			}
 			catch (Exception)
 			{
 			}
 		}
-		request = null;
-		response = null;
 		operationTimeout?.Invoke(state);
 	}
 
@@ -190,7 +191,11 @@ public class AsyncHttpsWebRequest
 		{
 			RequestErrorEventHandler obj2 = requestError;
 			string errorMessage = ex.Message;
-			obj2?.Invoke(errorMessage, requestState);
+			// A cleared request means the watchdog has already raised OperationTimeout.
+			if (request != null)
+			{
+				obj2?.Invoke(errorMessage, requestState);
+			}
 		}
 		finally
 		{
@@ -242,6 +247,11 @@ public class AsyncHttpsWebRequest
 			// extra margin. For example, 20 gives 20000 ms. It is armed only after the body has
 			// been written, so time spent writing does not count.
 			ThreadPool.RegisterWaitForSingleObject(asyncResult.AsyncWaitHandle, OnRequestTimeout, null, num * 1000, executeOnlyOnce: true);
+			return;
+		}
+		// A cleared request means the watchdog has already raised OperationTimeout.
+		if (request == null)
+		{
 			return;
 		}
 		// When writing the body fails, the request is aborted and only RequestError is raised. No
@@ -312,6 +322,7 @@ public class AsyncHttpsWebRequest
 				// example, {a:"x y", b:"1"} gives "a=x+y&b=1&".
 				postData = postData + HttpUtility.UrlEncode(postParameter.Key) + "=" + HttpUtility.UrlEncode(postParameter.Value) + "&";
 			}
+			request.ContentType = "application/x-www-form-urlencoded";
 			// secondsTimeout travels as the async state so that OnRequestStreamReady can arm its
 			// own response watchdog with the same number of seconds.
 			IAsyncResult asyncResult = request.BeginGetRequestStream(OnRequestStreamReady, secondsTimeout);
@@ -357,6 +368,12 @@ public class AsyncHttpsLoginRequest
 	{
 		requestUrl = reqUrl;
 		CertificateHandling.SetupCertificateHandler();
+	}
+
+	public AsyncHttpsLoginRequest(string reqUrl, NetworkCredential creds)
+		: this(reqUrl)
+	{
+		credentials = creds;
 	}
 
 	public event OperationTimeoutEventHandler OperationTimeout
@@ -447,18 +464,19 @@ public class AsyncHttpsLoginRequest
 	{
 		if (timedOut)
 		{
-			if (request != null)
+			HttpWebRequest pendingRequest = request;
+			request = null;
+			response = null;
+			if (pendingRequest != null)
 			{
 				try
 				{
-					request.Abort();
+					pendingRequest.Abort();
 				}
 				catch (Exception)
 				{
 				}
 			}
-			request = null;
-			response = null;
 			operationTimeout?.Invoke();
 		}
 	}
@@ -492,8 +510,11 @@ public class AsyncHttpsLoginRequest
 		catch (Exception ex)
 		{
 			// Only the exception message reaches handlers. The exception type and stack are
-			// dropped.
-			requestError?.Invoke(ex.Message);
+			// dropped. A cleared request means the watchdog has already raised OperationTimeout.
+			if (request != null)
+			{
+				requestError?.Invoke(ex.Message);
+			}
 		}
 		finally
 		{
@@ -517,7 +538,7 @@ public class AsyncHttpsLoginRequest
 		loginCookies = new CookieContainer();
 		request = (HttpWebRequest)WebRequest.Create(requestUrl);
 		request.Method = "GET";
-		request.Credentials = new NetworkCredential("username", "password");
+		request.Credentials = credentials ?? new NetworkCredential("username", "password");
 		request.KeepAlive = true;
 		// The request gets its own container, which the response needs in order to expose its
 		// cookies. Those cookies are then copied into loginCookies.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using AlriRia;
@@ -85,6 +86,22 @@ namespace DeviceManager.Tests.ProjectorGpi
             // A write waits for the next poll round to end, which starts _TimeoutReadStatus after the last.
             Assert.True(TcpFake.Until(() => status.Contains("S1/MACRO=FLAT"), projector._TimerExecute));
             Assert.Contains(requests, r => r.StartsWith("GET /UIF/ip_control?szCmd=KEY%20set%20&szCategory=macro&szSubCategory=OFF"));
+        }
+
+        [Fact]
+        public void LoginThatGetsNoAnswer_EndsInOneTimeoutAndNoError()
+        {
+            var silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            var login = new AsyncHttpsLoginRequest("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/UIF/system_login");
+            int timeouts = 0, errors = 0;
+            login.OperationTimeout += () => Interlocked.Increment(ref timeouts);
+            login.RequestError += _ => Interlocked.Increment(ref errors);
+            login.BeginLoginRequest(1);
+            Thread.Sleep(3000);
+            silent.Stop();
+            Assert.Equal(1, timeouts);
+            Assert.Equal(0, errors);
         }
     }
 }
