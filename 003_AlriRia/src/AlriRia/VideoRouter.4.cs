@@ -18,6 +18,8 @@ namespace AlriRia
     {
         private sealed partial class Protocol2000Switcher
         {
+            private readonly object receiveLock = new object();
+
             internal struct PollState
             {
                 public PollStep Step;
@@ -142,8 +144,10 @@ namespace AlriRia
                                 if (state.SendInterval == 0L || !state.SendTimer.IsRunning || state.SendTimer.ElapsedMilliseconds >= state.SendInterval) {
                                     // Stale bytes are drained and the buffers cleared before the
                                     // request so the reply check only sees bytes from this poll.
-                                    ReadExisting();
-                                    state.ReceiveBuffer.Clear();
+                                    lock (receiveLock) {
+                                        ReadExisting();
+                                        state.ReceiveBuffer.Clear();
+                                    }
                                     receiveState.Reply.Clear();
                                     // Outputs are polled one per cycle, advancing before each
                                     // request; once the counter reaches OutputCount it wraps to 1,
@@ -165,7 +169,9 @@ namespace AlriRia
                             }
 
                             if (receiveState.Step == PollStep.WaitReply) {
-                                data = state.ReceiveBuffer.ToArray();
+                                lock (receiveLock) {
+                                    data = state.ReceiveBuffer.ToArray();
+                                }
                                 length = -1;
                                 // A reply counts only when it is at least 4 bytes, starts 69,128
                                 // and echoes the polled output as 128 + output in byte 3; anything
@@ -237,8 +243,10 @@ namespace AlriRia
             {
                 try {
                     // Runs on the serial port's event thread while PollStatus reads the same list,
-                    // so the buffer is shared across threads.
-                    state.ReceiveBuffer.AddRange(ReadBytes());
+                    // so the buffer is shared across threads under a lock.
+                    lock (receiveLock) {
+                        state.ReceiveBuffer.AddRange(ReadBytes());
+                    }
                     return;
                 }
                 catch (Exception) {
