@@ -14,7 +14,7 @@ namespace AlriRia
         /// <summary>
         /// RS232C通信を行う
         /// </summary>
-        private sealed partial class SerialPortConnection : em
+        private sealed partial class SerialPortConnection : IRouterDriver
         {
             private readonly object receiveLock = new object();
 
@@ -691,7 +691,7 @@ namespace AlriRia
         /// <summary>
         /// TCP/IP通信を行う
         /// </summary>
-        private sealed partial class TcpRouterSession : em
+        private sealed partial class TcpRouterSession : IRouterDriver
         {
             #region "メンバ"
 
@@ -701,11 +701,11 @@ namespace AlriRia
 
             private WelsaLio._TcpIp.CSend tcp;
 
-            private gg valuesChanged;
+            private StatusCallback valuesChanged;
 
-            private fg errorRaised;
+            private ErrorCallback errorRaised;
 
-            private gu statusChanged;
+            private LogCallback statusChanged;
 
             private long timeout;
 
@@ -882,12 +882,12 @@ namespace AlriRia
             /// <summary>
             /// 出力映像の変化
             /// </summary>
-            public event gg ValuesChanged
+            public event StatusCallback ValuesChanged
             {
                 add
                 {
-                    gg bff = valuesChanged;
-                    gg cmp;
+                    StatusCallback bff = valuesChanged;
+                    StatusCallback cmp;
 
                     // Compare-and-swap loop: if another thread changed the handler list between
                     // the read and the swap, it retries with the new list so no subscription is
@@ -895,19 +895,19 @@ namespace AlriRia
                     do
                     {
                         cmp = bff;
-                        gg bfrc = (gg)Delegate.Combine(cmp, value);
+                        StatusCallback bfrc = (StatusCallback)Delegate.Combine(cmp, value);
                         bff = System.Threading.Interlocked.CompareExchange(ref valuesChanged, bfrc, cmp);
                     } while (bff != cmp);
                 }
                 remove
                 {
-                    gg bff = valuesChanged;
-                    gg cmp;
+                    StatusCallback bff = valuesChanged;
+                    StatusCallback cmp;
 
                     do
                     {
                         cmp = bff;
-                        gg bfrc = (gg)Delegate.Remove(cmp, value);
+                        StatusCallback bfrc = (StatusCallback)Delegate.Remove(cmp, value);
                         bff = System.Threading.Interlocked.CompareExchange(ref valuesChanged, bfrc, cmp);
                     } while (bff != cmp);
                 }
@@ -916,29 +916,29 @@ namespace AlriRia
             /// <summary>
             /// エラー
             /// </summary>
-            public event fg ErrorRaised
+            public event ErrorCallback ErrorRaised
             {
                 add
                 {
-                    fg bff = errorRaised;
-                    fg cmp;
+                    ErrorCallback bff = errorRaised;
+                    ErrorCallback cmp;
 
                     do
                     {
                         cmp = bff;
-                        fg bfrc = (fg)Delegate.Combine(cmp, value);
+                        ErrorCallback bfrc = (ErrorCallback)Delegate.Combine(cmp, value);
                         bff = System.Threading.Interlocked.CompareExchange(ref errorRaised, bfrc, cmp);
                     } while (bff != cmp);
                 }
                 remove
                 {
-                    fg bff = errorRaised;
-                    fg cmp;
+                    ErrorCallback bff = errorRaised;
+                    ErrorCallback cmp;
 
                     do
                     {
                         cmp = bff;
-                        fg bfrc = (fg)Delegate.Remove(cmp, value);
+                        ErrorCallback bfrc = (ErrorCallback)Delegate.Remove(cmp, value);
                         bff = System.Threading.Interlocked.CompareExchange(ref errorRaised, bfrc, cmp);
                     } while (bff != cmp);
                 }
@@ -947,29 +947,29 @@ namespace AlriRia
             /// <summary>
             /// 状態の変化
             /// </summary>
-            public event gu StatusChanged
+            public event LogCallback StatusChanged
             {
                 add
                 {
-                    gu bff = statusChanged;
-                    gu cmp;
+                    LogCallback bff = statusChanged;
+                    LogCallback cmp;
 
                     do
                     {
                         cmp = bff;
-                        gu bfrc = (gu)Delegate.Combine(cmp, value);
+                        LogCallback bfrc = (LogCallback)Delegate.Combine(cmp, value);
                         bff = System.Threading.Interlocked.CompareExchange(ref statusChanged, bfrc, cmp);
                     } while (bff != cmp);
                 }
                 remove
                 {
-                    gu bff = statusChanged;
-                    gu cmp;
+                    LogCallback bff = statusChanged;
+                    LogCallback cmp;
 
                     do
                     {
                         cmp = bff;
-                        gu bfrc = (gu)Delegate.Remove(cmp, value);
+                        LogCallback bfrc = (LogCallback)Delegate.Remove(cmp, value);
                         bff = System.Threading.Interlocked.CompareExchange(ref statusChanged, bfrc, cmp);
                     } while (bff != cmp);
                 }

@@ -640,10 +640,10 @@ namespace AlriRia
 
         public delegate void _evStatusEventHandler(string Key, S_OutputInput[] vVideoAudio);
 
-        internal delegate void fg(EnumError err, string Description);
+        internal delegate void ErrorCallback(EnumError err, string Description);
 
-        internal delegate void gg(S_OutputInput[] vVideoAudio);
+        internal delegate void StatusCallback(S_OutputInput[] vVideoAudio);
 
-        internal delegate void gu(string _LogData);
+        internal delegate void LogCallback(string _LogData);
     }
 }

@@ -128,7 +128,7 @@ namespace AlriRia
                         case var case32 when case32 == EnumType.LEITCH_16x16:
                         case var case33 when case33 == EnumType.LEITCH_32x32:
                             {
-                                nVRm = new fu(nVRs.Type);
+                                nVRm = new SerialStreamChannel(nVRs.Type);
                                 break;
                             }
 
@@ -301,11 +301,11 @@ namespace AlriRia
             return nVRm.__IsOpen();
         }
 
-        private sealed partial class Savis_204R : em
+        private sealed partial class Savis_204R : IRouterDriver
         {
-            private StatusRequest alh;
-            private Settings ali;
-            private SerialPort alj;
+            private StatusRequest statusRequest;
+            private Settings settings;
+            private SerialPort serialPort;
             private long varLastStatusWriteTime;
             private bool varExistOnlyAudioFollowVideo;
             private int varMaxPreset;
@@ -317,26 +317,26 @@ namespace AlriRia
             /// </summary>
             public Savis_204R(EnumType c) : base()
             {
-                alh.Buffer = new List<byte>();
+                statusRequest.Buffer = new List<byte>();
                 // The last-access time starts far in the past, so the first queued command is not
                 // held back by the wait-after-write delay.
-                ali.LastWrite = DateTime.UtcNow.AddHours(-1000.0d);
-                ali.Received = new List<byte>();
-                ali.Active = true;
-                ali.Type = c;
-                ali.LastStatus = DateTime.UtcNow.AddDays(-1000.0d);
-                ali.Queue = new List<WriteCommand>();
-                alj = null;
+                settings.LastWrite = DateTime.UtcNow.AddHours(-1000.0d);
+                settings.Received = new List<byte>();
+                settings.Active = true;
+                settings.Type = c;
+                settings.LastStatus = DateTime.UtcNow.AddDays(-1000.0d);
+                settings.Queue = new List<WriteCommand>();
+                serialPort = null;
                 // Routing is indexed by output number starting at 1, so slot 0 is unused and the
                 // array holds MaxOutput + 1 entries. It is resized when __MaxOutput_Set runs.
-                ali.Routes = new S_OutputInput[__MaxOutput_Get() + 1];
+                settings.Routes = new S_OutputInput[__MaxOutput_Get() + 1];
             }
 
-            public event gg __StatusEvent;
+            public event StatusCallback __StatusEvent;
 
-            public event fg __ErrorEvent;
+            public event ErrorCallback __ErrorEvent;
 
-            public event gu __LogEvent;
+            public event LogCallback __LogEvent;
 
             /// <summary>
             /// The finalizer closes the port and drops the queue and routing table if the owner
@@ -348,26 +348,26 @@ namespace AlriRia
 
                 try
                 {
-                    if (ali.Queue is object)
+                    if (settings.Queue is object)
                     {
-                        ali.Queue.Clear();
-                        ali.Queue = null;
+                        settings.Queue.Clear();
+                        settings.Queue = null;
                     }
 
-                    if (alj is object)
+                    if (serialPort is object)
                     {
-                        alj.Dispose();
-                        alj = null;
+                        serialPort.Dispose();
+                        serialPort = null;
                     }
                 }
                 catch
                 {
                 }
 
-                ali.Received.Clear();
-                ali.Received = null;
-                ali.Routes = null;
-                ali.Routes = null;
+                settings.Received.Clear();
+                settings.Received = null;
+                settings.Routes = null;
+                settings.Routes = null;
             }
 
             public long __LastStatusWriteTime_Get()
@@ -392,36 +392,36 @@ namespace AlriRia
 
             public int __MaxInput_Get()
             {
-                return ali.InputCount;
+                return settings.InputCount;
             }
 
             public void __MaxInput_Set(int c)
             {
-                if (ali.InputCount != c)
+                if (settings.InputCount != c)
                 {
-                    ali.InputCount = c;
+                    settings.InputCount = c;
                 }
 
             }
 
             public int __MaxOutput_Get()
             {
-                return ali.OutputCount;
+                return settings.OutputCount;
             }
 
             public void __MaxOutput_Set(int c)
             {
-                if (ali.OutputCount != c)
+                if (settings.OutputCount != c)
                 {
-                    ali.OutputCount = c;
-                    S_OutputInput[] l = ali.Routes;
+                    settings.OutputCount = c;
+                    S_OutputInput[] l = settings.Routes;
                     // Existing routing survives a resize up to the new size. For example, going
                     // from 4 to 8 outputs creates 9 slots and copies the old 5, while going from 8
                     // to 4 keeps only slots 0 to 4.
-                    ali.Routes = new S_OutputInput[ali.OutputCount + 1];
+                    settings.Routes = new S_OutputInput[settings.OutputCount + 1];
                     if (l is object)
                     {
-                        Array.Copy(l, ali.Routes, Math.Min(ali.OutputCount + 1, l.Length));
+                        Array.Copy(l, settings.Routes, Math.Min(settings.OutputCount + 1, l.Length));
                     }
                 }
             }
@@ -449,11 +449,11 @@ namespace AlriRia
             public bool __IsOpen()
             {
                 bool varReturn = false;
-                if (alj is object)
+                if (serialPort is object)
                 {
                     try
                     {
-                        varReturn = alj.IsOpen;
+                        varReturn = serialPort.IsOpen;
                     }
                     catch
                     {
@@ -465,31 +465,31 @@ namespace AlriRia
 
             public bool __Connect(string PortName, int BaudRate, long WaitAfterWrite)
             {
-                ali.WriteDelay = WaitAfterWrite;
+                settings.WriteDelay = WaitAfterWrite;
                 // The port name is compared without regard to case. The port is reopened only when
                 // the name or the baud rate actually changes, and a changed wait time alone never
                 // closes it.
-                if (ali.BaudRate != BaudRate || string.Compare(ali.PortName, PortName, true) != 0)
+                if (settings.BaudRate != BaudRate || string.Compare(settings.PortName, PortName, true) != 0)
                 {
                     __Disconect();
-                    ali.BaudRate = BaudRate;
-                    ali.PortName = PortName;
+                    settings.BaudRate = BaudRate;
+                    settings.PortName = PortName;
                 }
 
                 if (!__IsOpen())
                 {
                     // With no port name, nothing is opened and the method returns false without
                     // raising an error.
-                    if (!string.IsNullOrEmpty(ali.PortName))
+                    if (!string.IsNullOrEmpty(settings.PortName))
                     {
                         try
                         {
-                            alj = new SerialPort();
-                            alj.DataReceived += OnDataReceived;
+                            serialPort = new SerialPort();
+                            serialPort.DataReceived += OnDataReceived;
                             {
-                                SerialPort withBlock2 = alj;
-                                withBlock2.PortName = ali.PortName;
-                                withBlock2.BaudRate = ali.BaudRate;
+                                SerialPort withBlock2 = serialPort;
+                                withBlock2.PortName = settings.PortName;
+                                withBlock2.BaudRate = settings.BaudRate;
                                 withBlock2.Parity = Parity.None;
                                 withBlock2.DataBits = 8;
                                 withBlock2.StopBits = StopBits.One;
@@ -502,7 +502,7 @@ namespace AlriRia
                         {
                             // A failed open leaves no port object behind, so __IsOpen reports
                             // false. The host learns the cause through an Open error.
-                            alj = null;
+                            serialPort = null;
                             if (__ErrorEvent is object)
                             {
                                 __ErrorEvent(EnumError.Open, ex.Message);
@@ -529,7 +529,7 @@ namespace AlriRia
                 {
                     try
                     {
-                        alj.Close();
+                        serialPort.Close();
                     }
                     catch (Exception ex)
                     {
@@ -537,13 +537,13 @@ namespace AlriRia
 
                     try
                     {
-                        alj.Dispose();
+                        serialPort.Dispose();
                     }
                     catch (Exception ex)
                     {
                     }
 
-                    alj = null;
+                    serialPort = null;
                 }
             }
 
@@ -597,11 +597,11 @@ namespace AlriRia
                 if (TestaInput)
                 {
                     WriteCommand Record = default(WriteCommand);
-                    Record.State = ec.Command;
+                    Record.State = CommandKind.Command;
                     Record.Type = Type;
                     Record.Input = Index1;
                     Record.Output = Index2;
-                    ali.Queue.Add(Record);
+                    settings.Queue.Add(Record);
                 }
             }
 
@@ -613,23 +613,23 @@ namespace AlriRia
                 {
                     // An empty queue means the tick is spent on a status request, but only when
                     // status polling is enabled.
-                    if (ali.Queue.Count < 1)
+                    if (settings.Queue.Count < 1)
                     {
                         if (__LastStatusWriteTime_Get() > 0L)
                         {
-                            TmpResult1.State = ec.Status;
+                            TmpResult1.State = CommandKind.Status;
                             Test = true;
                         }
                     }
                     else
                     {
                         // Se passou o tempo de residencia então libera
-                        if (ali.WriteDelay == 0L || ElapsedMilliseconds(ali.LastWrite) >= ali.WriteDelay)
+                        if (settings.WriteDelay == 0L || ElapsedMilliseconds(settings.LastWrite) >= settings.WriteDelay)
                         {
                             // At most one command is taken per tick, in the order the commands
                             // were queued.
-                            TmpResult1 = ali.Queue[0];
-                            ali.Queue.RemoveAt(0);
+                            TmpResult1 = settings.Queue[0];
+                            settings.Queue.RemoveAt(0);
                             Test = true;
                         }
                     }
@@ -638,20 +638,20 @@ namespace AlriRia
                     {
                         switch (TmpResult1.State)
                         {
-                            case ec.Status:
+                            case CommandKind.Status:
                                 {
                                     RequestStatus();
                                     break;
                                 }
 
-                            case ec.Command:
+                            case CommandKind.Command:
                                 {
                                     SendRecord(TmpResult1);
                                     // After a command, any partial reply state is reset. The
                                     // timeout reference is set one hour back so the next timeout
                                     // check treats it as already expired.
-                                    alh.Step = ed.Idle;
-                                    ali.LastStatus = DateTime.UtcNow.AddHours(-1.0d);
+                                    statusRequest.Step = PollStep.Idle;
+                                    settings.LastStatus = DateTime.UtcNow.AddHours(-1.0d);
                                     break;
                                 }
                         }
@@ -690,7 +690,7 @@ namespace AlriRia
 
                         // S_OutputInput is copied out here. Changes reach the table only when the
                         // copy is stored back below.
-                        S_OutputInput Item = ali.Routes[Record.Output];
+                        S_OutputInput Item = settings.Routes[Record.Output];
                         switch (Record.Type)
                         {
                             case EnumWriteType.Audio:
@@ -735,12 +735,12 @@ namespace AlriRia
                                 }
                         }
 
-                        ali.Routes[Record.Output] = Item;
+                        settings.Routes[Record.Output] = Item;
                         // The status event fires only when the stored routing really changed.
                         // Repeating a route that is already set stays silent.
                         if (Changed)
                         {
-                            __StatusEvent?.Invoke(ali.Routes);
+                            __StatusEvent?.Invoke(settings.Routes);
                         }
                     }
                 }

@@ -31,60 +31,60 @@ namespace AlriRia
                     {
 
                         // Polling happens only when the interval is positive, and at most once per
-                        // interval measured from ali.LastStatus. That timestamp advances only
+                        // interval measured from settings.LastStatus. That timestamp advances only
                         // after a successful reply, so a failing switcher is asked again on every
                         // pass once the interval has elapsed.
-                        if (alh.Step == ed.Idle && __LastStatusWriteTime_Get() > 0 && ElapsedMilliseconds(ali.LastStatus) >= __LastStatusWriteTime_Get())
+                        if (statusRequest.Step == PollStep.Idle && __LastStatusWriteTime_Get() > 0 && ElapsedMilliseconds(settings.LastStatus) >= __LastStatusWriteTime_Get())
                         {
-                            alh.Step = ed.Request;
+                            statusRequest.Step = PollStep.Request;
                         }
 
-                        if (alh.Step == ed.Request)
+                        if (statusRequest.Step == PollStep.Request)
                         {
 
                             // A status request is held back until WriteDelay ms have passed since
                             // the last write of any kind. A WriteDelay of 0 disables the hold.
-                            if (ali.WriteDelay == 0 || ElapsedMilliseconds(ali.LastWrite) >= ali.WriteDelay)
+                            if (settings.WriteDelay == 0 || ElapsedMilliseconds(settings.LastWrite) >= settings.WriteDelay)
                             {
                                 // Stale serial data and both buffers are discarded before the
                                 // request goes out, so the parser only sees bytes that arrived
                                 // after this request.
                                 ReadExisting();
-                                ali.Received.Clear();
-                                alh.Buffer.Clear();
+                                settings.Received.Clear();
+                                statusRequest.Buffer.Clear();
                                 data = new byte[3]
                                 {1, 66, 67};
                                 // reportError is false, so a failed status write raises no Write
                                 // error. The state still moves to Wait, and the timeout branch
                                 // below reports StatusNotReceived instead.
                                 Send(data, false);
-                                alh.Step = ed.Wait;
-                                alh.RequestTime = DateTime.UtcNow;
+                                statusRequest.Step = PollStep.Wait;
+                                statusRequest.RequestTime = DateTime.UtcNow;
                             }
                         }
-                        if (alh.Step == ed.Wait)
+                        if (statusRequest.Step == PollStep.Wait)
                         {
 
-                            data = ali.Received.ToArray();
+                            data = settings.Received.ToArray();
                             if (data.Length != 0)
                             {
-                                alh.Buffer.AddRange(data);
+                                statusRequest.Buffer.AddRange(data);
                             }
                             found = false;
-                            if (alh.Buffer.Count >= 5)
+                            if (statusRequest.Buffer.Count >= 5)
                             {
                                 index = 0;
                                 // The scan stops at Count - 2, but the bounds test inside the
                                 // condition keeps index + 4 within the buffer. The first matching
                                 // frame wins, and later frames in the same buffer are ignored.
-                                while (index <= alh.Buffer.Count - 2)
+                                while (index <= statusRequest.Buffer.Count - 2)
                                 {
                                     // A frame is accepted only when bytes 0 and 1 hold 3 and 66,
                                     // all five bytes are present, and the int sum of bytes 0 to 3
                                     // equals byte 4. The sum is not wrapped to a byte, so a frame
                                     // whose first four bytes add up to more than 255 can never
                                     // match.
-                                    if (alh.Buffer[index] == 3 && alh.Buffer[index + 1] == 66 && index + 4 <= alh.Buffer.Count - 1 && alh.Buffer[index] + alh.Buffer[index + 1] + alh.Buffer[index + 2] + alh.Buffer[index + 3] == alh.Buffer[index + 4])
+                                    if (statusRequest.Buffer[index] == 3 && statusRequest.Buffer[index + 1] == 66 && index + 4 <= statusRequest.Buffer.Count - 1 && statusRequest.Buffer[index] + statusRequest.Buffer[index + 1] + statusRequest.Buffer[index + 2] + statusRequest.Buffer[index + 3] == statusRequest.Buffer[index + 4])
                                     {
                                         found = true;
                                         break;
@@ -95,8 +95,8 @@ namespace AlriRia
                             if (found)
                             {
                                 found = false;
-                                values[0] = alh.Buffer[index + 2];
-                                values[1] = alh.Buffer[index + 3];
+                                values[0] = statusRequest.Buffer[index + 2];
+                                values[1] = statusRequest.Buffer[index + 3];
                                 output = 0;
                                 index = 0;
                                 // With two values this loop runs once (index 0) and fills only
@@ -106,7 +106,7 @@ namespace AlriRia
                                 {
                                     output++;
                                     value = values[index];
-                                    // Any value outside 1.._n0b0387501b9b2eb648321558() is stored
+                                    // Any value outside 1..__MaxInput_Get() is stored
                                     // as 0, so out-of-range replies still overwrite the route
                                     // instead of being skipped.
                                     if (value < 1 || value > __MaxInput_Get())
@@ -116,9 +116,9 @@ namespace AlriRia
                                     // found is reused here to mean "a route changed", so __StatusEvent fires
                                     // only on a real change. It is raised once, after the whole
                                     // loop.
-                                    if (ali.Routes[output].Video != value)
+                                    if (settings.Routes[output].Video != value)
                                     {
-                                        ali.Routes[output].Video = value;
+                                        settings.Routes[output].Video = value;
                                         found = true;
                                     }
                                     value = values[index + 1];
@@ -126,9 +126,9 @@ namespace AlriRia
                                     {
                                         value = 0;
                                     }
-                                    if (ali.Routes[output].Audio != value)
+                                    if (settings.Routes[output].Audio != value)
                                     {
-                                        ali.Routes[output].Audio = value;
+                                        settings.Routes[output].Audio = value;
                                         found = true;
                                     }
                                     index += 2;
@@ -136,14 +136,14 @@ namespace AlriRia
 
                                 if (found)
                                 {
-                                    __StatusEvent?.Invoke(ali.Routes);
+                                    __StatusEvent?.Invoke(settings.Routes);
                                 }
-                                alh.Step = ed.Idle;
-                                ali.LastStatus = DateTime.UtcNow;
+                                statusRequest.Step = PollStep.Idle;
+                                settings.LastStatus = DateTime.UtcNow;
                             }
-                            else if (ElapsedMilliseconds(alh.RequestTime) >= __LastStatusWriteTime_Get())
+                            else if (ElapsedMilliseconds(statusRequest.RequestTime) >= __LastStatusWriteTime_Get())
                             {
-                                alh.Step = ed.Request;
+                                statusRequest.Step = PollStep.Request;
                                 __ErrorEvent?.Invoke(EnumError.StatusNotReceived, string.Empty);
                             }
                         }
@@ -159,9 +159,9 @@ namespace AlriRia
                 try
                 {
                     // This handler runs on the serial port's event thread while RequestStatus
-                    // reads ali.Received on the caller's thread. Exceptions are swallowed so a
+                    // reads settings.Received on the caller's thread. Exceptions are swallowed so a
                     // read failure never escapes the event.
-                    ali.Received.AddRange(ReadBytes());
+                    settings.Received.AddRange(ReadBytes());
                 }
                 catch (Exception)
                 {
@@ -175,8 +175,8 @@ namespace AlriRia
                 try
                 {
 
-                    alj.Write(data, 0, data.Length);
-                    ali.LastWrite = DateTime.UtcNow;
+                    serialPort.Write(data, 0, data.Length);
+                    settings.LastWrite = DateTime.UtcNow;
 
                     result = true;
                 }
@@ -200,7 +200,7 @@ namespace AlriRia
                 {
                     try
                     {
-                        text = alj.ReadExisting();
+                        text = serialPort.ReadExisting();
                     }
                     catch (Exception)
                     {
@@ -230,12 +230,12 @@ namespace AlriRia
                 {
                     try
                     {
-                        count = alj.BytesToRead;
+                        count = serialPort.BytesToRead;
                         if (count > 0)
                         {
                             data = new byte[count];
 
-                            alj.Read(data, 0, count);
+                            serialPort.Read(data, 0, count);
                         }
                     }
                     catch (Exception)
@@ -262,7 +262,7 @@ namespace AlriRia
                 byte[] data = new byte[0];
                 if (!string.IsNullOrEmpty(text))
                 {
-                    data = alj.Encoding.GetBytes(text);
+                    data = serialPort.Encoding.GetBytes(text);
                 }
                 return data;
             }
@@ -272,7 +272,7 @@ namespace AlriRia
                 string text = string.Empty;
                 if (data.Length != 0)
                 {
-                    text = alj.Encoding.GetString(data);
+                    text = serialPort.Encoding.GetString(data);
                 }
                 return text;
             }
@@ -312,7 +312,7 @@ namespace AlriRia
 
             internal struct StatusRequest
             {
-                public ed Step;
+                public PollStep Step;
 
                 public DateTime RequestTime;
 
@@ -349,7 +349,7 @@ namespace AlriRia
             }
             internal struct WriteCommand
             {
-                public ec State;
+                public CommandKind State;
 
                 public EnumWriteType Type;
 
@@ -359,7 +359,7 @@ namespace AlriRia
             }
 
         }
-        private sealed partial class Protocol2000Switcher : em
+        private sealed partial class Protocol2000Switcher : IRouterDriver
         {
             private PollState receiveState;
 
@@ -371,11 +371,11 @@ namespace AlriRia
 
             private bool hasError;
 
-            public event gg OutputsChanged;
+            public event StatusCallback OutputsChanged;
 
-            public event fg ErrorOccurred;
+            public event ErrorCallback ErrorOccurred;
 
-            public event gu DebugMessage;
+            public event LogCallback DebugMessage;
 
             public Protocol2000Switcher(EnumType type)
             {
@@ -717,7 +717,7 @@ namespace AlriRia
                         {
                         }
                         // A command already sent is always processed so its reply can be checked.
-                        // A new send waits until aod ms have passed on state.SendTimer, unless aod is 0
+                        // A new send waits until state.SendInterval ms have passed on state.SendTimer, unless it is 0
                         // or the timer is stopped.
                         if (command.Kind == CommandKind.Wait)
                         {
@@ -731,7 +731,7 @@ namespace AlriRia
                     }
                     if (ready)
                     {
-                        // aok steps from 1 to 2, which disconnects the TCP client and resets the
+                        // state.ErrorState steps from 1 to 2, which disconnects the TCP client and resets the
                         // timer, and then to 0 on the next ready pass.
                         switch (state.ErrorState)
                         {

@@ -391,7 +391,7 @@ namespace AlriRia
             }
         }
 
-        private sealed partial class TelnetDevice : em
+        private sealed partial class TelnetDevice : IRouterDriver
         {
             private readonly VideoRouter.EnumType deviceType;
 
@@ -411,11 +411,11 @@ namespace AlriRia
 
             private bool autoReconnect;
 
-            public event gg StatusChanged;
+            public event StatusCallback StatusChanged;
 
-            public event fg ErrorOccurred;
+            public event ErrorCallback ErrorOccurred;
 
-            public event gu MessageLogged;
+            public event LogCallback MessageLogged;
 
             private readonly TimeSpan ConnectTimeout = TimeSpan.FromMilliseconds(10000.0);
 

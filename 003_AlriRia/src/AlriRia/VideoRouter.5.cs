@@ -53,9 +53,9 @@ namespace AlriRia
             }
             /// <summary>
             /// Runs for the object's lifetime and never returns. When the queue is empty it either
-            /// waits for the next request or, after the delay from __n2f5b69b4827a3227a9f06358,
+            /// waits for the next request or, after the delay from StatusInterval,
             /// polls with a synthesized Status request. Each failure is logged, reported and handed
-            /// to __n8983572951318cba92a78a4d, and the loop goes on.
+            /// to Close(), and the loop goes on.
             /// </summary>
             private async void RunLoop()
             {
@@ -90,7 +90,7 @@ namespace AlriRia
                             received = true;
                         }
                     }
-                    // When __nb9071b89a86e2659ed2dfe5e returns false the request is logged and
+                    // When IsOpen() returns false the request is logged and
                     // discarded, not requeued, so a write arriving at that moment is lost.
                     if (received && !IsOpen())
                     {
@@ -159,7 +159,7 @@ namespace AlriRia
                 }
             }
         }
-        private sealed partial class SerialRouter : em
+        private sealed partial class SerialRouter : IRouterDriver
         {
             private PollState pollState;
 
@@ -167,11 +167,11 @@ namespace AlriRia
 
             private SerialPort port;
 
-            private gg outputChanged;
+            private StatusCallback outputChanged;
 
-            private fg errorHandler;
+            private ErrorCallback errorHandler;
 
-            private gu responseHandler;
+            private LogCallback responseHandler;
 
             private long pollDelay;
 
@@ -198,14 +198,14 @@ namespace AlriRia
                 routerState.Outputs = new S_OutputInput[InputCount + 1];
             }
 
-            public void AddStatusHandler(gg handler)
+            public void AddStatusHandler(StatusCallback handler)
             {
-                gg current = outputChanged;
-                gg previous;
+                StatusCallback current = outputChanged;
+                StatusCallback previous;
                 do
                 {
                     previous = current;
-                    gg combined = (gg)Delegate.Combine(previous, handler);
+                    StatusCallback combined = (StatusCallback)Delegate.Combine(previous, handler);
                     // The exchange succeeds only if no other thread changed the field since it was
                     // read, otherwise the loop retries with the newer value. Removing a handler
                     // that was never added leaves the list unchanged.
@@ -214,66 +214,66 @@ namespace AlriRia
                 while ((object)current != previous);
             }
 
-            public void RemoveStatusHandler(gg handler)
+            public void RemoveStatusHandler(StatusCallback handler)
             {
-                gg current = outputChanged;
-                gg previous;
+                StatusCallback current = outputChanged;
+                StatusCallback previous;
                 do
                 {
                     previous = current;
-                    gg remaining = (gg)Delegate.Remove(previous, handler);
+                    StatusCallback remaining = (StatusCallback)Delegate.Remove(previous, handler);
                     current = Interlocked.CompareExchange(ref outputChanged, remaining, previous);
                 }
                 while ((object)current != previous);
             }
 
-            public void AddErrorHandler(fg handler)
+            public void AddErrorHandler(ErrorCallback handler)
             {
-                fg current = errorHandler;
-                fg previous;
+                ErrorCallback current = errorHandler;
+                ErrorCallback previous;
                 do
                 {
                     previous = current;
-                    fg combined = (fg)Delegate.Combine(previous, handler);
+                    ErrorCallback combined = (ErrorCallback)Delegate.Combine(previous, handler);
                     current = Interlocked.CompareExchange(ref errorHandler, combined, previous);
                 }
                 while ((object)current != previous);
             }
 
-            public void RemoveErrorHandler(fg handler)
+            public void RemoveErrorHandler(ErrorCallback handler)
             {
-                fg current = errorHandler;
-                fg previous;
+                ErrorCallback current = errorHandler;
+                ErrorCallback previous;
                 do
                 {
                     previous = current;
-                    fg remaining = (fg)Delegate.Remove(previous, handler);
+                    ErrorCallback remaining = (ErrorCallback)Delegate.Remove(previous, handler);
                     current = Interlocked.CompareExchange(ref errorHandler, remaining, previous);
                 }
                 while ((object)current != previous);
             }
 
-            public void AddResponseHandler(gu handler)
+            public void AddResponseHandler(LogCallback handler)
             {
-                gu current = responseHandler;
-                gu previous;
+                LogCallback current = responseHandler;
+                LogCallback previous;
                 do
                 {
                     previous = current;
-                    gu combined = (gu)Delegate.Combine(previous, handler);
+                    LogCallback combined = (LogCallback)Delegate.Combine(previous, handler);
                     current = Interlocked.CompareExchange(ref responseHandler, combined, previous);
                 }
                 while ((object)current != previous);
             }
 
-            public void RemoveResponseHandler(gu handler)
+            public void RemoveResponseHandler(LogCallback handler)
             {
-                gu current = responseHandler;
-                gu previous;
+                LogCallback current = responseHandler;
+                LogCallback previous;
                 do
                 {
                     previous = current;
-                    gu remaining = (gu)Delegate.Remove(previous, handler);
+                    LogCallback remaining = (LogCallback)Delegate.Remove(previous, handler);
                     current = Interlocked.CompareExchange(ref responseHandler, remaining, previous);
                 }
                 while ((object)current != previous);

@@ -9,7 +9,7 @@ namespace AlriRia
 	{
 		#region Serial Router
 
-		private sealed partial class SerialRouter : em
+		private sealed partial class SerialRouter : IRouterDriver
 		{
 			internal struct PollState
 			{
@@ -550,14 +550,14 @@ namespace AlriRia
 		#endregion
 
 		#region Router Connection
-		private sealed partial class RouterConnection : em
+		private sealed partial class RouterConnection : IRouterDriver
 		{
 			private sDev_Thread readState;
 			private sDev_Status settings;
 			private SerialPort serialPort;
-			private gg outputChanged;
-			private fg errorRaised;
-			private gu statusChanged;
+			private StatusCallback outputChanged;
+			private ErrorCallback errorRaised;
+			private LogCallback statusChanged;
 			private long timeoutMs;
 			private bool isBusy;
 			private int presetCount;
@@ -582,17 +582,17 @@ namespace AlriRia
 				settings.sChannel = new S_OutputInput[OutputCount + 1];
 			}
 
-			public event gg OutputChanged
+			public event StatusCallback OutputChanged
 			{
 				add { outputChanged += value; }
 				remove { outputChanged -= value; }
 			}
-			public event fg ErrorRaised
+			public event ErrorCallback ErrorRaised
 			{
 				add { errorRaised += value; }
 				remove { errorRaised -= value; }
 			}
-			public event gu StatusChanged
+			public event LogCallback StatusChanged
 			{
 				add { statusChanged += value; }
 				remove { statusChanged -= value; }

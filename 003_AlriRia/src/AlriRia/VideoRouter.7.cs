@@ -551,7 +551,7 @@ namespace AlriRia
             #endregion
         }
 
-        private sealed partial class QueuedSerialRouter : em
+        private sealed partial class QueuedSerialRouter : IRouterDriver
         {
             private PollState sWrite_Current;
             private PortState sStatus;
@@ -593,17 +593,17 @@ namespace AlriRia
             /// <summary>
             /// 通道变化
             /// </summary>
-            public event gg event_hvr;
+            public event StatusCallback event_hvr;
 
             /// <summary>
             /// 错误
             /// </summary>
-            public event fg event_vr;
+            public event ErrorCallback event_vr;
 
             /// <summary>
             /// 状态
             /// </summary>
-            public event gu event_status;
+            public event LogCallback event_status;
 
             /// <summary>
             /// 被销毁

@@ -448,7 +448,7 @@ namespace AlriRia
         public int Output;
       }
     }
-    private sealed partial class NetworkDevice : em
+    private sealed partial class NetworkDevice : IRouterDriver
     {
       private VideoRouter.NetworkDevice.ReceiveState receive;
       private VideoRouter.NetworkDevice.ConnectionState connection;
@@ -475,9 +475,9 @@ namespace AlriRia
         // Outputs is indexed from 1, so slot 0 is never a real output.
         this.connection.Outputs = new VideoRouter.S_OutputInput[this.OutputCount + 1];
       }
-      public event gg OutputsChanged;
-      public event fg Error;
-      public event gu StatusChanged;
+      public event StatusCallback OutputsChanged;
+      public event ErrorCallback Error;
+      public event LogCallback StatusChanged;
       /// <summary>
       /// The client is disconnected and disposed before the timers are released. Every step
       /// tolerates a partly built object.

@@ -341,47 +341,47 @@ namespace AlriRia
 			}
 		}
 
-		private sealed partial class fu : VideoRouter.em
+		private sealed partial class SerialStreamChannel : VideoRouter.IRouterDriver
 		{
-			private fv axd;
+			private PollState receiveState;
 
-			private fy axe;
+			private DeviceState state;
 
-			private SerialPort axf;
+			private SerialPort port;
 
-			private gg axg;
+			private StatusCallback statusHandler;
 
-			private fg axh;
+			private ErrorCallback errorHandler;
 
-			private gu axi;
+			private LogCallback logHandler;
 
-			private long axj;
+			private long statusInterval;
 
-			private bool axk;
+			private bool existOnlyAudioFollowVideo;
 
-			private int axl;
+			private int presetCount;
 
-			private bool axm;
+			private bool hasPreview;
 
-			public fu(VideoRouter.EnumType c)
+			public SerialStreamChannel(VideoRouter.EnumType c)
 			{
 				checked
 				{
-					axd.axy = new List<byte>();
+					receiveState.Buffer = new List<byte>();
 					DateTime dateTime = DateTime.UtcNow;
 					// Starting an hour in the past lets the first send throttle check pass at
 					// once.
 					DateTime t = dateTime.AddHours(-1.0);
-					axe.ayj = t;
-					axe.ayg = string.Empty;
-					axe.ayb = true;
-					axe.ayc = c;
-					axe.ayk = new Stopwatch();
-					axe.ayh = new List<fz>();
-					axf = null;
+					state.LastWrite = t;
+					state.Received = string.Empty;
+					state.Active = true;
+					state.Type = c;
+					state.StatusTimer = new Stopwatch();
+					state.WriteQueue = new List<WriteCommand>();
+					port = null;
 					// The table has count + 1 entries so outputs can be indexed 1..count. Index 0
 					// is unused.
-					axe.ayl = new S_OutputInput[__MaxOutput_Get() + 1];
+					state.Outputs = new S_OutputInput[__MaxOutput_Get() + 1];
 				}
 			}
 
@@ -389,161 +389,161 @@ namespace AlriRia
 			/// This is a lock-free handler add. The swap is retried until no other thread has
 			/// replaced the delegate in between.
 			/// </summary>
-			public void __ne2bbeb5f3878193e649b8427(gg c)
+			public void AddStatusHandler(StatusCallback c)
 			{
-				gg gg2 = axg;
-				gg gg3;
+				StatusCallback gg2 = statusHandler;
+				StatusCallback gg3;
 				do
 				{
 					gg3 = gg2;
-					gg value2 = (gg)Delegate.Combine(gg3, c);
-					gg2 = Interlocked.CompareExchange(ref axg, value2, gg3);
+					StatusCallback value2 = (StatusCallback)Delegate.Combine(gg3, c);
+					gg2 = Interlocked.CompareExchange(ref statusHandler, value2, gg3);
 				}
 				while ((object)gg2 != gg3);
 			}
 
-			public void __n14bb4b863ca52a3f21521542(gg c)
+			public void RemoveStatusHandler(StatusCallback c)
 			{
-				gg gg2 = axg;
-				gg gg3;
+				StatusCallback gg2 = statusHandler;
+				StatusCallback gg3;
 				do
 				{
 					gg3 = gg2;
-					gg value2 = (gg)Delegate.Remove(gg3, c);
-					gg2 = Interlocked.CompareExchange(ref axg, value2, gg3);
+					StatusCallback value2 = (StatusCallback)Delegate.Remove(gg3, c);
+					gg2 = Interlocked.CompareExchange(ref statusHandler, value2, gg3);
 				}
 				while ((object)gg2 != gg3);
 			}
 
-			public void __n20f948e710a8c78e61eb3e0d(fg c)
+			public void AddErrorHandler(ErrorCallback c)
 			{
-				fg fg2 = axh;
-				fg fg3;
+				ErrorCallback fg2 = errorHandler;
+				ErrorCallback fg3;
 				do
 				{
 					fg3 = fg2;
-					fg value2 = (fg)Delegate.Combine(fg3, c);
-					fg2 = Interlocked.CompareExchange(ref axh, value2, fg3);
+					ErrorCallback value2 = (ErrorCallback)Delegate.Combine(fg3, c);
+					fg2 = Interlocked.CompareExchange(ref errorHandler, value2, fg3);
 				}
 				while ((object)fg2 != fg3);
 			}
 
-			public void __n32abef90467440755973c252(fg c)
+			public void RemoveErrorHandler(ErrorCallback c)
 			{
-				fg fg2 = axh;
-				fg fg3;
+				ErrorCallback fg2 = errorHandler;
+				ErrorCallback fg3;
 				do
 				{
 					fg3 = fg2;
-					fg value2 = (fg)Delegate.Remove(fg3, c);
-					fg2 = Interlocked.CompareExchange(ref axh, value2, fg3);
+					ErrorCallback value2 = (ErrorCallback)Delegate.Remove(fg3, c);
+					fg2 = Interlocked.CompareExchange(ref errorHandler, value2, fg3);
 				}
 				while ((object)fg2 != fg3);
 			}
 
-			public void __n9aed7083fb64760b85b62c43(gu c)
+			public void AddLogHandler(LogCallback c)
 			{
-				gu gu2 = axi;
-				gu gu3;
+				LogCallback gu2 = logHandler;
+				LogCallback gu3;
 				do
 				{
 					gu3 = gu2;
-					gu value2 = (gu)Delegate.Combine(gu3, c);
-					gu2 = Interlocked.CompareExchange(ref axi, value2, gu3);
+					LogCallback value2 = (LogCallback)Delegate.Combine(gu3, c);
+					gu2 = Interlocked.CompareExchange(ref logHandler, value2, gu3);
 				}
 				while ((object)gu2 != gu3);
 			}
 
-			public void __n0c5cfcf753a772dab1fad5d1(gu c)
+			public void RemoveLogHandler(LogCallback c)
 			{
-				gu gu2 = axi;
-				gu gu3;
+				LogCallback gu2 = logHandler;
+				LogCallback gu3;
 				do
 				{
 					gu3 = gu2;
-					gu value2 = (gu)Delegate.Remove(gu3, c);
-					gu2 = Interlocked.CompareExchange(ref axi, value2, gu3);
+					LogCallback value2 = (LogCallback)Delegate.Remove(gu3, c);
+					gu2 = Interlocked.CompareExchange(ref logHandler, value2, gu3);
 				}
 				while ((object)gu2 != gu3);
 			}
 
-			~fu()
+			~SerialStreamChannel()
 			{
 				__Disconect();
 				try
 				{
-					if (axe.ayh != null)
+					if (state.WriteQueue != null)
 					{
-						axe.ayh.Clear();
-						axe.ayh = null;
+						state.WriteQueue.Clear();
+						state.WriteQueue = null;
 					}
-					if (axf != null)
+					if (port != null)
 					{
-						axf.Dispose();
-						axf = null;
+						port.Dispose();
+						port = null;
 					}
 				}
 				catch (Exception ex)
 				{
 				}
-				axe.ayg = string.Empty;
-				axe.ayl = null;
-				axe.ayk.Reset();
-				axe.ayk = null;
+				state.Received = string.Empty;
+				state.Outputs = null;
+				state.StatusTimer.Reset();
+				state.StatusTimer = null;
 			}
 
 			public long __LastStatusWriteTime_Get()
 			{
-				return axj;
+				return statusInterval;
 			}
 
 			public void __LastStatusWriteTime_Set(long c)
 			{
-				axj = c;
+				statusInterval = c;
 			}
 
 			public bool __ExistOnlyAudioFollowVideo_Get()
 			{
-				return axk;
+				return existOnlyAudioFollowVideo;
 			}
 
 			public void __ExistOnlyAudioFollowVideo_Set(bool c)
 			{
-				axk = c;
+				existOnlyAudioFollowVideo = c;
 			}
 
 			public int __MaxInput_Get()
 			{
-				return axe.axz;
+				return state.InputCount;
 			}
 
 			public void __MaxInput_Set(int c)
 			{
-				if (axe.axz != c)
+				if (state.InputCount != c)
 				{
-					axe.axz = c;
+					state.InputCount = c;
 				}
 			}
 
 			public int __MaxOutput_Get()
 			{
-				return axe.aya;
+				return state.OutputCount;
 			}
 
 			public void __MaxOutput_Set(int c)
 			{
 				checked
 				{
-					if (axe.aya != c)
+					if (state.OutputCount != c)
 					{
-						axe.aya = c;
-						S_OutputInput[] ayl = axe.ayl;
+						state.OutputCount = c;
+						S_OutputInput[] previous = state.Outputs;
 						// Resizing keeps the existing entries that still fit. For example, going
 						// from 16 to 8 outputs copies the first 9 entries, including index 0.
-						axe.ayl = new S_OutputInput[axe.aya + 1];
-						if (ayl != null)
+						state.Outputs = new S_OutputInput[state.OutputCount + 1];
+						if (previous != null)
 						{
-							Array.Copy(ayl, axe.ayl, Math.Min(axe.aya + 1, ayl.Length));
+							Array.Copy(previous, state.Outputs, Math.Min(state.OutputCount + 1, previous.Length));
 						}
 					}
 				}
@@ -551,34 +551,34 @@ namespace AlriRia
 
 			public int __MaxPreset_Get()
 			{
-				return axl;
+				return presetCount;
 			}
 
 			public void __MaxPreset_Set(int c)
 			{
-				axl = c;
+				presetCount = c;
 			}
 
 			public bool __HasPreview_Get()
 			{
-				return axm;
+				return hasPreview;
 			}
 
 			public void __HasPreview_Set(bool c)
 			{
-				axm = c;
+				hasPreview = c;
 			}
 
 			public bool __IsOpen()
 			{
 				bool result = false;
-				if (axf != null)
+				if (port != null)
 				{
 					try
 					{
 						// IsOpen can throw on a port in a bad state. That case is treated as
 						// closed.
-						return axf.IsOpen;
+						return port.IsOpen;
 					}
 					catch (Exception ex)
 					{
@@ -589,36 +589,36 @@ namespace AlriRia
 
 			public bool __Connect(string c, int l, long r)
 			{
-				axe.ayf = r;
+				state.WriteDelay = r;
 				// A change of baud rate or port name closes the current port so it is reopened
 				// with the new settings. Port names compare case-insensitively.
-				if (axe.aye != l || string.Compare(axe.ayd, c, true) != 0)
+				if (state.BaudRate != l || string.Compare(state.PortName, c, true) != 0)
 				{
 					__Disconect();
-					axe.aye = l;
-					axe.ayd = c;
+					state.BaudRate = l;
+					state.PortName = c;
 				}
-				if (!__IsOpen() && !string.IsNullOrEmpty(axe.ayd))
+				if (!__IsOpen() && !string.IsNullOrEmpty(state.PortName))
 				{
 					try
 					{
-						axf = new SerialPort();
-						axf.DataReceived += axp;
-						axf.PortName = axe.ayd;
-						axf.BaudRate = axe.aye;
-						axf.Parity = Parity.None;
-						axf.DataBits = 8;
-						axf.StopBits = StopBits.One;
-						axf.DtrEnable = true;
-						axf.RtsEnable = true;
-						axf.Open();
+						port = new SerialPort();
+						port.DataReceived += OnDataReceived;
+						port.PortName = state.PortName;
+						port.BaudRate = state.BaudRate;
+						port.Parity = Parity.None;
+						port.DataBits = 8;
+						port.StopBits = StopBits.One;
+						port.DtrEnable = true;
+						port.RtsEnable = true;
+						port.Open();
 					}
 					catch (Exception ex)
 					{
 						// On a failed open the port is dropped, so the next call tries again from
 						// scratch.
-						axf = null;
-						axh?.Invoke(VideoRouter.EnumError.Open, ex.Message);
+						port = null;
+						errorHandler?.Invoke(VideoRouter.EnumError.Open, ex.Message);
 					}
 				}
 				return __IsOpen();
@@ -633,25 +633,25 @@ namespace AlriRia
 				}
 				try
 				{
-					axf.Close();
+					port.Close();
 				}
 				catch (Exception ex)
 				{
 				}
 				try
 				{
-					axf.Dispose();
+					port.Dispose();
 				}
 				catch (Exception ex2)
 				{
 				}
-				axf = null;
+				port = null;
 			}
 
 			public void __WriteData(VideoRouter.EnumWriteType c, int l, int r)
 			{
 				bool flag = false;
-				fz item = default(fz);
+				WriteCommand item = default(WriteCommand);
 				// Presets are checked against the preset count. Preview requests are never queued.
 				// Every other type needs an input in 1..input count and an output in 1..output
 				// count.
@@ -671,95 +671,95 @@ namespace AlriRia
 				}
 				if (flag)
 				{
-					item.ayn = fw.ayu;
-					item.ayo = c;
-					item.ayp = l;
-					item.ayq = r;
-					axe.ayh.Add(item);
+					item.Kind = CommandKind.Send;
+					item.WriteType = c;
+					item.Input = l;
+					item.Output = r;
+					state.WriteQueue.Add(item);
 				}
 			}
 
 			public void __TimerExecute()
 			{
 				int index = default(int);
-				fz item = default(fz);
+				WriteCommand item = default(WriteCommand);
 				bool flag = false;
 				try
 				{
 					// With an empty queue, the tick is used for status polling, but only when a
 					// poll interval is set.
-					if (axe.ayh.Count < 1)
+					if (state.WriteQueue.Count < 1)
 					{
 						if (__LastStatusWriteTime_Get() > 0)
 						{
-							item.ayn = fw.ayt;
+							item.Kind = CommandKind.Status;
 							flag = true;
 						}
 					}
-					else if (axd.axw != fx.ayx)
+					else if (receiveState.Step != PollStep.WaitReply)
 					{
 						try
 						{
-							item = axe.ayh[0];
+							item = state.WriteQueue[0];
 						}
 						catch (Exception ex)
 						{
 						}
-						fw ayn = item.ayn;
+						CommandKind kind = item.Kind;
 						// A command already sent is always checked for completion, regardless of
 						// the send throttle.
-						if (ayn == fw.ayv)
+						if (kind == CommandKind.Wait)
 						{
 							flag = true;
 						}
-						else if (axe.ayf == 0 || axv(axe.ayj) >= axe.ayf)
+						else if (state.WriteDelay == 0 || ElapsedMilliseconds(state.LastWrite) >= state.WriteDelay)
 						{
-							axe.ayj = DateTime.UtcNow.AddMinutes(-1.0);
+							state.LastWrite = DateTime.UtcNow.AddMinutes(-1.0);
 							flag = true;
 						}
 					}
 					else
 					{
-						item.ayn = fw.ayt;
+						item.Kind = CommandKind.Status;
 						flag = true;
 					}
 					if (flag)
 					{
-						switch (item.ayn)
+						switch (item.Kind)
 						{
-						case fw.ayt:
-							axo();
+						case CommandKind.Status:
+							RequestStatus();
 							break;
-						case fw.ayu:
-							axn(item);
+						case CommandKind.Send:
+							SendCommand(item);
 							// The head entry is marked as sent and stays at the front of the queue
 							// until it completes.
-							item.ayn = fw.ayv;
+							item.Kind = CommandKind.Wait;
 							try
 							{
-								axe.ayh[0] = item;
+								state.WriteQueue[0] = item;
 							}
 							catch (Exception ex2)
 							{
 							}
 							break;
-						case fw.ayv:
+						case CommandKind.Wait:
 							flag = false;
-							index = axe.ayg.IndexOf("UJM/");
+							index = state.Received.IndexOf("UJM/");
 							// A command completes when the reply contains "UJM/" or the throttle
 							// time has passed.
-							if (index >= 0 || axv(axe.ayj) >= axe.ayf)
+							if (index >= 0 || ElapsedMilliseconds(state.LastWrite) >= state.WriteDelay)
 							{
 								flag = true;
 							}
 							if (flag)
 							{
-								axe.ayh.RemoveAt(0);
-								axd.axw = fx.axz;
-								// Resetting ayk stops it, so the next poll is due immediately
+								state.WriteQueue.RemoveAt(0);
+								receiveState.Step = PollStep.Idle;
+								// Resetting StatusTimer stops it, so the next poll is due immediately
 								// after a command finishes.
-								axe.ayk.Reset();
-								axe.aym = 0;
+								state.StatusTimer.Reset();
+								state.ErrorState = 0;
 							}
 							break;
 						}
@@ -768,10 +768,10 @@ namespace AlriRia
 				catch (Exception ex3)
 				{
 				}
-				item = default(fz);
+				item = default(WriteCommand);
 			}
 
-			private void axn(fz c)
+			private void SendCommand(WriteCommand c)
 			{
 				string text = string.Empty;
 				bool flag = default(bool);
@@ -779,59 +779,59 @@ namespace AlriRia
 				{
 					// Pending input is read off before sending, so leftover data is not mistaken
 					// for the reply.
-					axr();
-					axe.ayg = string.Empty;
-					if (!string.IsNullOrEmpty(c.ayr))
+					ReadExisting();
+					state.Received = string.Empty;
+					if (!string.IsNullOrEmpty(c.RawText))
 					{
-						text = c.ayr;
+						text = c.RawText;
 					}
 					else
 					{
 						// For example, input 5 to output 3 gives "LC005/3".
-						text = "LC00" + c.ayp + "/" + c.ayq;
+						text = "LC00" + c.Input + "/" + c.Output;
 					}
-					axq(text, true);
+					Send(text, true);
 					// The stored source is updated optimistically on send, before the device
 					// confirms it. The next poll corrects it.
-					VideoRouter.S_OutputInput s_OutputInput = axe.ayl[c.ayq];
-					switch (c.ayo)
+					VideoRouter.S_OutputInput s_OutputInput = state.Outputs[c.Output];
+					switch (c.WriteType)
 					{
 					case VideoRouter.EnumWriteType.Audio:
-						if (s_OutputInput.Audio != c.ayp)
+						if (s_OutputInput.Audio != c.Input)
 						{
-							s_OutputInput.Audio = c.ayp;
+							s_OutputInput.Audio = c.Input;
 							flag = true;
 						}
 						break;
 					case VideoRouter.EnumWriteType.Video:
-						if (s_OutputInput.Video != c.ayp)
+						if (s_OutputInput.Video != c.Input)
 						{
-							s_OutputInput.Video = c.ayp;
+							s_OutputInput.Video = c.Input;
 							flag = true;
 						}
 						break;
 					case VideoRouter.EnumWriteType.AudioFollowVideo:
-						if (s_OutputInput.Video != c.ayp)
+						if (s_OutputInput.Video != c.Input)
 						{
-							s_OutputInput.Video = c.ayp;
+							s_OutputInput.Video = c.Input;
 							flag = true;
 						}
-						if (s_OutputInput.Audio != c.ayp)
+						if (s_OutputInput.Audio != c.Input)
 						{
-							s_OutputInput.Audio = c.ayp;
+							s_OutputInput.Audio = c.Input;
 							flag = true;
 						}
 						break;
 					}
-					axe.ayl[c.ayq] = s_OutputInput;
+					state.Outputs[c.Output] = s_OutputInput;
 					if (flag)
 					{
-						axg?.Invoke(axe.ayl);
+						statusHandler?.Invoke(state.Outputs);
 					}
 				}
 			}
 
-			private void axo()
+			private void RequestStatus()
 			{
 				int num = default(int);
 				int num3 = default(int);
@@ -845,30 +845,30 @@ namespace AlriRia
 					{
 						if (__IsOpen())
 						{
-							// The serial path uses the same poll cycle as avx: idle, request, then
+							// The serial path uses the same poll cycle as the Sierra driver: idle, request, then
 							// wait for the reply.
-							if (axd.axw == fx.axz && __LastStatusWriteTime_Get() > 0)
+							if (receiveState.Step == PollStep.Idle && __LastStatusWriteTime_Get() > 0)
 							{
-								if (!axe.ayk.IsRunning || axe.ayk.ElapsedMilliseconds >= __LastStatusWriteTime_Get())
+								if (!state.StatusTimer.IsRunning || state.StatusTimer.ElapsedMilliseconds >= __LastStatusWriteTime_Get())
 								{
-									axd.axw = fx.ayw;
+									receiveState.Step = PollStep.SendRequest;
 								}
 							}
-							if (axd.axw == fx.ayw && (axe.ayf == 0 || axv(axe.ayj) >= axe.ayf))
+							if (receiveState.Step == PollStep.SendRequest && (state.WriteDelay == 0 || ElapsedMilliseconds(state.LastWrite) >= state.WriteDelay))
 							{
-								axr();
-								axe.ayg = string.Empty;
-								axd.axy.Clear();
+								ReadExisting();
+								state.Received = string.Empty;
+								receiveState.Buffer.Clear();
 								text = "MONI?";
-								axq(text, false);
-								axd.axw = fx.ayx;
-								// axx records when the query went out, for the reply timeout
+								Send(text, false);
+								receiveState.Step = PollStep.WaitReply;
+								// RequestTime records when the query went out, for the reply timeout
 								// below.
-								axd.axx = DateTime.UtcNow;
+								receiveState.RequestTime = DateTime.UtcNow;
 							}
-							if (axd.axw == fx.ayx)
+							if (receiveState.Step == PollStep.WaitReply)
 							{
-								string text2 = axe.ayg;
+								string text2 = state.Received;
 								int num5 = text2.IndexOf("UJM/");
 								num = num5 >= 0 ? text2.IndexOf("VALUE" + __MaxOutput_Get().ToString("00") + "/", num5) : -1;
 								if (num5 >= 0 && num >= 0)
@@ -911,14 +911,14 @@ namespace AlriRia
 											{
 												num2 = 0;
 											}
-											if (axe.ayl[num4].Video != num2)
+											if (state.Outputs[num4].Video != num2)
 											{
-												axe.ayl[num4].Video = num2;
+												state.Outputs[num4].Video = num2;
 												flag = true;
 											}
-											if (axe.ayl[num4].Audio != num2)
+											if (state.Outputs[num4].Audio != num2)
 											{
-												axe.ayl[num4].Audio = num2;
+												state.Outputs[num4].Audio = num2;
 												flag = true;
 											}
 										}
@@ -928,25 +928,25 @@ namespace AlriRia
 									}
 									if (flag)
 									{
-										axg?.Invoke(axe.ayl);
+										statusHandler?.Invoke(state.Outputs);
 									}
-									axd.axw = fx.axz;
+									receiveState.Step = PollStep.Idle;
 									// The next poll is timed from this successful parse.
-									axe.ayk.Restart();
+									state.StatusTimer.Restart();
 								}
 								else
 								{
 									bool flag2 = false;
 									// No usable reply within the poll interval. The query is
 									// re-armed and the missing status is reported.
-									if (axv(axd.axx) >= __LastStatusWriteTime_Get())
+									if (ElapsedMilliseconds(receiveState.RequestTime) >= __LastStatusWriteTime_Get())
 									{
 										flag2 = true;
 									}
 									if (flag2)
 									{
-										axd.axw = fx.ayw;
-										axh?.Invoke(VideoRouter.EnumError.StatusNotReceived, string.Empty);
+										receiveState.Step = PollStep.SendRequest;
+										errorHandler?.Invoke(VideoRouter.EnumError.StatusNotReceived, string.Empty);
 									}
 								}
 							}
@@ -959,13 +959,13 @@ namespace AlriRia
 				list.Clear();
 			}
 
-			private void axp(object c, SerialDataReceivedEventArgs l)
+			private void OnDataReceived(object c, SerialDataReceivedEventArgs l)
 			{
 				try
 				{
 					// Serial data arrives in pieces, so it is appended until a parser finds a
 					// complete reply.
-					axe.ayg = axe.ayg + axr();
+					state.Received = state.Received + ReadExisting();
 				}
 				catch (Exception ex)
 				{

@@ -11,11 +11,11 @@ namespace AlriRia
         /// the outer class reaches it only through these members. __TimerExecute is the pump that the
         /// host calls periodically; __LastStatusWriteTime is the status-poll interval in ms (0 = off).
         /// </summary>
-        private interface em
+        private interface IRouterDriver
         {
-            event gg __StatusEvent;
-            event fg __ErrorEvent;
-            event gu __LogEvent;
+            event StatusCallback __StatusEvent;
+            event ErrorCallback __ErrorEvent;
+            event LogCallback __LogEvent;
             long __LastStatusWriteTime_Get();
             void __LastStatusWriteTime_Set(long c);
             bool __ExistOnlyAudioFollowVideo_Get();
@@ -38,8 +38,8 @@ namespace AlriRia
         // Savis 204R
         private sealed partial class Savis_204R
         {
-            internal enum ec { Command, Status }
-            internal enum ed { Idle, Request, Wait }
+            internal enum CommandKind { Command, Status }
+            internal enum PollStep { Idle, Request, Wait }
         }
 
         // Kramer
@@ -48,51 +48,51 @@ namespace AlriRia
             internal enum CommandKind { Send, Status, Wait }
             internal enum PollStep { Idle, SendRequest, WaitReply }
 
-            event gg em.__StatusEvent { add { OutputsChanged += value; } remove { OutputsChanged -= value; } }
-            event fg em.__ErrorEvent { add { ErrorOccurred += value; } remove { ErrorOccurred -= value; } }
-            event gu em.__LogEvent { add { DebugMessage += value; } remove { DebugMessage -= value; } }
-            long em.__LastStatusWriteTime_Get() => StatusInterval;
-            void em.__LastStatusWriteTime_Set(long c) => StatusInterval = c;
-            bool em.__ExistOnlyAudioFollowVideo_Get() => OptionA;
-            void em.__ExistOnlyAudioFollowVideo_Set(bool c) => OptionA = c;
-            int em.__MaxInput_Get() => InputCount;
-            void em.__MaxInput_Set(int c) => InputCount = c;
-            int em.__MaxOutput_Get() => OutputCount;
-            void em.__MaxOutput_Set(int c) => OutputCount = c;
-            int em.__MaxPreset_Get() => PresetCount;
-            void em.__MaxPreset_Set(int c) => PresetCount = c;
-            bool em.__HasPreview_Get() => OptionB;
-            void em.__HasPreview_Set(bool c) => OptionB = c;
-            bool em.__IsOpen() => IsConnected();
-            bool em.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Open(PortName, BaudRate, WaitAfterWrite);
-            void em.__Disconect() => Close();
-            void em.__WriteData(EnumWriteType Type, int Index1, int Index2) => Write(Type, Index1, Index2);
-            void em.__TimerExecute() => ProcessQueue();
+            event StatusCallback IRouterDriver.__StatusEvent { add { OutputsChanged += value; } remove { OutputsChanged -= value; } }
+            event ErrorCallback IRouterDriver.__ErrorEvent { add { ErrorOccurred += value; } remove { ErrorOccurred -= value; } }
+            event LogCallback IRouterDriver.__LogEvent { add { DebugMessage += value; } remove { DebugMessage -= value; } }
+            long IRouterDriver.__LastStatusWriteTime_Get() => StatusInterval;
+            void IRouterDriver.__LastStatusWriteTime_Set(long c) => StatusInterval = c;
+            bool IRouterDriver.__ExistOnlyAudioFollowVideo_Get() => OptionA;
+            void IRouterDriver.__ExistOnlyAudioFollowVideo_Set(bool c) => OptionA = c;
+            int IRouterDriver.__MaxInput_Get() => InputCount;
+            void IRouterDriver.__MaxInput_Set(int c) => InputCount = c;
+            int IRouterDriver.__MaxOutput_Get() => OutputCount;
+            void IRouterDriver.__MaxOutput_Set(int c) => OutputCount = c;
+            int IRouterDriver.__MaxPreset_Get() => PresetCount;
+            void IRouterDriver.__MaxPreset_Set(int c) => PresetCount = c;
+            bool IRouterDriver.__HasPreview_Get() => OptionB;
+            void IRouterDriver.__HasPreview_Set(bool c) => OptionB = c;
+            bool IRouterDriver.__IsOpen() => IsConnected();
+            bool IRouterDriver.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Open(PortName, BaudRate, WaitAfterWrite);
+            void IRouterDriver.__Disconect() => Close();
+            void IRouterDriver.__WriteData(EnumWriteType Type, int Index1, int Index2) => Write(Type, Index1, Index2);
+            void IRouterDriver.__TimerExecute() => ProcessQueue();
         }
 
         // KANEX PROHDMX42
         private sealed partial class TelnetDevice
         {
-            event gg em.__StatusEvent { add { StatusChanged += value; } remove { StatusChanged -= value; } }
-            event fg em.__ErrorEvent { add { ErrorOccurred += value; } remove { ErrorOccurred -= value; } }
-            event gu em.__LogEvent { add { MessageLogged += value; } remove { MessageLogged -= value; } }
-            long em.__LastStatusWriteTime_Get() => StatusInterval;
-            void em.__LastStatusWriteTime_Set(long c) => StatusInterval = c;
-            bool em.__ExistOnlyAudioFollowVideo_Get() => StatusSupported;
-            void em.__ExistOnlyAudioFollowVideo_Set(bool c) => StatusSupported = c;
-            int em.__MaxInput_Get() => InputCount;
-            void em.__MaxInput_Set(int c) => InputCount = c;
-            int em.__MaxOutput_Get() => OutputCount;
-            void em.__MaxOutput_Set(int c) => OutputCount = c;
-            int em.__MaxPreset_Get() => DeviceNumber;
-            void em.__MaxPreset_Set(int c) => DeviceNumber = c;
-            bool em.__HasPreview_Get() => AutoReconnect;
-            void em.__HasPreview_Set(bool c) => AutoReconnect = c;
-            bool em.__IsOpen() => IsOpen();
-            bool em.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Open(PortName, BaudRate, WaitAfterWrite);
-            void em.__Disconect() => Close();
-            void em.__WriteData(EnumWriteType Type, int Index1, int Index2) => Write(Type, Index1, Index2);
-            void em.__TimerExecute() => RaiseStatus();
+            event StatusCallback IRouterDriver.__StatusEvent { add { StatusChanged += value; } remove { StatusChanged -= value; } }
+            event ErrorCallback IRouterDriver.__ErrorEvent { add { ErrorOccurred += value; } remove { ErrorOccurred -= value; } }
+            event LogCallback IRouterDriver.__LogEvent { add { MessageLogged += value; } remove { MessageLogged -= value; } }
+            long IRouterDriver.__LastStatusWriteTime_Get() => StatusInterval;
+            void IRouterDriver.__LastStatusWriteTime_Set(long c) => StatusInterval = c;
+            bool IRouterDriver.__ExistOnlyAudioFollowVideo_Get() => StatusSupported;
+            void IRouterDriver.__ExistOnlyAudioFollowVideo_Set(bool c) => StatusSupported = c;
+            int IRouterDriver.__MaxInput_Get() => InputCount;
+            void IRouterDriver.__MaxInput_Set(int c) => InputCount = c;
+            int IRouterDriver.__MaxOutput_Get() => OutputCount;
+            void IRouterDriver.__MaxOutput_Set(int c) => OutputCount = c;
+            int IRouterDriver.__MaxPreset_Get() => DeviceNumber;
+            void IRouterDriver.__MaxPreset_Set(int c) => DeviceNumber = c;
+            bool IRouterDriver.__HasPreview_Get() => AutoReconnect;
+            void IRouterDriver.__HasPreview_Set(bool c) => AutoReconnect = c;
+            bool IRouterDriver.__IsOpen() => IsOpen();
+            bool IRouterDriver.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Open(PortName, BaudRate, WaitAfterWrite);
+            void IRouterDriver.__Disconect() => Close();
+            void IRouterDriver.__WriteData(EnumWriteType Type, int Index1, int Index2) => Write(Type, Index1, Index2);
+            void IRouterDriver.__TimerExecute() => RaiseStatus();
         }
 
         // iDATA HDMI4x2/4x4: its InputCount holds the outputs and OutputCount the inputs
@@ -101,26 +101,26 @@ namespace AlriRia
             internal enum PollPhase { Idle, Request, Waiting }
             internal enum PendingKind { Query, Write, AwaitingReply }
 
-            event gg em.__StatusEvent { add { AddStatusHandler(value); } remove { RemoveStatusHandler(value); } }
-            event fg em.__ErrorEvent { add { AddErrorHandler(value); } remove { RemoveErrorHandler(value); } }
-            event gu em.__LogEvent { add { AddResponseHandler(value); } remove { RemoveResponseHandler(value); } }
-            long em.__LastStatusWriteTime_Get() => PollDelay;
-            void em.__LastStatusWriteTime_Set(long c) => PollDelay = c;
-            bool em.__ExistOnlyAudioFollowVideo_Get() => IsPolling;
-            void em.__ExistOnlyAudioFollowVideo_Set(bool c) => IsPolling = c;
-            int em.__MaxInput_Get() => OutputCount;
-            void em.__MaxInput_Set(int c) => OutputCount = c;
-            int em.__MaxOutput_Get() => InputCount;
-            void em.__MaxOutput_Set(int c) => InputCount = c;
-            int em.__MaxPreset_Get() => PresetCount;
-            void em.__MaxPreset_Set(int c) => PresetCount = c;
-            bool em.__HasPreview_Get() => IsBusy;
-            void em.__HasPreview_Set(bool c) => IsBusy = c;
-            bool em.__IsOpen() => IsPortOpen();
-            bool em.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => OpenPort(PortName, BaudRate, WaitAfterWrite);
-            void em.__Disconect() => ClosePort();
-            void em.__WriteData(EnumWriteType Type, int Index1, int Index2) => QueueWrite(Type, Index1, Index2);
-            void em.__TimerExecute() => Poll();
+            event StatusCallback IRouterDriver.__StatusEvent { add { AddStatusHandler(value); } remove { RemoveStatusHandler(value); } }
+            event ErrorCallback IRouterDriver.__ErrorEvent { add { AddErrorHandler(value); } remove { RemoveErrorHandler(value); } }
+            event LogCallback IRouterDriver.__LogEvent { add { AddResponseHandler(value); } remove { RemoveResponseHandler(value); } }
+            long IRouterDriver.__LastStatusWriteTime_Get() => PollDelay;
+            void IRouterDriver.__LastStatusWriteTime_Set(long c) => PollDelay = c;
+            bool IRouterDriver.__ExistOnlyAudioFollowVideo_Get() => IsPolling;
+            void IRouterDriver.__ExistOnlyAudioFollowVideo_Set(bool c) => IsPolling = c;
+            int IRouterDriver.__MaxInput_Get() => OutputCount;
+            void IRouterDriver.__MaxInput_Set(int c) => OutputCount = c;
+            int IRouterDriver.__MaxOutput_Get() => InputCount;
+            void IRouterDriver.__MaxOutput_Set(int c) => InputCount = c;
+            int IRouterDriver.__MaxPreset_Get() => PresetCount;
+            void IRouterDriver.__MaxPreset_Set(int c) => PresetCount = c;
+            bool IRouterDriver.__HasPreview_Get() => IsBusy;
+            void IRouterDriver.__HasPreview_Set(bool c) => IsBusy = c;
+            bool IRouterDriver.__IsOpen() => IsPortOpen();
+            bool IRouterDriver.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => OpenPort(PortName, BaudRate, WaitAfterWrite);
+            void IRouterDriver.__Disconect() => ClosePort();
+            void IRouterDriver.__WriteData(EnumWriteType Type, int Index1, int Index2) => QueueWrite(Type, Index1, Index2);
+            void IRouterDriver.__TimerExecute() => Poll();
         }
 
         // Elpro TZ09/TZ16
@@ -129,26 +129,26 @@ namespace AlriRia
             internal enum EnumWriteMode { Idle, Write, Read }
             internal enum EnumCommandType { Change, Check }
 
-            event gg em.__StatusEvent { add { OutputChanged += value; } remove { OutputChanged -= value; } }
-            event fg em.__ErrorEvent { add { ErrorRaised += value; } remove { ErrorRaised -= value; } }
-            event gu em.__LogEvent { add { StatusChanged += value; } remove { StatusChanged -= value; } }
-            long em.__LastStatusWriteTime_Get() => TimeoutMs;
-            void em.__LastStatusWriteTime_Set(long c) => TimeoutMs = c;
-            bool em.__ExistOnlyAudioFollowVideo_Get() => IsBusy;
-            void em.__ExistOnlyAudioFollowVideo_Set(bool c) => IsBusy = c;
-            int em.__MaxInput_Get() => InputCount;
-            void em.__MaxInput_Set(int c) => InputCount = c;
-            int em.__MaxOutput_Get() => OutputCount;
-            void em.__MaxOutput_Set(int c) => OutputCount = c;
-            int em.__MaxPreset_Get() => PresetCount;
-            void em.__MaxPreset_Set(int c) => PresetCount = c;
-            bool em.__HasPreview_Get() => IsPolling;
-            void em.__HasPreview_Set(bool c) => IsPolling = c;
-            bool em.__IsOpen() => IsPortOpen();
-            bool em.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Open(PortName, BaudRate, WaitAfterWrite);
-            void em.__Disconect() => Disconnect();
-            void em.__WriteData(EnumWriteType Type, int Index1, int Index2) => QueueWrite(Type, Index1, Index2);
-            void em.__TimerExecute() => Poll();
+            event StatusCallback IRouterDriver.__StatusEvent { add { OutputChanged += value; } remove { OutputChanged -= value; } }
+            event ErrorCallback IRouterDriver.__ErrorEvent { add { ErrorRaised += value; } remove { ErrorRaised -= value; } }
+            event LogCallback IRouterDriver.__LogEvent { add { StatusChanged += value; } remove { StatusChanged -= value; } }
+            long IRouterDriver.__LastStatusWriteTime_Get() => TimeoutMs;
+            void IRouterDriver.__LastStatusWriteTime_Set(long c) => TimeoutMs = c;
+            bool IRouterDriver.__ExistOnlyAudioFollowVideo_Get() => IsBusy;
+            void IRouterDriver.__ExistOnlyAudioFollowVideo_Set(bool c) => IsBusy = c;
+            int IRouterDriver.__MaxInput_Get() => InputCount;
+            void IRouterDriver.__MaxInput_Set(int c) => InputCount = c;
+            int IRouterDriver.__MaxOutput_Get() => OutputCount;
+            void IRouterDriver.__MaxOutput_Set(int c) => OutputCount = c;
+            int IRouterDriver.__MaxPreset_Get() => PresetCount;
+            void IRouterDriver.__MaxPreset_Set(int c) => PresetCount = c;
+            bool IRouterDriver.__HasPreview_Get() => IsPolling;
+            void IRouterDriver.__HasPreview_Set(bool c) => IsPolling = c;
+            bool IRouterDriver.__IsOpen() => IsPortOpen();
+            bool IRouterDriver.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Open(PortName, BaudRate, WaitAfterWrite);
+            void IRouterDriver.__Disconect() => Disconnect();
+            void IRouterDriver.__WriteData(EnumWriteType Type, int Index1, int Index2) => QueueWrite(Type, Index1, Index2);
+            void IRouterDriver.__TimerExecute() => Poll();
         }
 
         // ELCA MX
@@ -158,26 +158,26 @@ namespace AlriRia
             internal enum PollKind { Video, Audio }
             internal enum CommandKind { Change, Check }
 
-            event gg em.__StatusEvent { add { event_hvr += value; } remove { event_hvr -= value; } }
-            event fg em.__ErrorEvent { add { event_vr += value; } remove { event_vr -= value; } }
-            event gu em.__LogEvent { add { event_status += value; } remove { event_status -= value; } }
-            long em.__LastStatusWriteTime_Get() => CheckTime;
-            void em.__LastStatusWriteTime_Set(long c) => CheckTime = c;
-            bool em.__ExistOnlyAudioFollowVideo_Get() => IsRunning;
-            void em.__ExistOnlyAudioFollowVideo_Set(bool c) => IsRunning = c;
-            int em.__MaxInput_Get() => VideoInput_Count;
-            void em.__MaxInput_Set(int c) => VideoInput_Count = c;
-            int em.__MaxOutput_Get() => VideoOutput_Count;
-            void em.__MaxOutput_Set(int c) => VideoOutput_Count = c;
-            int em.__MaxPreset_Get() => VideoPreset_Count;
-            void em.__MaxPreset_Set(int c) => VideoPreset_Count = c;
-            bool em.__HasPreview_Get() => VideoDual;
-            void em.__HasPreview_Set(bool c) => VideoDual = c;
-            bool em.__IsOpen() => IsOpen();
-            bool em.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Port_Open(PortName, BaudRate, WaitAfterWrite);
-            void em.__Disconect() => Port_Close();
-            void em.__WriteData(EnumWriteType Type, int Index1, int Index2) => Video_Write(Type, Index1, Index2);
-            void em.__TimerExecute() => Thread_Run();
+            event StatusCallback IRouterDriver.__StatusEvent { add { event_hvr += value; } remove { event_hvr -= value; } }
+            event ErrorCallback IRouterDriver.__ErrorEvent { add { event_vr += value; } remove { event_vr -= value; } }
+            event LogCallback IRouterDriver.__LogEvent { add { event_status += value; } remove { event_status -= value; } }
+            long IRouterDriver.__LastStatusWriteTime_Get() => CheckTime;
+            void IRouterDriver.__LastStatusWriteTime_Set(long c) => CheckTime = c;
+            bool IRouterDriver.__ExistOnlyAudioFollowVideo_Get() => IsRunning;
+            void IRouterDriver.__ExistOnlyAudioFollowVideo_Set(bool c) => IsRunning = c;
+            int IRouterDriver.__MaxInput_Get() => VideoInput_Count;
+            void IRouterDriver.__MaxInput_Set(int c) => VideoInput_Count = c;
+            int IRouterDriver.__MaxOutput_Get() => VideoOutput_Count;
+            void IRouterDriver.__MaxOutput_Set(int c) => VideoOutput_Count = c;
+            int IRouterDriver.__MaxPreset_Get() => VideoPreset_Count;
+            void IRouterDriver.__MaxPreset_Set(int c) => VideoPreset_Count = c;
+            bool IRouterDriver.__HasPreview_Get() => VideoDual;
+            void IRouterDriver.__HasPreview_Set(bool c) => VideoDual = c;
+            bool IRouterDriver.__IsOpen() => IsOpen();
+            bool IRouterDriver.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Port_Open(PortName, BaudRate, WaitAfterWrite);
+            void IRouterDriver.__Disconect() => Port_Close();
+            void IRouterDriver.__WriteData(EnumWriteType Type, int Index1, int Index2) => Video_Write(Type, Index1, Index2);
+            void IRouterDriver.__TimerExecute() => Thread_Run();
         }
 
         // Sierra Aspen
@@ -186,71 +186,71 @@ namespace AlriRia
             internal enum JobState { Write, Poll, Sent }
             internal enum ReceiveStep { Idle, Request, WaitReply }
 
-            event gg em.__StatusEvent { add { OutputsChanged += value; } remove { OutputsChanged -= value; } }
-            event fg em.__ErrorEvent { add { Error += value; } remove { Error -= value; } }
-            event gu em.__LogEvent { add { StatusChanged += value; } remove { StatusChanged -= value; } }
-            long em.__LastStatusWriteTime_Get() => StatusInterval;
-            void em.__LastStatusWriteTime_Set(long c) => StatusInterval = c;
-            bool em.__ExistOnlyAudioFollowVideo_Get() => Active;
-            void em.__ExistOnlyAudioFollowVideo_Set(bool c) => Active = c;
-            int em.__MaxInput_Get() => InputCount;
-            void em.__MaxInput_Set(int c) => InputCount = c;
-            int em.__MaxOutput_Get() => OutputCount;
-            void em.__MaxOutput_Set(int c) => OutputCount = c;
-            int em.__MaxPreset_Get() => DeviceId;
-            void em.__MaxPreset_Set(int c) => DeviceId = c;
-            bool em.__HasPreview_Get() => Locked;
-            void em.__HasPreview_Set(bool c) => Locked = c;
-            bool em.__IsOpen() => IsConnected();
-            bool em.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Open(PortName, BaudRate, WaitAfterWrite);
-            void em.__Disconect() => Close();
-            void em.__WriteData(EnumWriteType Type, int Index1, int Index2) => Write(Type, Index1, Index2);
-            void em.__TimerExecute() => Process();
+            event StatusCallback IRouterDriver.__StatusEvent { add { OutputsChanged += value; } remove { OutputsChanged -= value; } }
+            event ErrorCallback IRouterDriver.__ErrorEvent { add { Error += value; } remove { Error -= value; } }
+            event LogCallback IRouterDriver.__LogEvent { add { StatusChanged += value; } remove { StatusChanged -= value; } }
+            long IRouterDriver.__LastStatusWriteTime_Get() => StatusInterval;
+            void IRouterDriver.__LastStatusWriteTime_Set(long c) => StatusInterval = c;
+            bool IRouterDriver.__ExistOnlyAudioFollowVideo_Get() => Active;
+            void IRouterDriver.__ExistOnlyAudioFollowVideo_Set(bool c) => Active = c;
+            int IRouterDriver.__MaxInput_Get() => InputCount;
+            void IRouterDriver.__MaxInput_Set(int c) => InputCount = c;
+            int IRouterDriver.__MaxOutput_Get() => OutputCount;
+            void IRouterDriver.__MaxOutput_Set(int c) => OutputCount = c;
+            int IRouterDriver.__MaxPreset_Get() => DeviceId;
+            void IRouterDriver.__MaxPreset_Set(int c) => DeviceId = c;
+            bool IRouterDriver.__HasPreview_Get() => Locked;
+            void IRouterDriver.__HasPreview_Set(bool c) => Locked = c;
+            bool IRouterDriver.__IsOpen() => IsConnected();
+            bool IRouterDriver.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Open(PortName, BaudRate, WaitAfterWrite);
+            void IRouterDriver.__Disconect() => Close();
+            void IRouterDriver.__WriteData(EnumWriteType Type, int Index1, int Index2) => Write(Type, Index1, Index2);
+            void IRouterDriver.__TimerExecute() => Process();
         }
 
         // Leitch
-        private sealed partial class fu
+        private sealed partial class SerialStreamChannel
         {
-            internal enum fw { ayt, ayu, ayv }
-            internal enum fx { axz, ayw, ayx }
+            internal enum CommandKind { Status, Send, Wait }
+            internal enum PollStep { Idle, SendRequest, WaitReply }
 
-            internal struct fv
+            internal struct PollState
             {
-                public fx axw;
-                public DateTime axx;
-                public List<byte> axy;
+                public PollStep Step;
+                public DateTime RequestTime;
+                public List<byte> Buffer;
             }
 
-            internal struct fy
+            internal struct DeviceState
             {
-                public int axz;
-                public int aya;
-                public bool ayb;
-                public EnumType ayc;
-                public string ayd;
-                public int aye;
-                public long ayf;
-                public string ayg;
-                public List<fz> ayh;
-                public bool ayi;
-                public DateTime ayj;
-                public Stopwatch ayk;
-                public S_OutputInput[] ayl;
-                public int aym;
+                public int InputCount;
+                public int OutputCount;
+                public bool Active;
+                public EnumType Type;
+                public string PortName;
+                public int BaudRate;
+                public long WriteDelay;
+                public string Received;
+                public List<WriteCommand> WriteQueue;
+                public bool Pending;
+                public DateTime LastWrite;
+                public Stopwatch StatusTimer;
+                public S_OutputInput[] Outputs;
+                public int ErrorState;
             }
 
-            internal struct fz
+            internal struct WriteCommand
             {
-                public fw ayn;
-                public EnumWriteType ayo;
-                public int ayp;
-                public int ayq;
-                public string ayr;
+                public CommandKind Kind;
+                public EnumWriteType WriteType;
+                public int Input;
+                public int Output;
+                public string RawText;
             }
 
-            event gg em.__StatusEvent { add { __ne2bbeb5f3878193e649b8427(value); } remove { __n14bb4b863ca52a3f21521542(value); } }
-            event fg em.__ErrorEvent { add { __n20f948e710a8c78e61eb3e0d(value); } remove { __n32abef90467440755973c252(value); } }
-            event gu em.__LogEvent { add { __n9aed7083fb64760b85b62c43(value); } remove { __n0c5cfcf753a772dab1fad5d1(value); } }
+            event StatusCallback IRouterDriver.__StatusEvent { add { AddStatusHandler(value); } remove { RemoveStatusHandler(value); } }
+            event ErrorCallback IRouterDriver.__ErrorEvent { add { AddErrorHandler(value); } remove { RemoveErrorHandler(value); } }
+            event LogCallback IRouterDriver.__LogEvent { add { AddLogHandler(value); } remove { RemoveLogHandler(value); } }
         }
 
         // GBxPoint HDZero MSX
@@ -259,26 +259,26 @@ namespace AlriRia
             internal enum PollPhase { Null, Start, Read }
             internal enum QueueKind { Cmd_Start, Cmd_Status }
 
-            event gg em.__StatusEvent { add { AddOutputsChanged(value); } remove { RemoveOutputsChanged(value); } }
-            event fg em.__ErrorEvent { add { AddErrorRaised(value); } remove { RemoveErrorRaised(value); } }
-            event gu em.__LogEvent { add { AddStatusChanged(value); } remove { RemoveStatusChanged(value); } }
-            long em.__LastStatusWriteTime_Get() => GetTimestamp();
-            void em.__LastStatusWriteTime_Set(long c) => SetTimestamp(c);
-            bool em.__ExistOnlyAudioFollowVideo_Get() => GetIsReady();
-            void em.__ExistOnlyAudioFollowVideo_Set(bool c) => SetIsReady(c);
-            int em.__MaxInput_Get() => GetInputCount();
-            void em.__MaxInput_Set(int c) => SetInputCount(c);
-            int em.__MaxOutput_Get() => GetOutputCount();
-            void em.__MaxOutput_Set(int c) => SetOutputCount(c);
-            int em.__MaxPreset_Get() => GetPresetCount();
-            void em.__MaxPreset_Set(int c) => SetPresetCount(c);
-            bool em.__HasPreview_Get() => GetIsConnected();
-            void em.__HasPreview_Set(bool c) => SetIsConnected(c);
-            bool em.__IsOpen() => IsPortOpen();
-            bool em.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Open(PortName, BaudRate, WaitAfterWrite);
-            void em.__Disconect() => Close();
-            void em.__WriteData(EnumWriteType Type, int Index1, int Index2) => QueueWrite(Type, Index1, Index2);
-            void em.__TimerExecute() => ProcessNextWrite();
+            event StatusCallback IRouterDriver.__StatusEvent { add { AddOutputsChanged(value); } remove { RemoveOutputsChanged(value); } }
+            event ErrorCallback IRouterDriver.__ErrorEvent { add { AddErrorRaised(value); } remove { RemoveErrorRaised(value); } }
+            event LogCallback IRouterDriver.__LogEvent { add { AddStatusChanged(value); } remove { RemoveStatusChanged(value); } }
+            long IRouterDriver.__LastStatusWriteTime_Get() => GetTimestamp();
+            void IRouterDriver.__LastStatusWriteTime_Set(long c) => SetTimestamp(c);
+            bool IRouterDriver.__ExistOnlyAudioFollowVideo_Get() => GetIsReady();
+            void IRouterDriver.__ExistOnlyAudioFollowVideo_Set(bool c) => SetIsReady(c);
+            int IRouterDriver.__MaxInput_Get() => GetInputCount();
+            void IRouterDriver.__MaxInput_Set(int c) => SetInputCount(c);
+            int IRouterDriver.__MaxOutput_Get() => GetOutputCount();
+            void IRouterDriver.__MaxOutput_Set(int c) => SetOutputCount(c);
+            int IRouterDriver.__MaxPreset_Get() => GetPresetCount();
+            void IRouterDriver.__MaxPreset_Set(int c) => SetPresetCount(c);
+            bool IRouterDriver.__HasPreview_Get() => GetIsConnected();
+            void IRouterDriver.__HasPreview_Set(bool c) => SetIsConnected(c);
+            bool IRouterDriver.__IsOpen() => IsPortOpen();
+            bool IRouterDriver.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Open(PortName, BaudRate, WaitAfterWrite);
+            void IRouterDriver.__Disconect() => Close();
+            void IRouterDriver.__WriteData(EnumWriteType Type, int Index1, int Index2) => QueueWrite(Type, Index1, Index2);
+            void IRouterDriver.__TimerExecute() => ProcessNextWrite();
         }
 
         // Blackmagic VideoHub
@@ -287,26 +287,26 @@ namespace AlriRia
             internal enum PollStep { Idle, Send, WaitReply }
             internal enum CommandStage { Status, Write, WaitAck }
 
-            event gg em.__StatusEvent { add { ValuesChanged += value; } remove { ValuesChanged -= value; } }
-            event fg em.__ErrorEvent { add { ErrorRaised += value; } remove { ErrorRaised -= value; } }
-            event gu em.__LogEvent { add { StatusChanged += value; } remove { StatusChanged -= value; } }
-            long em.__LastStatusWriteTime_Get() => Timeout;
-            void em.__LastStatusWriteTime_Set(long c) => Timeout = c;
-            bool em.__ExistOnlyAudioFollowVideo_Get() => Enabled;
-            void em.__ExistOnlyAudioFollowVideo_Set(bool c) => Enabled = c;
-            int em.__MaxInput_Get() => SourceCount;
-            void em.__MaxInput_Set(int c) => SourceCount = c;
-            int em.__MaxOutput_Get() => OutputCount;
-            void em.__MaxOutput_Set(int c) => OutputCount = c;
-            int em.__MaxPreset_Get() => PresetCount;
-            void em.__MaxPreset_Set(int c) => PresetCount = c;
-            bool em.__HasPreview_Get() => KeepAlive;
-            void em.__HasPreview_Set(bool c) => KeepAlive = c;
-            bool em.__IsOpen() => IsConnected();
-            bool em.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Open(PortName, BaudRate, WaitAfterWrite);
-            void em.__Disconect() => Close();
-            void em.__WriteData(EnumWriteType Type, int Index1, int Index2) => QueueWrite(Type, Index1, Index2);
-            void em.__TimerExecute() => Process();
+            event StatusCallback IRouterDriver.__StatusEvent { add { ValuesChanged += value; } remove { ValuesChanged -= value; } }
+            event ErrorCallback IRouterDriver.__ErrorEvent { add { ErrorRaised += value; } remove { ErrorRaised -= value; } }
+            event LogCallback IRouterDriver.__LogEvent { add { StatusChanged += value; } remove { StatusChanged -= value; } }
+            long IRouterDriver.__LastStatusWriteTime_Get() => Timeout;
+            void IRouterDriver.__LastStatusWriteTime_Set(long c) => Timeout = c;
+            bool IRouterDriver.__ExistOnlyAudioFollowVideo_Get() => Enabled;
+            void IRouterDriver.__ExistOnlyAudioFollowVideo_Set(bool c) => Enabled = c;
+            int IRouterDriver.__MaxInput_Get() => SourceCount;
+            void IRouterDriver.__MaxInput_Set(int c) => SourceCount = c;
+            int IRouterDriver.__MaxOutput_Get() => OutputCount;
+            void IRouterDriver.__MaxOutput_Set(int c) => OutputCount = c;
+            int IRouterDriver.__MaxPreset_Get() => PresetCount;
+            void IRouterDriver.__MaxPreset_Set(int c) => PresetCount = c;
+            bool IRouterDriver.__HasPreview_Get() => KeepAlive;
+            void IRouterDriver.__HasPreview_Set(bool c) => KeepAlive = c;
+            bool IRouterDriver.__IsOpen() => IsConnected();
+            bool IRouterDriver.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Open(PortName, BaudRate, WaitAfterWrite);
+            void IRouterDriver.__Disconect() => Close();
+            void IRouterDriver.__WriteData(EnumWriteType Type, int Index1, int Index2) => QueueWrite(Type, Index1, Index2);
+            void IRouterDriver.__TimerExecute() => Process();
         }
 
         // NULL (no device)
@@ -315,26 +315,26 @@ namespace AlriRia
             private enum RouteRequest { Idle }
             private enum RouteMode { Default }
 
-            event gg em.__StatusEvent { add { AddOutputsChanged(value); } remove { RemoveOutputsChanged(value); } }
-            event fg em.__ErrorEvent { add { AddErrorRaised(value); } remove { RemoveErrorRaised(value); } }
-            event gu em.__LogEvent { add { AddStatusChanged(value); } remove { RemoveStatusChanged(value); } }
-            long em.__LastStatusWriteTime_Get() => GetTimestamp();
-            void em.__LastStatusWriteTime_Set(long c) => SetTimestamp(c);
-            bool em.__ExistOnlyAudioFollowVideo_Get() => GetIsReady();
-            void em.__ExistOnlyAudioFollowVideo_Set(bool c) => SetIsReady(c);
-            int em.__MaxInput_Get() => GetInputCount();
-            void em.__MaxInput_Set(int c) => SetInputCount(c);
-            int em.__MaxOutput_Get() => GetOutputCount();
-            void em.__MaxOutput_Set(int c) => SetOutputCount(c);
-            int em.__MaxPreset_Get() => GetPresetCount();
-            void em.__MaxPreset_Set(int c) => SetPresetCount(c);
-            bool em.__HasPreview_Get() => GetIsConnected();
-            void em.__HasPreview_Set(bool c) => SetIsConnected(c);
-            bool em.__IsOpen() => IsActive();
-            bool em.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Connect(PortName, BaudRate, WaitAfterWrite);
-            void em.__Disconect() => Disconnect();
-            void em.__WriteData(EnumWriteType Type, int Index1, int Index2) => QueueWrite(Type, Index1, Index2);
-            void em.__TimerExecute() => DoNothing();
+            event StatusCallback IRouterDriver.__StatusEvent { add { AddOutputsChanged(value); } remove { RemoveOutputsChanged(value); } }
+            event ErrorCallback IRouterDriver.__ErrorEvent { add { AddErrorRaised(value); } remove { RemoveErrorRaised(value); } }
+            event LogCallback IRouterDriver.__LogEvent { add { AddStatusChanged(value); } remove { RemoveStatusChanged(value); } }
+            long IRouterDriver.__LastStatusWriteTime_Get() => GetTimestamp();
+            void IRouterDriver.__LastStatusWriteTime_Set(long c) => SetTimestamp(c);
+            bool IRouterDriver.__ExistOnlyAudioFollowVideo_Get() => GetIsReady();
+            void IRouterDriver.__ExistOnlyAudioFollowVideo_Set(bool c) => SetIsReady(c);
+            int IRouterDriver.__MaxInput_Get() => GetInputCount();
+            void IRouterDriver.__MaxInput_Set(int c) => SetInputCount(c);
+            int IRouterDriver.__MaxOutput_Get() => GetOutputCount();
+            void IRouterDriver.__MaxOutput_Set(int c) => SetOutputCount(c);
+            int IRouterDriver.__MaxPreset_Get() => GetPresetCount();
+            void IRouterDriver.__MaxPreset_Set(int c) => SetPresetCount(c);
+            bool IRouterDriver.__HasPreview_Get() => GetIsConnected();
+            void IRouterDriver.__HasPreview_Set(bool c) => SetIsConnected(c);
+            bool IRouterDriver.__IsOpen() => IsActive();
+            bool IRouterDriver.__Connect(string PortName, int BaudRate, long WaitAfterWrite) => Connect(PortName, BaudRate, WaitAfterWrite);
+            void IRouterDriver.__Disconect() => Disconnect();
+            void IRouterDriver.__WriteData(EnumWriteType Type, int Index1, int Index2) => QueueWrite(Type, Index1, Index2);
+            void IRouterDriver.__TimerExecute() => DoNothing();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace AlriRia
         #region Variables Globales
 
         private VideoRouterServices nVRs;
-        private em nVRm;
+        private IRouterDriver nVRm;
         private string nKey;
 
         public static readonly EnumNamesCache<EnumType> DeviceTypeNamesCache = new EnumNamesCache<EnumType>();

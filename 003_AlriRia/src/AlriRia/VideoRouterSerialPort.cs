@@ -8,7 +8,7 @@ namespace AlriRia
 {
     public partial class VideoRouter
     {
-        private sealed partial class SerialPortConnection : em
+        private sealed partial class SerialPortConnection : IRouterDriver
         {
             private PendingReadState pollState;
 
@@ -16,11 +16,11 @@ namespace AlriRia
 
             private SerialPort port;
 
-            private gg outputsChanged;
+            private StatusCallback outputsChanged;
 
-            private fg errorRaised;
+            private ErrorCallback errorRaised;
 
-            private gu statusChanged;
+            private LogCallback statusChanged;
 
             private Int64 timestamp;
 
@@ -49,14 +49,14 @@ namespace AlriRia
                 routerState.Outputs = new S_OutputInput[this.GetOutputCount() + 1];
             }
 
-            public void AddOutputsChanged(gg handler)
+            public void AddOutputsChanged(StatusCallback handler)
             {
-                gg current = this.outputsChanged;
-                gg original;
+                StatusCallback current = this.outputsChanged;
+                StatusCallback original;
                 do
                 {
                     original = current;
-                    gg combined = (gg)Delegate.Combine(original, handler);
+                    StatusCallback combined = (StatusCallback)Delegate.Combine(original, handler);
                     // Lock-free subscribe: if another thread replaced the delegate between the
                     // read and the exchange, CompareExchange returns that newer value and the
                     // combine is retried on it, so no concurrent subscription is lost.
@@ -66,72 +66,72 @@ namespace AlriRia
                 while (current != original);
             }
 
-            public void RemoveOutputsChanged(gg handler)
+            public void RemoveOutputsChanged(StatusCallback handler)
             {
-                gg current = this.outputsChanged;
-                gg original;
+                StatusCallback current = this.outputsChanged;
+                StatusCallback original;
                 do
                 {
                     original = current;
                     // Removing a handler that is not subscribed leaves the list as it was;
                     // removing the last one leaves null, which the ?.Invoke calls allow for.
-                    gg combined = (gg)Delegate.Remove(original, handler);
+                    StatusCallback combined = (StatusCallback)Delegate.Remove(original, handler);
                     current = Interlocked.CompareExchange(ref this.outputsChanged, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void AddErrorRaised(fg handler)
+            public void AddErrorRaised(ErrorCallback handler)
             {
-                fg current = this.errorRaised;
-                fg original;
+                ErrorCallback current = this.errorRaised;
+                ErrorCallback original;
                 do
                 {
                     original = current;
-                    fg combined = (fg)Delegate.Combine(original, handler);
+                    ErrorCallback combined = (ErrorCallback)Delegate.Combine(original, handler);
                     current = Interlocked.CompareExchange(ref this.errorRaised, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void RemoveErrorRaised(fg handler)
+            public void RemoveErrorRaised(ErrorCallback handler)
             {
-                fg current = this.errorRaised;
-                fg original;
+                ErrorCallback current = this.errorRaised;
+                ErrorCallback original;
                 do
                 {
                     original = current;
-                    fg combined = (fg)Delegate.Remove(original, handler);
+                    ErrorCallback combined = (ErrorCallback)Delegate.Remove(original, handler);
                     current = Interlocked.CompareExchange(ref this.errorRaised, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void AddStatusChanged(gu handler)
+            public void AddStatusChanged(LogCallback handler)
             {
-                gu current = this.statusChanged;
-                gu original;
+                LogCallback current = this.statusChanged;
+                LogCallback original;
                 do
                 {
                     original = current;
-                    gu combined = (gu)Delegate.Combine(original, handler);
+                    LogCallback combined = (LogCallback)Delegate.Combine(original, handler);
                     current = Interlocked.CompareExchange(ref this.statusChanged, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void RemoveStatusChanged(gu handler)
+            public void RemoveStatusChanged(LogCallback handler)
             {
-                gu current = this.statusChanged;
-                gu original;
+                LogCallback current = this.statusChanged;
+                LogCallback original;
                 do
                 {
                     original = current;
-                    gu combined = (gu)Delegate.Remove(original, handler);
+                    LogCallback combined = (LogCallback)Delegate.Remove(original, handler);
                     current = Interlocked.CompareExchange(ref this.statusChanged, combined, original);
                 }
 

@@ -8,55 +8,55 @@ namespace AlriRia
     public partial class VideoRouter
     {
         // シリアルポート接続型コントローラ管理用
-        private sealed partial class fu
+        private sealed partial class SerialStreamChannel
         {
             /// <summary>
             /// LastWriteTime moves only when the write succeeds. The error event fires only when
             /// reportError is set, but failure is returned either way.
             /// </summary>
-            private Boolean axq(Byte[] data, Boolean reportError)
+            private Boolean Send(Byte[] data, Boolean reportError)
             {
                 Boolean result;
                 try
                 {
-                    this.axf.Write(data, 0, data.Length);
-                    this.axe.ayj = DateTime.UtcNow;
+                    this.port.Write(data, 0, data.Length);
+                    this.state.LastWrite = DateTime.UtcNow;
                     result = true;
                 }
                 catch (System.Exception ex)
                 {
                     if (reportError)
                     {
-                        this.axh?.Invoke(VideoRouter.EnumError.Write, ex.Message);
+                        this.errorHandler?.Invoke(VideoRouter.EnumError.Write, ex.Message);
                     }
                     result = false;
                 }
                 return result;
             }
 
-            private Boolean axq(String text, Boolean reportError)
+            private Boolean Send(String text, Boolean reportError)
             {
                 Boolean result;
                 try
                 {
                     // SerialPort.Write(string) encodes with the port's Encoding, the same one
-                    // axt and axu use.
-                    this.axf.Write(text);
-                    this.axe.ayj = DateTime.UtcNow;
+                    // EncodeText and DecodeText use.
+                    this.port.Write(text);
+                    this.state.LastWrite = DateTime.UtcNow;
                     result = true;
                 }
                 catch (System.Exception ex)
                 {
                     if (reportError)
                     {
-                        this.axh?.Invoke(VideoRouter.EnumError.Write, ex.Message);
+                        this.errorHandler?.Invoke(VideoRouter.EnumError.Write, ex.Message);
                     }
                     result = false;
                 }
                 return result;
             }
 
-            private String axr()
+            private String ReadExisting()
             {
                 // Empty when the port is closed, nothing is waiting, or the read throws, so
                 // callers cannot tell a failure from no data.
@@ -65,7 +65,7 @@ namespace AlriRia
                 {
                     try
                     {
-                        result = this.axf.ReadExisting();
+                        result = this.port.ReadExisting();
                     }
                     catch (System.Exception)
                     {
@@ -74,16 +74,16 @@ namespace AlriRia
                 return result;
             }
 
-            private Byte[] axr(ref String text)
+            private Byte[] ReadExisting(ref String text)
             {
                 // The bytes are rebuilt from the decoded text, so they match what arrived only
                 // where the encoding round-trips; with the default ASCII encoding, bytes above 127
                 // come back as 63.
-                text = this.axr();
-                return this.axt(text);
+                text = this.ReadExisting();
+                return this.EncodeText(text);
             }
 
-            private Byte[] axs()
+            private Byte[] ReadBytes()
             {
                 Int32 num = default(Int32);
                 Byte[] result = new Byte[0];
@@ -93,13 +93,13 @@ namespace AlriRia
                     {
                         // Only the bytes waiting at this moment are read; later ones stay for the
                         // next call.
-                        num = this.axf.BytesToRead;
+                        num = this.port.BytesToRead;
                         if (num > 0)
                         {
-                            // Same length as num; an empty array comes back when the axf is
+                            // Same length as num; an empty array comes back when the port is
                             // closed, nothing is waiting, or the read throws.
                             result = new Byte[num - 1 + 1];
-                            this.axf.Read(result, 0, num);
+                            this.port.Read(result, 0, num);
                         }
                     }
                     catch (System.Exception)
@@ -109,45 +109,45 @@ namespace AlriRia
                 return result;
             }
 
-            private Byte[] axs(ref String text)
+            private Byte[] ReadBytes(ref String text)
             {
                 // Returns the raw bytes and hands back their decoded text through the ref
                 // parameter.
                 Byte[] array = new Byte[0];
-                array = this.axs();
-                text = this.axu(array);
+                array = this.ReadBytes();
+                text = this.DecodeText(array);
                 return array;
             }
 
-            private Byte[] axt(String text)
+            private Byte[] EncodeText(String text)
             {
                 Byte[] result = new Byte[0];
                 // Null or empty text gives an empty array without touching the port.
                 if (!String.IsNullOrEmpty(text))
                 {
-                    result = this.axf.Encoding.GetBytes(text);
+                    result = this.port.Encoding.GetBytes(text);
                 }
                 return result;
             }
 
-            private String axu(Byte[] data)
+            private String DecodeText(Byte[] data)
             {
                 String result = String.Empty;
                 // An empty array gives an empty string without touching the port; data itself must
                 // not be null.
                 if (data.Length != 0)
                 {
-                    result = this.axf.Encoding.GetString(data);
+                    result = this.port.Encoding.GetString(data);
                 }
                 return result;
             }
 
-            private Int64 axv(DateTime start)
+            private Int64 ElapsedMilliseconds(DateTime start)
             {
-                return this.axv(start, DateTime.UtcNow);
+                return this.ElapsedMilliseconds(start, DateTime.UtcNow);
             }
 
-            private Int64 axv(DateTime start, DateTime end)
+            private Int64 ElapsedMilliseconds(DateTime start, DateTime end)
             {
                 // Fallback of 365 days in milliseconds (365 × 86,400,000 = 31,536,000,000),
                 // returned if the subtraction throws.
@@ -170,7 +170,7 @@ namespace AlriRia
             }
         }
 
-        private sealed partial class MatrixRouteChannel : em
+        private sealed partial class MatrixRouteChannel : IRouterDriver
         {
             private struct PendingRead
             {
@@ -209,11 +209,11 @@ namespace AlriRia
 
             private MatrixState state;
 
-            private gg outputsChanged;
+            private StatusCallback outputsChanged;
 
-            private fg errorRaised;
+            private ErrorCallback errorRaised;
 
-            private gu statusChanged;
+            private LogCallback statusChanged;
 
             private Int64 timestamp;
 
@@ -263,84 +263,84 @@ namespace AlriRia
                 this.state.Outputs = new S_OutputInput[this.GetOutputCount() + 1];
             }
 
-            public void AddOutputsChanged(gg handler)
+            public void AddOutputsChanged(StatusCallback handler)
             {
-                gg current = this.outputsChanged;
-                gg original;
+                StatusCallback current = this.outputsChanged;
+                StatusCallback original;
                 do
                 {
                     original = current;
-                    gg combined = (gg)Delegate.Combine(original, handler);
+                    StatusCallback combined = (StatusCallback)Delegate.Combine(original, handler);
                     current = Interlocked.CompareExchange(ref this.outputsChanged, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void RemoveOutputsChanged(gg handler)
+            public void RemoveOutputsChanged(StatusCallback handler)
             {
-                gg current = this.outputsChanged;
-                gg original;
+                StatusCallback current = this.outputsChanged;
+                StatusCallback original;
                 do
                 {
                     original = current;
-                    gg combined = (gg)Delegate.Remove(original, handler);
+                    StatusCallback combined = (StatusCallback)Delegate.Remove(original, handler);
                     current = Interlocked.CompareExchange(ref this.outputsChanged, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void AddErrorRaised(fg handler)
+            public void AddErrorRaised(ErrorCallback handler)
             {
-                fg current = this.errorRaised;
-                fg original;
+                ErrorCallback current = this.errorRaised;
+                ErrorCallback original;
                 do
                 {
                     original = current;
-                    fg combined = (fg)Delegate.Combine(original, handler);
+                    ErrorCallback combined = (ErrorCallback)Delegate.Combine(original, handler);
                     current = Interlocked.CompareExchange(ref this.errorRaised, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void RemoveErrorRaised(fg handler)
+            public void RemoveErrorRaised(ErrorCallback handler)
             {
-                fg current = this.errorRaised;
-                fg original;
+                ErrorCallback current = this.errorRaised;
+                ErrorCallback original;
                 do
                 {
                     original = current;
-                    fg combined = (fg)Delegate.Remove(original, handler);
+                    ErrorCallback combined = (ErrorCallback)Delegate.Remove(original, handler);
                     current = Interlocked.CompareExchange(ref this.errorRaised, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void AddStatusChanged(gu handler)
+            public void AddStatusChanged(LogCallback handler)
             {
-                gu current = this.statusChanged;
-                gu original;
+                LogCallback current = this.statusChanged;
+                LogCallback original;
                 do
                 {
                     original = current;
-                    gu combined = (gu)Delegate.Combine(original, handler);
+                    LogCallback combined = (LogCallback)Delegate.Combine(original, handler);
                     current = Interlocked.CompareExchange(ref this.statusChanged, combined, original);
                 }
 
                 while (current != original);
             }
 
-            public void RemoveStatusChanged(gu handler)
+            public void RemoveStatusChanged(LogCallback handler)
             {
-                gu current = this.statusChanged;
-                gu original;
+                LogCallback current = this.statusChanged;
+                LogCallback original;
                 do
                 {
                     original = current;
-                    gu combined = (gu)Delegate.Remove(original, handler);
+                    LogCallback combined = (LogCallback)Delegate.Remove(original, handler);
                     current = Interlocked.CompareExchange(ref this.statusChanged, combined, original);
                 }
 
