@@ -4,6 +4,9 @@ using WelsaLio.Enums;
 
 namespace AlriRia
 {
+    /// <summary>
+    /// 切换矩阵
+    /// </summary>
     public partial class VideoRouter
     {
         #region Events

@@ -3,344 +3,12 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO.Ports;
 using System.Threading;
+using System.Net.Sockets;
 
 namespace AlriRia
 {
-	public partial class VideoRouter
-	{
-		private sealed partial class NetworkDevice
-		{
-			private void SendJob(Job c)
-			{
-				// flag becomes true only when a stored source actually changes, so the host is
-				// notified only for real changes.
-				bool flag = default(bool);
-				string text;
-				if (IsConnected())
-				{
-					text = string.Empty;
-					// A command with its own text (RawText) is sent as-is and leaves the routing table
-					// untouched. Only generated switch commands update Outputs.
-					if (string.IsNullOrEmpty(c.RawText))
-					{
-						text = "Input " + c.Input + " > Output " + c.Output + "/";
-						Send(text, true);
-						// S_OutputInput is copied out of the array here, so it must be written
-						// back at line 58 or the change is lost.
-						VideoRouter.S_OutputInput s_OutputInput = connection.Outputs[c.Output];
-						switch (c.WriteType)
-						{
-						case VideoRouter.EnumWriteType.Audio:
-							if (s_OutputInput.Audio != c.Input)
-							{
-								s_OutputInput.Audio = c.Input;
-								flag = true;
-							}
-							break;
-						case VideoRouter.EnumWriteType.Video:
-							if (s_OutputInput.Video != c.Input)
-							{
-								s_OutputInput.Video = c.Input;
-								flag = true;
-							}
-							break;
-						// Audio-follow-video sets both fields to the same input; either one
-						// changing is enough to notify.
-						case VideoRouter.EnumWriteType.AudioFollowVideo:
-							if (s_OutputInput.Video != c.Input)
-							{
-								s_OutputInput.Video = c.Input;
-								flag = true;
-							}
-							if (s_OutputInput.Audio != c.Input)
-							{
-								s_OutputInput.Audio = c.Input;
-								flag = true;
-							}
-							break;
-						}
-						connection.Outputs[c.Output] = s_OutputInput;
-						if (flag)
-						{
-							OutputsChanged?.Invoke(connection.Outputs);
-						}
-					}
-					else
-					{
-						text = c.RawText;
-						Send(text, true);
-					}
-				}
-				text = null;
-			}
-
-			private void RequestStatus()
-			{
-				string text = default(string);
-				bool flag = default(bool);
-				int num = default(int);
-				string text2 = string.Empty;
-				List<int> list = new List<int>();
-				string[] array = new string[0];
-				string[] array2 = new string[0];
-				int num3;
-				int num2;
-				try
-				{
-					if (IsConnected())
-					{
-						// State 0 is idle. When a poll interval is set and that interval has
-						// passed since the last completed poll, a new status request is armed.
-						if (receive.Step == 0 && StatusInterval > 0)
-						{
-							if (!connection.IdleTimer.IsRunning || connection.IdleTimer.ElapsedMilliseconds >= StatusInterval)
-							{
-								receive.Step = ReceiveStep.Request;
-							}
-						}
-						if (receive.Step == ReceiveStep.Request)
-						{
-							// WriteTimer restarts on every send in Send. The query therefore waits until
-							// WriteInterval ms have passed since the last transmission, so it is never sent
-							// right behind a switch command. An WriteInterval of 0 disables this wait.
-							if (connection.WriteInterval == 0 || !connection.WriteTimer.IsRunning || connection.WriteTimer.ElapsedMilliseconds >= connection.WriteInterval)
-							{
-								// The receive buffer is emptied before the query, so only the
-								// reply to this query is parsed. OnReceive keeps appending incoming data
-								// to it.
-								connection.Received = string.Empty;
-								receive.Buffer.Clear();
-								// The poll passes false, so a failed status query raises no Write
-								// error. The timeout below reports it instead.
-								text = "@INST? ";
-								Send(text, false);
-								receive.Step = ReceiveStep.WaitReply;
-								receive.Timer.Restart();
-							}
-						}
-						if (receive.Step == ReceiveStep.WaitReply)
-						{
-							flag = false;
-							text = connection.Received;
-							if (!string.IsNullOrEmpty(text))
-							{
-								// A reply counts only when it is framed by Prefix + "ST:" at the
-								// start and "/" + Prefix at the end. Anything else is treated as
-								// still arriving.
-								if (text.StartsWith(connection.Prefix + "ST:") && text.EndsWith("/" + connection.Prefix))
-								{
-									text2 = text.Replace(connection.Prefix + "ST:", "ST:");
-									text2 = text2.Replace("ST:", "");
-									text2 = text2.Replace("/" + connection.Prefix, string.Empty);
-									text2 = text2.Replace("/", string.Empty);
-									array = text2.Split(' ');
-									// With fewer space-separated tokens than there are outputs,
-									// the reply is taken as incomplete and the code keeps waiting
-									// until the timeout.
-									if (array.Length >= OutputCount)
-									{
-										flag = true;
-									}
-								}
-							}
-							if (flag)
-							{
-								bool flag2 = false;
-								list.Clear();
-								// One slot per output, zero-based. 0 means no source.
-								for (num = 0; num <= OutputCount - 1; num++)
-								{
-									list.Add(0);
-								}
-								for (num = 0; num <= array.Length - 1; num++)
-								{
-									if (!array[num].StartsWith("P"))
-									{
-										continue;
-									}
-									text2 = array[num].Substring(1);
-									array2 = text2.Split(',');
-									// Tokens look like "P<output>,<input>[,<x>]". For example,
-									// "P3,7" sets slot 2 to input 7. Tokens that do not start with
-									// P, have one field, or name an output outside 1..count are
-									// skipped.
-									if (array2.Length < 2 || Convert.ToInt32(array2[0]) < 1 || Convert.ToInt32(array2[0]) > OutputCount)
-									{
-										continue;
-									}
-									// When a third field is present and greater than 1, the entry
-									// is ignored and the slot keeps 0.
-									if (array2.Length < 3 || Convert.ToInt32(array2[2]) <= 1)
-									{
-										list[Convert.ToInt32(array2[0]) - 1] = Convert.ToInt32(array2[1]);
-									}
-								}
-								num3 = 0;
-								for (num = 0; num <= list.Count - 1; num++)
-								{
-									// Each output is guarded separately, so one bad entry does not
-									// stop the rest of the table from updating.
-									try
-									{
-										// The table is indexed from 1, so slot num maps to output
-										// num + 1.
-										num3 = num + 1;
-										num2 = list[num];
-										// An input outside 1..input count is stored as 0 (no
-										// source).
-										if (num2 < 1 || num2 > InputCount)
-										{
-											num2 = 0;
-										}
-										if (connection.Outputs[num3].Video != num2)
-										{
-											connection.Outputs[num3].Video = num2;
-											connection.Outputs[num3].Audio = num2;
-											flag2 = true;
-										}
-									}
-									catch (Exception ex)
-									{
-									}
-								}
-								if (flag2)
-								{
-									OutputsChanged?.Invoke(connection.Outputs);
-								}
-								// Back to idle, and the poll interval restarts from now.
-								receive.Step = 0;
-								connection.IdleTimer.Restart();
-							}
-							else if (receive.Timer.ElapsedMilliseconds >= StatusInterval)
-							{
-								receive.Step = ReceiveStep.Request;
-								Error?.Invoke(VideoRouter.EnumError.StatusNotReceived, string.Empty);
-								receive.Timer.Stop();
-								Close();
-							}
-						}
-					}
-				}
-				catch (Exception ex2)
-				{
-				}
-				array = null;
-				array2 = null;
-				list.Clear();
-				list = null;
-				text2 = null;
-				text = null;
-			}
-
-			private bool Send(string c, bool l)
-			{
-				try
-				{
-					client._Send(c);
-					// Every successful send restarts WriteTimer, which the poll uses to keep its distance
-					// from commands.
-					connection.WriteTimer.Restart();
-					return true;
-				}
-				catch (Exception ex)
-				{
-					// l selects whether a send failure is reported to the host.
-					if (l)
-					{
-						Error?.Invoke(VideoRouter.EnumError.Write, ex.Message);
-					}
-					return false;
-				}
-			}
-
-			private void OnSendError(string c, WelsaLio._TcpIp.CSend.EnumSendError l, string r)
-			{
-				try
-				{
-					connection.DisconnectStep = 1;
-				}
-				catch (Exception ex)
-				{
-				}
-			}
-
-			private void OnReceive(string c, WelsaLio._TcpIp.CSend.S_ReceiveData l)
-			{
-				try
-				{
-					connection.Received = connection.Received + l.Value;
-				}
-				catch (Exception ex)
-				{
-				}
-			}
-
-			internal struct ReceiveState
-			{
-				public ReceiveStep Step;
-
-				public Stopwatch Timer;
-
-				public List<byte> Buffer;
-			}
-
-			internal struct ConnectionState
-			{
-				public int InputCount;
-
-				public int OutputCount;
-
-				public bool Enabled;
-
-				public VideoRouter.EnumType Type;
-
-				public string Address;
-
-				public int Port;
-
-				public long WriteInterval;
-
-				public string Received;
-
-				public List<Job> Queue;
-
-				public bool Busy;
-
-				public bool Ready;
-
-				public bool JustConnected;
-
-				public string Response;
-
-				public Stopwatch WriteTimer;
-
-				public Stopwatch IdleTimer;
-
-				public Stopwatch ConnectTimer;
-
-				public VideoRouter.S_OutputInput[] Outputs;
-
-				public string Terminator;
-
-				public string Prefix;
-
-				public int DisconnectStep;
-			}
-
-			internal struct Job
-			{
-				public JobState State;
-
-				public VideoRouter.EnumWriteType WriteType;
-
-				public int Input;
-
-				public int Output;
-
-				public string RawText;
-			}
-		}
-
+    public partial class VideoRouter
+    {
 		private sealed partial class SerialStreamChannel : VideoRouter.IRouterDriver
 		{
 			private PollState receiveState;
@@ -971,6 +639,166 @@ namespace AlriRia
 				{
 				}
 			}
+
+        // シリアルポート接続型コントローラ管理用
+            /// <summary>
+            /// LastWriteTime moves only when the write succeeds. The error event fires only when
+            /// reportError is set, but failure is returned either way.
+            /// </summary>
+            private Boolean Send(Byte[] data, Boolean reportError)
+            {
+                Boolean result;
+                try
+                {
+                    this.port.Write(data, 0, data.Length);
+                    this.state.LastWrite = DateTime.UtcNow;
+                    result = true;
+                }
+                catch (System.Exception ex)
+                {
+                    if (reportError)
+                    {
+                        this.errorHandler?.Invoke(VideoRouter.EnumError.Write, ex.Message);
+                    }
+                    result = false;
+                }
+                return result;
+            }
+
+            private Boolean Send(String text, Boolean reportError)
+            {
+                Boolean result;
+                try
+                {
+                    // SerialPort.Write(string) encodes with the port's Encoding, the same one
+                    // EncodeText and DecodeText use.
+                    this.port.Write(text);
+                    this.state.LastWrite = DateTime.UtcNow;
+                    result = true;
+                }
+                catch (System.Exception ex)
+                {
+                    if (reportError)
+                    {
+                        this.errorHandler?.Invoke(VideoRouter.EnumError.Write, ex.Message);
+                    }
+                    result = false;
+                }
+                return result;
+            }
+
+            private String ReadExisting()
+            {
+                // Empty when the port is closed, nothing is waiting, or the read throws, so
+                // callers cannot tell a failure from no data.
+                String result = String.Empty;
+                if (this.__IsOpen())
+                {
+                    try
+                    {
+                        result = this.port.ReadExisting();
+                    }
+                    catch (System.Exception)
+                    {
+                    }
+                }
+                return result;
+            }
+
+            private Byte[] ReadExisting(ref String text)
+            {
+                // The bytes are rebuilt from the decoded text, so they match what arrived only
+                // where the encoding round-trips; with the default ASCII encoding, bytes above 127
+                // come back as 63.
+                text = this.ReadExisting();
+                return this.EncodeText(text);
+            }
+
+            private Byte[] ReadBytes()
+            {
+                Int32 num = default(Int32);
+                Byte[] result = new Byte[0];
+                if (this.__IsOpen())
+                {
+                    try
+                    {
+                        // Only the bytes waiting at this moment are read; later ones stay for the
+                        // next call.
+                        num = this.port.BytesToRead;
+                        if (num > 0)
+                        {
+                            // Same length as num; an empty array comes back when the port is
+                            // closed, nothing is waiting, or the read throws.
+                            result = new Byte[num - 1 + 1];
+                            this.port.Read(result, 0, num);
+                        }
+                    }
+                    catch (System.Exception)
+                    {
+                    }
+                }
+                return result;
+            }
+
+            private Byte[] ReadBytes(ref String text)
+            {
+                // Returns the raw bytes and hands back their decoded text through the ref
+                // parameter.
+                Byte[] array = new Byte[0];
+                array = this.ReadBytes();
+                text = this.DecodeText(array);
+                return array;
+            }
+
+            private Byte[] EncodeText(String text)
+            {
+                Byte[] result = new Byte[0];
+                // Null or empty text gives an empty array without touching the port.
+                if (!String.IsNullOrEmpty(text))
+                {
+                    result = this.port.Encoding.GetBytes(text);
+                }
+                return result;
+            }
+
+            private String DecodeText(Byte[] data)
+            {
+                String result = String.Empty;
+                // An empty array gives an empty string without touching the port; data itself must
+                // not be null.
+                if (data.Length != 0)
+                {
+                    result = this.port.Encoding.GetString(data);
+                }
+                return result;
+            }
+
+            private Int64 ElapsedMilliseconds(DateTime start)
+            {
+                return this.ElapsedMilliseconds(start, DateTime.UtcNow);
+            }
+
+            private Int64 ElapsedMilliseconds(DateTime start, DateTime end)
+            {
+                // Fallback of 365 days in milliseconds (365 × 86,400,000 = 31,536,000,000),
+                // returned if the subtraction throws.
+                Int64 num = 31536000000L;
+                TimeSpan timeSpan = default(TimeSpan);
+                try
+                {
+                    TimeSpan timeSpan2 = end.Subtract(start);
+                    timeSpan = timeSpan2;
+                    // Truncation drops the fraction toward zero: 1500.9 ms gives 1500, and -1500.9
+                    // gives -1500, which Abs turns into 1500.
+                    num = (Int64)Math.Truncate(timeSpan.TotalMilliseconds);
+                }
+                catch (System.Exception)
+                {
+                }
+                timeSpan = default(TimeSpan);
+                // Abs makes the result the same whichever argument is the earlier time.
+                return Math.Abs(num);
+            }
 		}
-	}
+    }
 }

@@ -1,16 +1,478 @@
-using WelsaLio._TcpIp;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO.Ports;
 using System.Linq;
 using System.Threading;
+using WelsaLio._TcpIp;
+
 namespace AlriRia
 {
     public partial class VideoRouter
     {
-        private sealed partial class TcpRouterSession
+        /// <summary>
+        /// TCP/IP通信を行う
+        /// </summary>
+        private sealed partial class TcpRouterSession : IRouterDriver
         {
+            #region "メンバ"
+
+            private PollState receive;
+
+            private DriverState state;
+
+            private WelsaLio._TcpIp.CSend tcp;
+
+            private StatusCallback valuesChanged;
+
+            private ErrorCallback errorRaised;
+
+            private LogCallback statusChanged;
+
+            private long timeout;
+
+            private bool enabled;
+
+            private int presetCount;
+
+            private bool keepAlive;
+
+            #endregion
+
+            #region "デストラクタ"
+
+            /// <summary>
+            /// デストラクタ
+            /// </summary>
+            ~TcpRouterSession()
+            {
+                // Close releases the connection object only while connected. The block below also
+                // disconnects and disposes one that never reached a connected state.
+                Close();
+
+                try
+                {
+                    if (state.Queue != null)
+                    {
+                        state.Queue.Clear();
+                        state.Queue = null;
+                    }
+
+                    if (tcp != null)
+                    {
+                        /*切断処理*/
+                        tcp._Disconnect();
+                        /*ゴミ箱へ*/
+                        tcp.Dispose();
+                        tcp = null;
+                    }
+                }
+                catch (Exception e)
+                {
+                    //無視
+                }
+
+                receive.Timer.Reset();
+                receive.Timer = null;
+                state.WriteTimer.Reset();
+                state.WriteTimer = null;
+                state.StatusTimer.Reset();
+                state.StatusTimer = null;
+                state.HeaderTimer.Reset();
+                state.HeaderTimer = null;
+                state.Received = null;
+                state.Routing = null;
+            }
+
+            #endregion
+
+            #region "プロパティ"
+
+            /// <summary>
+            /// ステータス要求インターバル
+            /// </summary>
+            public long Timeout
+            {
+                get { return timeout; }
+                set { timeout = value; }
+            }
+
+            /// <summary>
+            /// 有効
+            /// </summary>
+            public bool Enabled
+            {
+                get { return enabled; }
+                set { enabled = value; }
+            }
+
+            /// <summary>
+            /// 映像入力数
+            /// </summary>
+            public int SourceCount
+            {
+                get { return state.InputCount; }
+                set
+                {
+                    if (state.InputCount != value)
+                    {
+                        state.InputCount = value;
+                    }
+                }
+            }
+
+            /// <summary>
+            /// 映像出力数
+            /// </summary>
+            public int OutputCount
+            {
+                get { return state.OutputCount; }
+                set
+                {
+                    if (state.OutputCount != value)
+                    {
+                        state.OutputCount = value;
+
+                        S_OutputInput[] bff = state.Routing;
+                        // Sized count + 1 so outputs are indexed from 1. Existing entries are kept
+                        // up to the new size: going from 8 to 16 outputs copies 9 slots and leaves
+                        // 8 new ones zeroed, and shrinking drops the higher outputs.
+                        state.Routing = new S_OutputInput[state.OutputCount + 1];
+
+                        if (bff != null)
+                        {
+                            Array.Copy(bff, state.Routing, Math.Min(state.OutputCount + 1, bff.Length));
+                        }
+                    }
+                }
+            }
+
+            /// <summary>
+            /// プリセット数
+            /// </summary>
+            public int PresetCount
+            {
+                get { return presetCount; }
+                set { presetCount = value; }
+            }
+
+            /// <summary>
+            /// 接続維持
+            /// </summary>
+            public bool KeepAlive
+            {
+                get { return keepAlive; }
+                set { keepAlive = value; }
+            }
+
+            #endregion
+
+            #region "メソッド"
+
+            #region "コンストラクタ"
+
+            /// <summary>
+            /// コンストラクタ
+            /// </summary>
+            public TcpRouterSession(EnumType deviceType)
+            {
+                //メンバ初期化
+                receive.Timer = new Stopwatch();
+                receive.Buffer = new List<byte>();
+
+                state.NewLine = "\n";
+                state.WriteTimer = new Stopwatch();
+                state.StatusTimer = new Stopwatch();
+                state.HeaderTimer = new Stopwatch();
+                state.Received = string.Empty;
+                state.Enable = true;
+                state.Type = deviceType;
+                state.StatusTimer.Restart();
+                state.Queue = new List<Command>();
+
+                tcp = null;
+
+                // OutputCount is still 0 here, so the array holds only the unused slot until
+                // OutputCount is set.
+                state.Routing = new S_OutputInput[OutputCount + 1];
+            }
+
+            #endregion
+
+            #region "任意のEventHandler定義"
+
+            /// <summary>
+            /// 出力映像の変化
+            /// </summary>
+            public event StatusCallback ValuesChanged
+            {
+                add
+                {
+                    StatusCallback bff = valuesChanged;
+                    StatusCallback cmp;
+
+                    // Compare-and-swap loop: if another thread changed the handler list between
+                    // the read and the swap, it retries with the new list so no subscription is
+                    // lost.
+                    do
+                    {
+                        cmp = bff;
+                        StatusCallback bfrc = (StatusCallback)Delegate.Combine(cmp, value);
+                        bff = System.Threading.Interlocked.CompareExchange(ref valuesChanged, bfrc, cmp);
+                    } while (bff != cmp);
+                }
+                remove
+                {
+                    StatusCallback bff = valuesChanged;
+                    StatusCallback cmp;
+
+                    do
+                    {
+                        cmp = bff;
+                        StatusCallback bfrc = (StatusCallback)Delegate.Remove(cmp, value);
+                        bff = System.Threading.Interlocked.CompareExchange(ref valuesChanged, bfrc, cmp);
+                    } while (bff != cmp);
+                }
+            }
+
+            /// <summary>
+            /// エラー
+            /// </summary>
+            public event ErrorCallback ErrorRaised
+            {
+                add
+                {
+                    ErrorCallback bff = errorRaised;
+                    ErrorCallback cmp;
+
+                    do
+                    {
+                        cmp = bff;
+                        ErrorCallback bfrc = (ErrorCallback)Delegate.Combine(cmp, value);
+                        bff = System.Threading.Interlocked.CompareExchange(ref errorRaised, bfrc, cmp);
+                    } while (bff != cmp);
+                }
+                remove
+                {
+                    ErrorCallback bff = errorRaised;
+                    ErrorCallback cmp;
+
+                    do
+                    {
+                        cmp = bff;
+                        ErrorCallback bfrc = (ErrorCallback)Delegate.Remove(cmp, value);
+                        bff = System.Threading.Interlocked.CompareExchange(ref errorRaised, bfrc, cmp);
+                    } while (bff != cmp);
+                }
+            }
+
+            /// <summary>
+            /// 状態の変化
+            /// </summary>
+            public event LogCallback StatusChanged
+            {
+                add
+                {
+                    LogCallback bff = statusChanged;
+                    LogCallback cmp;
+
+                    do
+                    {
+                        cmp = bff;
+                        LogCallback bfrc = (LogCallback)Delegate.Combine(cmp, value);
+                        bff = System.Threading.Interlocked.CompareExchange(ref statusChanged, bfrc, cmp);
+                    } while (bff != cmp);
+                }
+                remove
+                {
+                    LogCallback bff = statusChanged;
+                    LogCallback cmp;
+
+                    do
+                    {
+                        cmp = bff;
+                        LogCallback bfrc = (LogCallback)Delegate.Remove(cmp, value);
+                        bff = System.Threading.Interlocked.CompareExchange(ref statusChanged, bfrc, cmp);
+                    } while (bff != cmp);
+                }
+            }
+
+            #endregion
+
+            #region "任意の制御メソッド"
+
+            /// <summary>
+            /// 接続中か
+            /// </summary>
+            public bool IsConnected()
+            {
+                bool c = false;
+                if (tcp != null)
+                {
+                    try
+                    {
+                        WelsaLio._TcpIp.CSend.EnumIpStatus l = tcp._Status;
+                        // Only these two statuses count as connected. Any other status, or an
+                        // exception, reads as not connected.
+                        if (l == WelsaLio._TcpIp.CSend.EnumIpStatus._SND_STS_OPEN_ED || l == WelsaLio._TcpIp.CSend.EnumIpStatus._SND_STS_DATA_CMP)
+                        {
+                            c = true;
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                    }
+                }
+
+                return c;
+            }
+
+            /// <summary>
+            /// 接続試行
+            /// </summary>
+            public bool Open(string serialPort, int baudrate, long samplingSec)
+            {
+                string[] bff = new string[] { };
+                bool bte = false;
+
+                /*ポーリング*/
+                state.WaitAfterWrite = samplingSec;
+
+                /*TCPの情報*/
+                if (state.Port != baudrate || string.Compare(state.Address, serialPort, true) != 0)
+                {
+                    Close();
+                    state.Port = baudrate;
+                    state.Address = serialPort;
+                }
+
+                if (!IsConnected() && !string.IsNullOrEmpty(state.Address))
+                {
+                    state.Received = string.Empty;
+                    state.DevicePresent = false;
+                    state.CurrentBlock = string.Empty;
+
+                    try
+                    {
+                        if (tcp == null)
+                        {
+                            tcp = new WelsaLio._TcpIp.CSend(System.Text.Encoding.Default);
+                            tcp._evReceive += CTcp_Receive;
+                        }
+
+                        if (!string.IsNullOrEmpty(serialPort))
+                        {
+                            // The text must have the form "a:b" with an integer before the colon.
+                            // That integer becomes the second argument to _Connect and the part
+                            // after the colon the first. Without a colon the indexing throws, and
+                            // this is reported as an Open error.
+                            bff = serialPort.Split(':');
+                            tcp._Connect(bff[1], Convert.ToInt32(bff[0]), 2000, true);
+                        }
+
+                        state.HeaderTimer.Restart();
+                    }
+                    catch (Exception e)
+                    {
+                        // On failure the connection object is dropped along with its receive
+                        // handler, and a new one is created on the next attempt.
+                        tcp = null;
+                        errorRaised?.Invoke(EnumError.Open, e.Message);
+                    }
+                }
+
+                bte = false;
+                if (IsConnected())
+                {
+                    // Returns true only if connected after the attempt, and in that case flags a
+                    // status request.
+                    state.ReadingHeader = true;
+                    bte = true;
+                }
+                else
+                {
+                    bte = false;
+                }
+
+                return bte;
+            }
+
+            /// <summary>
+            /// 切断
+            /// </summary>
+            public void Close()
+            {
+                if (IsConnected())
+                {
+                    try
+                    {
+                        tcp._Disconnect();
+                    }
+                    catch (Exception e)
+                    {
+                    }
+
+                    try
+                    {
+                        tcp.Dispose();
+                    }
+                    catch (Exception e)
+                    {
+                    }
+                    finally
+                    {
+                        // Cleared in finally, so a Dispose that throws still leaves no reference
+                        // to the old object.
+                        tcp = null;
+                    }
+                }
+
+                // This runs even when not connected, and it stops polling until the next Open.
+                state.DevicePresent = false;
+                state.HeaderTimer.Reset();
+            }
+
+            /// <summary>
+            /// 切り替え要求を登録する
+            /// </summary>
+            public void QueueWrite(EnumWriteType writeType, int input, int output)
+            {
+                bool bff = false;
+                Command stk;
+
+                stk = new Command();
+
+                // This class never queues Preview requests. Only presets and in-range routes are
+                // added, and others are dropped silently.
+                if (writeType == EnumWriteType.Preset)
+                {
+                    if (input >= 1 & input <= PresetCount)
+                    {
+                        bff = true;
+                    }
+                }
+                else if (writeType != EnumWriteType.Preview)
+                {
+                    if (input >= 1 & input <= SourceCount & output >= 1 & output <= OutputCount)
+                    {
+                        bff = true;
+                    }
+                }
+
+                if (bff)
+                {
+                    stk.Stage = CommandStage.Write;
+                    stk.WriteType = writeType;
+                    stk.Input = input;
+                    stk.Output = output;
+                    state.Queue.Add(stk);
+                }
+            }
+
+            #endregion
+
+            #endregion
+
             /// <summary>
             /// Called repeatedly by the host. Runs as a state machine over the startup header, then
             /// the write queue, then status polling, and never throws because every stage swallows
@@ -522,128 +984,5 @@ namespace AlriRia
                 public string RawText;
             }
         }
-
-        public enum EnumType
-        {
-            GBXPOINT_MSX8,
-            GBXPOINT_MSX4,
-            Elpro_TZ09,
-            Elpro_TZ16,
-            Savis_204R,
-            GBXPOINT_MSX16,
-            GBXPOINT_MSX48,
-            GBXPOINT_MSX64,
-            GBXPOINT_MSX72,
-            GBXPOINT_MSX32,
-            ELCA_MX44,
-            ELCA_MX88,
-            ELCA_MX1616,
-            ELCA_MX2424,
-            ELCA_MX3232,
-            BLACKMAGIC_VHM16,
-            NULL,
-            BLACKMAGIC_VHM12,
-            KRAMER_VS1616A,
-            BLACKMAGIC_VHM40,
-            IDATA_HDMI4x2,
-            SIERRA_ASPEN1616,
-            SIERRA_ASPEN3232,
-            LEITCH_8x8,
-            LEITCH_16x16,
-            LEITCH_32x32,
-            KRAMER_VS1616A_PROTOCOL2000,
-            KRAMER_VS88A,
-            KRAMER_VS88A_PROTOCOL2000,
-            KRAMER_VS81A,
-            KRAMER_VS81A_PROTOCOL2000,
-            IDATA_HDMI4x4,
-            KRAMER_VS81H_PROTOCOL2000_SERIAL,
-            KRAMER_VS81H_PROTOCOL2000,
-            KANEX_PROHDMX42
-        }
-
-        public enum EnumPortType
-        {
-            Serial,
-            TcpIp,
-            Udp
-        }
-
-        public enum EnumWriteType
-        {
-            Video,
-            Audio,
-            AudioFollowVideo,
-            Preset,
-            Preview
-        }
-
-        public struct S_TypeList
-        {
-            public EnumType Type;
-
-            public string Description;
-
-            public int BaudRate;
-
-            public long WaitAfterWrite;
-
-            public int MaxInput;
-
-            public int MaxOutput;
-
-            public int MaxPreset;
-
-            public bool ExistOnlyAudioFollowVideo;
-
-            public EnumPortType PortType;
-
-            public int PortDefault;
-
-            public bool HasPreview;
-        }
-
-        private struct VideoRouterServices
-        {
-            public EnumType Type;
-
-            public bool WriteLogFileEnabled;
-
-            public long TimeoutReadStatus;
-
-            public List<S_TypeList> TypeList;
-
-            public int TypeSelected;
-        }
-
-        public enum EnumError
-        {
-            Open,
-            Read,
-            Write,
-            StatusNotReceived, OpenSucceed, DevicePluggedOut, DeviceCommunicateError
-        }
-
-        /// <summary>
-        /// Input currently routed to one output, with 0 meaning unknown or out of range.
-        /// </summary>
-        public struct S_OutputInput
-        {
-            public int Audio;
-
-            public int Video;
-        }
-
-        public delegate void _evErrorEventHandler(string Key, EnumError Type, string Description);
-
-        public delegate void _evLogEventHandler(string Key, string Description);
-
-        public delegate void _evStatusEventHandler(string Key, S_OutputInput[] vVideoAudio);
-
-        internal delegate void ErrorCallback(EnumError err, string Description);
-
-        internal delegate void StatusCallback(S_OutputInput[] vVideoAudio);
-
-        internal delegate void LogCallback(string _LogData);
     }
 }

@@ -4,361 +4,19 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO.Ports;
 using System.Text;
+using WelsaLio.Extensions;
+using Microsoft.VisualStudio.Threading;
+using System.Collections.Concurrent;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Threading.Tasks.Dataflow;
 
 namespace AlriRia
 {
     public partial class VideoRouter
     {
-        private sealed partial class Savis_204R
-        {
-            private void RequestStatus()
-            {
-                int index;
-
-                byte[] data;
-
-                int value;
-
-                bool found = false;
-                index = 0;
-                data = new byte[0];
-                int output;
-
-                int[] values = new int[2];
-                try
-                {
-                    if (__IsOpen())
-                    {
-
-                        // Polling happens only when the interval is positive, and at most once per
-                        // interval measured from settings.LastStatus. That timestamp advances only
-                        // after a successful reply, so a failing switcher is asked again on every
-                        // pass once the interval has elapsed.
-                        if (statusRequest.Step == PollStep.Idle && __LastStatusWriteTime_Get() > 0 && ElapsedMilliseconds(settings.LastStatus) >= __LastStatusWriteTime_Get())
-                        {
-                            statusRequest.Step = PollStep.Request;
-                        }
-
-                        if (statusRequest.Step == PollStep.Request)
-                        {
-
-                            // A status request is held back until WriteDelay ms have passed since
-                            // the last write of any kind. A WriteDelay of 0 disables the hold.
-                            if (settings.WriteDelay == 0 || ElapsedMilliseconds(settings.LastWrite) >= settings.WriteDelay)
-                            {
-                                // Stale serial data and both buffers are discarded before the
-                                // request goes out, so the parser only sees bytes that arrived
-                                // after this request.
-                                ReadExisting();
-                                settings.Received.Clear();
-                                statusRequest.Buffer.Clear();
-                                data = new byte[3]
-                                {1, 66, 67};
-                                // reportError is false, so a failed status write raises no Write
-                                // error. The state still moves to Wait, and the timeout branch
-                                // below reports StatusNotReceived instead.
-                                Send(data, false);
-                                statusRequest.Step = PollStep.Wait;
-                                statusRequest.RequestTime = DateTime.UtcNow;
-                            }
-                        }
-                        if (statusRequest.Step == PollStep.Wait)
-                        {
-
-                            data = settings.Received.ToArray();
-                            if (data.Length != 0)
-                            {
-                                statusRequest.Buffer.AddRange(data);
-                            }
-                            found = false;
-                            if (statusRequest.Buffer.Count >= 5)
-                            {
-                                index = 0;
-                                // The scan stops at Count - 2, but the bounds test inside the
-                                // condition keeps index + 4 within the buffer. The first matching
-                                // frame wins, and later frames in the same buffer are ignored.
-                                while (index <= statusRequest.Buffer.Count - 2)
-                                {
-                                    // A frame is accepted only when bytes 0 and 1 hold 3 and 66,
-                                    // all five bytes are present, and the int sum of bytes 0 to 3
-                                    // equals byte 4. The sum is not wrapped to a byte, so a frame
-                                    // whose first four bytes add up to more than 255 can never
-                                    // match.
-                                    if (statusRequest.Buffer[index] == 3 && statusRequest.Buffer[index + 1] == 66 && index + 4 <= statusRequest.Buffer.Count - 1 && statusRequest.Buffer[index] + statusRequest.Buffer[index + 1] + statusRequest.Buffer[index + 2] + statusRequest.Buffer[index + 3] == statusRequest.Buffer[index + 4])
-                                    {
-                                        found = true;
-                                        break;
-                                    }
-                                    index++;
-                                }
-                            }
-                            if (found)
-                            {
-                                found = false;
-                                values[0] = statusRequest.Buffer[index + 2];
-                                values[1] = statusRequest.Buffer[index + 3];
-                                output = 0;
-                                index = 0;
-                                // With two values this loop runs once (index 0) and fills only
-                                // output 1. values[0] becomes the Video route and values[1]
-                                // becomes the Audio route.
-                                while (index <= values.Length - 2)
-                                {
-                                    output++;
-                                    value = values[index];
-                                    // Any value outside 1..__MaxInput_Get() is stored
-                                    // as 0, so out-of-range replies still overwrite the route
-                                    // instead of being skipped.
-                                    if (value < 1 || value > __MaxInput_Get())
-                                    {
-                                        value = 0;
-                                    }
-                                    // found is reused here to mean "a route changed", so __StatusEvent fires
-                                    // only on a real change. It is raised once, after the whole
-                                    // loop.
-                                    if (settings.Routes[output].Video != value)
-                                    {
-                                        settings.Routes[output].Video = value;
-                                        found = true;
-                                    }
-                                    value = values[index + 1];
-                                    if (value < 1 || value > __MaxInput_Get())
-                                    {
-                                        value = 0;
-                                    }
-                                    if (settings.Routes[output].Audio != value)
-                                    {
-                                        settings.Routes[output].Audio = value;
-                                        found = true;
-                                    }
-                                    index += 2;
-                                }
-
-                                if (found)
-                                {
-                                    __StatusEvent?.Invoke(settings.Routes);
-                                }
-                                statusRequest.Step = PollStep.Idle;
-                                settings.LastStatus = DateTime.UtcNow;
-                            }
-                            else if (ElapsedMilliseconds(statusRequest.RequestTime) >= __LastStatusWriteTime_Get())
-                            {
-                                statusRequest.Step = PollStep.Request;
-                                __ErrorEvent?.Invoke(EnumError.StatusNotReceived, string.Empty);
-                            }
-                        }
-                    }
-                }
-                catch (Exception)
-                {
-                }
-            }
-
-            private void OnDataReceived(object sender, SerialDataReceivedEventArgs e)
-            {
-                try
-                {
-                    // This handler runs on the serial port's event thread while RequestStatus
-                    // reads settings.Received on the caller's thread. Exceptions are swallowed so a
-                    // read failure never escapes the event.
-                    settings.Received.AddRange(ReadBytes());
-                }
-                catch (Exception)
-                {
-                }
-            }
-
-            private bool Send(byte[] data, bool reportError)
-            {
-
-                bool result;
-                try
-                {
-
-                    serialPort.Write(data, 0, data.Length);
-                    settings.LastWrite = DateTime.UtcNow;
-
-                    result = true;
-                }
-                catch (Exception ex)
-                {
-                    if (reportError)
-                    {
-
-                        __ErrorEvent?.Invoke(EnumError.Write, ex.Message);
-                    }
-
-                    result = false;
-                }
-                return result;
-            }
-
-            private string ReadExisting()
-            {
-                string text = string.Empty;
-                if (__IsOpen())
-                {
-                    try
-                    {
-                        text = serialPort.ReadExisting();
-                    }
-                    catch (Exception)
-                    {
-                    }
-                }
-                return text;
-            }
-
-            private byte[] ReadExisting(ref string text)
-            {
-
-                text = ReadExisting();
-
-                byte[] data = ToBytes(text);
-                return data;
-            }
-
-            /// <summary>
-            /// This returns an empty array when the port is not ready, no bytes are pending, or the
-            /// read throws. Callers can therefore always take Length without a null check.
-            /// </summary>
-            private byte[] ReadBytes()
-            {
-                int count = default(int);
-                byte[] data = new byte[0];
-                if (__IsOpen())
-                {
-                    try
-                    {
-                        count = serialPort.BytesToRead;
-                        if (count > 0)
-                        {
-                            data = new byte[count];
-
-                            serialPort.Read(data, 0, count);
-                        }
-                    }
-                    catch (Exception)
-                    {
-                    }
-                }
-                return data;
-            }
-
-            private byte[] ReadBytes(ref string text)
-            {
-                byte[] data = new byte[0];
-
-                data = ReadBytes();
-                text = ToText(data);
-                return data;
-            }
-
-            /// <summary>
-            /// Null or empty text gives an empty array without touching the port encoding.
-            /// </summary>
-            private byte[] ToBytes(string text)
-            {
-                byte[] data = new byte[0];
-                if (!string.IsNullOrEmpty(text))
-                {
-                    data = serialPort.Encoding.GetBytes(text);
-                }
-                return data;
-            }
-
-            private string ToText(byte[] data)
-            {
-                string text = string.Empty;
-                if (data.Length != 0)
-                {
-                    text = serialPort.Encoding.GetString(data);
-                }
-                return text;
-            }
-
-            private long ElapsedMilliseconds(DateTime since)
-            {
-
-                DateTime start = since;
-
-                long elapsed = ElapsedMilliseconds(start, DateTime.UtcNow);
-                return elapsed;
-            }
-
-            /// <summary>
-            /// If the subtraction throws, the fallback is 31,536,000,000 ms (365 × 24 × 3600 ×
-            /// 1000), large enough to pass any elapsed-time check.
-            /// </summary>
-            private long ElapsedMilliseconds(DateTime since, DateTime now)
-            {
-
-                long elapsed = 31536000000L;
-
-                TimeSpan span = default(TimeSpan);
-                try
-                {
-                    span = now.Subtract(since);
-                    elapsed = (long)Math.Truncate(span.TotalMilliseconds);
-                }
-                catch (Exception)
-                {
-                }
-
-                // Abs makes a clock that moved backwards count as elapsed time. For example, now 2
-                // s before since yields 2000, not -2000.
-                return Math.Abs(elapsed);
-            }
-
-            internal struct StatusRequest
-            {
-                public PollStep Step;
-
-                public DateTime RequestTime;
-
-                public List<byte> Buffer;
-            }
-
-            internal struct Settings
-            {
-                public int InputCount;
-
-                public int OutputCount;
-
-                public bool Active;
-
-                public EnumType Type;
-
-                public string PortName;
-
-                public int BaudRate;
-
-                public long WriteDelay;
-
-                public List<byte> Received;
-
-                public List<WriteCommand> Queue;
-
-                public bool Pending;
-
-                public DateTime LastWrite;
-
-                public DateTime LastStatus;
-
-                public S_OutputInput[] Routes;
-            }
-            internal struct WriteCommand
-            {
-                public CommandKind State;
-
-                public EnumWriteType Type;
-
-                public int Input;
-
-                public int Output;
-            }
-
-        }
         private sealed partial class Protocol2000Switcher : IRouterDriver
         {
             private PollState receiveState;
@@ -889,6 +547,378 @@ namespace AlriRia
                 catch (Exception)
                 {
                 }
+            }
+
+            private readonly object receiveLock = new object();
+
+            internal struct PollState
+            {
+                public PollStep Step;
+
+                public Stopwatch Timer;
+
+                public List<byte> Reply;
+
+                public int Output;
+            }
+
+            internal struct DeviceState
+            {
+                public int InputNumber;
+
+                public int OutputNumber;
+
+                public bool Connected;
+
+                public VideoRouter.EnumType Type;
+
+                public string Address;
+
+                public int Port;
+
+                public long SendInterval;
+
+                public List<byte> ReceiveBuffer;
+
+                public List<WriteCommand> WriteQueue;
+
+                public bool Writing;
+
+                public Stopwatch SendTimer;
+
+                public Stopwatch StatusTimer;
+
+                public VideoRouter.S_OutputInput[] Outputs;
+
+                public int ErrorState;
+            }
+
+            internal struct WriteCommand
+            {
+                public CommandKind Kind;
+
+                public VideoRouter.EnumWriteType WriteType;
+
+                public int Input;
+
+                public int Output;
+            }
+
+            private void SendWrite(WriteCommand command)
+            {
+                string text = string.Empty;
+                byte[] data = new byte[0];
+                if (IsConnected()) {
+                    state.ReceiveBuffer.Clear();
+                    switch (state.Type)
+                    {
+                        case VideoRouter.EnumType.KRAMER_VS1616A:
+                        case VideoRouter.EnumType.KRAMER_VS88A:
+                        case VideoRouter.EnumType.KRAMER_VS81A:
+                            text = u.ib(-1556849989) + command.Output.ToString() + u.ib(-1556855691) + command.Input.ToString() + u.ib(-1556849999);
+                            // One byte per character, taking the low 8 bits of each UTF-16 code
+                            // unit.
+                            data = new byte[text.Length - 1 + 1];
+                            for (int i = 0; i <= text.Length - 1; i++) {
+                                data[i] = (byte)text.Substring(i, 1)[0];
+                            }
+
+                            break;
+                        case VideoRouter.EnumType.KRAMER_VS1616A_PROTOCOL2000:
+                        case VideoRouter.EnumType.KRAMER_VS88A_PROTOCOL2000:
+                        case VideoRouter.EnumType.KRAMER_VS81A_PROTOCOL2000:
+                        case VideoRouter.EnumType.KRAMER_VS81H_PROTOCOL2000_SERIAL:
+                        case VideoRouter.EnumType.KRAMER_VS81H_PROTOCOL2000:
+                            data = new byte[4];
+                            data[0] = 1;
+                            // Protocol 2000 encodes numbers with the high bit set: input 3 is sent
+                            // as 131, output 2 as 130.
+                            data[1] = (byte)(128 + command.Input);
+                            data[2] = (byte)(128 + command.Output);
+                            data[3] = 129;
+                            break;
+                    }
+
+                    // Pending input is discarded before the command so later reads start after
+                    // this write.
+                    ReadExisting();
+                    // Write failures are reported, unlike poll requests, which are sent with error
+                    // reporting off.
+                    Send(data, true);
+                }
+            }
+
+            private void PollStatus()
+            {
+                byte[] data;
+                int input;
+                int length;
+                int output;
+                bool changed;
+                VideoRouter.EnumType type = state.Type;
+                // Only these two types are polled; for the others this method does nothing.
+                if (type == VideoRouter.EnumType.KRAMER_VS81H_PROTOCOL2000_SERIAL || type == VideoRouter.EnumType.KRAMER_VS81H_PROTOCOL2000) {
+                    try {
+                        if (IsConnected()) {
+                            // Polling starts only from Idle and only while StatusInterval is
+                            // positive, so setting it to 0 stops new polls without cancelling one
+                            // in progress.
+                            if (receiveState.Step == PollStep.Idle && StatusInterval > 0L) {
+                                if (!state.StatusTimer.IsRunning || state.StatusTimer.ElapsedMilliseconds >= StatusInterval) {
+                                    receiveState.Step = PollStep.SendRequest;
+                                }
+                            }
+
+                            if (receiveState.Step == PollStep.SendRequest) {
+                                // Keeps at least SendInterval milliseconds between any two sends;
+                                // zero disables the gap.
+                                if (state.SendInterval == 0L || !state.SendTimer.IsRunning || state.SendTimer.ElapsedMilliseconds >= state.SendInterval) {
+                                    // Stale bytes are drained and the buffers cleared before the
+                                    // request so the reply check only sees bytes from this poll.
+                                    lock (receiveLock) {
+                                        ReadExisting();
+                                        state.ReceiveBuffer.Clear();
+                                    }
+                                    receiveState.Reply.Clear();
+                                    // Outputs are polled one per cycle, advancing before each
+                                    // request; once the counter reaches OutputCount it wraps to 1,
+                                    // so with OutputCount 3 the sequence is 1, 2, 1, 2.
+                                    receiveState.Output++;
+                                    if (receiveState.Output >= OutputCount) {
+                                        receiveState.Output = 1;
+                                    }
+
+                                    data = new byte[4];
+                                    data[0] = 5;
+                                    data[1] = 128;
+                                    data[2] = (byte)(128 + receiveState.Output);
+                                    data[3] = 129;
+                                    Send(data, false);
+                                    receiveState.Step = PollStep.WaitReply;
+                                    receiveState.Timer.Restart();
+                                }
+                            }
+
+                            if (receiveState.Step == PollStep.WaitReply) {
+                                lock (receiveLock) {
+                                    data = state.ReceiveBuffer.ToArray();
+                                }
+                                length = -1;
+                                // A reply counts only when it is at least 4 bytes, starts 69,128
+                                // and echoes the polled output as 128 + output in byte 3; anything
+                                // else keeps waiting until the timeout below.
+                                if (data.Length >= 4 && data[0] == 69 && data[1] == 128 && data[3] == 128 + receiveState.Output) {
+                                    length = 4;
+                                }
+
+                                if (length >= 0) {
+                                    try {
+                                        receiveState.Reply.Clear();
+                                        receiveState.Reply.AddRange(data);
+                                        if (receiveState.Reply.Count > length) {
+                                            receiveState.Reply.RemoveRange(length, receiveState.Reply.Count - length);
+                                        }
+                                    }
+                                    catch (Exception) {
+                                    }
+
+                                    data = receiveState.Reply.ToArray();
+                                    // Starts from the error flag so the routing is reported again
+                                    // after an error even when this reply matches the stored
+                                    // routing.
+                                    changed = hasError;
+                                    output = receiveState.Output;
+                                    try {
+                                        // Byte 2 carries the input offset by 128, so 131 means
+                                        // input 3; values outside 1..InputCount are stored as 0.
+                                        input = data[2] - 128;
+                                        if (input < 1 || input > InputCount) {
+                                            input = 0;
+                                        }
+
+                                        if (state.Outputs[output].Video != input) {
+                                            state.Outputs[output].Video = input;
+                                            changed = true;
+                                        }
+
+                                        if (state.Outputs[output].Audio != input) {
+                                            state.Outputs[output].Audio = input;
+                                            changed = true;
+                                        }
+                                    }
+                                    catch (Exception) {
+                                    }
+
+                                    if (changed) {
+                                        OutputsChanged?.Invoke(state.Outputs);
+                                    }
+
+                                    hasError = false;
+                                    receiveState.Step = PollStep.Idle;
+                                    state.StatusTimer.Restart();
+                                }
+                                else if (receiveState.Timer.ElapsedMilliseconds >= StatusInterval) {
+                                    receiveState.Timer.Stop();
+                                    receiveState.Step = PollStep.SendRequest;
+                                    RaiseError(VideoRouter.EnumError.StatusNotReceived, string.Empty);
+                                }
+                            }
+                        }
+                    }
+                    catch (Exception) {
+                    }
+                }
+            }
+
+            private void OnSerialDataReceived(object sender, SerialDataReceivedEventArgs e)
+            {
+                try {
+                    // Runs on the serial port's event thread while PollStatus reads the same list,
+                    // so the buffer is shared across threads under a lock.
+                    lock (receiveLock) {
+                        state.ReceiveBuffer.AddRange(ReadBytes());
+                    }
+                    return;
+                }
+                catch (Exception) {
+                    return;
+                }
+            }
+
+            private bool Send(byte[] data, bool reportError)
+            {
+                // Returns false when the send threw; returns true also when neither transport is
+                // set, since nothing was attempted.
+                bool result = default(bool);
+                Exception error = default(Exception);
+                try {
+                    if (tcpClient != null) {
+                        tcpClient._Send(data);
+                    }
+                    else if (serialPort != null) {
+                        serialPort.Write(data, 0, data.Length);
+                    }
+
+                    // The send timer restarts only on success, so a failed send does not delay the
+                    // next attempt.
+                    state.SendTimer.Restart();
+                    result = true;
+                }
+                catch (Exception ex) {
+                    error = ex;
+                    if (reportError) {
+                        RaiseError(VideoRouter.EnumError.DeviceCommunicateError, error.Message);
+                    }
+
+                    result = false;
+                }
+
+                return result;
+            }
+
+            private string ReadExisting()
+            {
+                string text = string.Empty;
+                if (serialPort != null) {
+                    if (IsConnected()) {
+                        try {
+                            text = serialPort.ReadExisting();
+                        }
+                        catch (Exception) {
+                        }
+                    }
+                }
+
+                return text;
+            }
+
+            private byte[] ReadExisting(ref string text)
+            {
+                text = ReadExisting();
+                return ToBytes(text);
+            }
+
+            private byte[] ReadBytes()
+            {
+                int count;
+                byte[] array = new byte[0];
+                if (IsConnected()) {
+                    try {
+                        count = serialPort.BytesToRead;
+                        if (count > 0) {
+                            array = new byte[count - 1 + 1];
+                            serialPort.Read(array, 0, count);
+                        }
+                    }
+                    catch (Exception) {
+                    }
+                }
+
+                return array;
+            }
+
+            private byte[] ReadBytes(ref string text)
+            {
+                byte[] array = new byte[0];
+                array = ReadBytes();
+                text = ToText(array);
+                return array;
+            }
+
+            private byte[] ToBytes(string text)
+            {
+                byte[] array = new byte[0];
+                if (!string.IsNullOrEmpty(text)) {
+                    // Uses the serial port's encoding, so this needs the serial port to exist even
+                    // for non-empty text.
+                    array = serialPort.Encoding.GetBytes(text);
+                }
+
+                return array;
+            }
+
+            private string ToText(byte[] data)
+            {
+                string text = string.Empty;
+                if (data.Length != 0) {
+                    text = serialPort.Encoding.GetString(data);
+                }
+
+                return text;
+            }
+
+            private void OnConnected(string sender)
+            {
+                try {
+                    RaiseError(VideoRouter.EnumError.OpenSucceed, u.ib(-1556853242));
+                    return;
+                }
+                catch (Exception) {
+                    return;
+                }
+            }
+
+            private void OnSendError(string sender, CSend.EnumSendError error, string message)
+            {
+                try {
+                    switch (error) {
+                        case CSend.EnumSendError.None:
+                            RaiseError(VideoRouter.EnumError.OpenSucceed, message);
+                            break;
+                        case CSend.EnumSendError.Disonnect:
+                            RaiseError(VideoRouter.EnumError.DevicePluggedOut, message);
+                            break;
+                        case CSend.EnumSendError.CanNotSend:
+                            RaiseError(VideoRouter.EnumError.DeviceCommunicateError, message);
+                            break;
+                    }
+                }
+                catch (Exception) {
+                }
+
+                // Any send error notification, including None, marks the device as being in an
+                // error state.
+                state.ErrorState = 1;
             }
         }
     }

@@ -1,16 +1,373 @@
+using Microsoft.VisualStudio.Threading;
 using System;
 using System.Collections.Generic;
-using System.IO.Ports;
 using System.Diagnostics;
+using System.IO.Ports;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Threading.Tasks.Dataflow;
 
 namespace AlriRia
 {
-	public partial class VideoRouter
-	{
+    public partial class VideoRouter
+    {
+        private sealed partial class SerialRouter : IRouterDriver
+        {
+            private PollState pollState;
+
+            private RouterState routerState;
+
+            private SerialPort port;
+
+            private StatusCallback outputChanged;
+
+            private ErrorCallback errorHandler;
+
+            private LogCallback responseHandler;
+
+            private long pollDelay;
+
+            private bool isPolling;
+
+            private int presetCount;
+
+            private bool isBusy;
+
+            public SerialRouter(EnumType routerType)
+            {
+                pollState.PendingBytes = new List<byte>();
+                // Starts an hour back, so the last write time reads as long past from the first
+                // moment.
+                routerState.LastWriteTime = DateTime.UtcNow.AddHours(-1.0);
+                routerState.ReceiveBuffer = string.Empty;
+                routerState.IsEnabled = true;
+                routerState.RouterType = routerType;
+                routerState.Stopwatch = new Stopwatch();
+                routerState.Queue = new List<PendingWrite>();
+                port = null;
+                // InputLimit has not been set yet, so this array holds only slot 0 until
+                // InputCount is assigned.
+                routerState.Outputs = new S_OutputInput[InputCount + 1];
+            }
+
+            public void AddStatusHandler(StatusCallback handler)
+            {
+                StatusCallback current = outputChanged;
+                StatusCallback previous;
+                do
+                {
+                    previous = current;
+                    StatusCallback combined = (StatusCallback)Delegate.Combine(previous, handler);
+                    // The exchange succeeds only if no other thread changed the field since it was
+                    // read, otherwise the loop retries with the newer value. Removing a handler
+                    // that was never added leaves the list unchanged.
+                    current = Interlocked.CompareExchange(ref outputChanged, combined, previous);
+                }
+                while ((object)current != previous);
+            }
+
+            public void RemoveStatusHandler(StatusCallback handler)
+            {
+                StatusCallback current = outputChanged;
+                StatusCallback previous;
+                do
+                {
+                    previous = current;
+                    StatusCallback remaining = (StatusCallback)Delegate.Remove(previous, handler);
+                    current = Interlocked.CompareExchange(ref outputChanged, remaining, previous);
+                }
+                while ((object)current != previous);
+            }
+
+            public void AddErrorHandler(ErrorCallback handler)
+            {
+                ErrorCallback current = errorHandler;
+                ErrorCallback previous;
+                do
+                {
+                    previous = current;
+                    ErrorCallback combined = (ErrorCallback)Delegate.Combine(previous, handler);
+                    current = Interlocked.CompareExchange(ref errorHandler, combined, previous);
+                }
+                while ((object)current != previous);
+            }
+
+            public void RemoveErrorHandler(ErrorCallback handler)
+            {
+                ErrorCallback current = errorHandler;
+                ErrorCallback previous;
+                do
+                {
+                    previous = current;
+                    ErrorCallback remaining = (ErrorCallback)Delegate.Remove(previous, handler);
+                    current = Interlocked.CompareExchange(ref errorHandler, remaining, previous);
+                }
+                while ((object)current != previous);
+            }
+
+            public void AddResponseHandler(LogCallback handler)
+            {
+                LogCallback current = responseHandler;
+                LogCallback previous;
+                do
+                {
+                    previous = current;
+                    LogCallback combined = (LogCallback)Delegate.Combine(previous, handler);
+                    current = Interlocked.CompareExchange(ref responseHandler, combined, previous);
+                }
+                while ((object)current != previous);
+            }
+
+            public void RemoveResponseHandler(LogCallback handler)
+            {
+                LogCallback current = responseHandler;
+                LogCallback previous;
+                do
+                {
+                    previous = current;
+                    LogCallback remaining = (LogCallback)Delegate.Remove(previous, handler);
+                    current = Interlocked.CompareExchange(ref responseHandler, remaining, previous);
+                }
+                while ((object)current != previous);
+            }
+
+            ~SerialRouter()
+            {
+                // ClosePort disposes only an open port. The Dispose below covers a port object
+                // that exists but is closed.
+                ClosePort();
+                try
+                {
+                    if (routerState.Queue != null)
+                    {
+                        routerState.Queue.Clear();
+                        routerState.Queue = null;
+                    }
+                    if (port != null)
+                    {
+                        port.Dispose();
+                        port = null;
+                    }
+                }
+                catch (Exception)
+                {
+                }
+                routerState.ReceiveBuffer = string.Empty;
+                routerState.Outputs = null;
+                routerState.Outputs = null;
+                routerState.Stopwatch.Reset();
+                routerState.Stopwatch = null;
+            }
+
+            public long PollDelay
+            {
+                get
+                {
+                    return pollDelay;
+                }
+                set
+                {
+                    pollDelay = value;
+                }
+            }
+
+            public bool IsPolling
+            {
+                get
+                {
+                    return isPolling;
+                }
+                set
+                {
+                    isPolling = value;
+                }
+            }
+
+            public int OutputCount
+            {
+                get
+                {
+                    return routerState.OutputLimit;
+                }
+                set
+                {
+                    if (routerState.OutputLimit != value)
+                    {
+                        routerState.OutputLimit = value;
+                    }
+                }
+            }
+
+            public int InputCount
+            {
+                get
+                {
+                    return routerState.InputLimit;
+                }
+                set
+                {
+                    if (routerState.InputLimit != value)
+                    {
+                        routerState.InputLimit = value;
+                        VideoRouter.S_OutputInput[] previous = routerState.Outputs;
+                        // Slot 0 is unused, so N inputs need N + 1 entries. On a resize only the
+                        // lower slots that fit are kept. For example, going from 8 to 4 copies 5
+                        // of the 9 entries.
+                        routerState.Outputs = new VideoRouter.S_OutputInput[routerState.InputLimit + 1];
+                        if (previous != null)
+                        {
+                            Array.Copy(previous, routerState.Outputs, Math.Min(routerState.InputLimit + 1, previous.Length));
+                        }
+                    }
+                }
+            }
+
+            public int PresetCount
+            {
+                get
+                {
+                    return presetCount;
+                }
+                set
+                {
+                    presetCount = value;
+                }
+            }
+
+            public bool IsBusy
+            {
+                get
+                {
+                    return isBusy;
+                }
+                set
+                {
+                    isBusy = value;
+                }
+            }
+
+            public bool IsPortOpen()
+            {
+                bool isOpen = false;
+                if (port != null)
+                {
+                    // Any exception while reading the state is treated as closed.
+                    try
+                    {
+                        isOpen = port.IsOpen;
+                    }
+                    catch (Exception)
+                    { }
+                }
+                return isOpen;
+            }
+            public bool OpenPort(string portName, int baudRate, long interval)
+            {
+                routerState.WriteDelay = interval;
+                // The port is reopened only when the baud rate or the port name changes, and names
+                // are compared case-insensitively. Otherwise an already open port is kept. The
+                // interval is stored either way.
+                if (routerState.Retries != baudRate || string.Compare(routerState.PortName, portName, true) != 0)
+                {
+                    ClosePort();
+                    routerState.Retries = baudRate;
+                    routerState.PortName = portName;
+                }
+                // With an empty port name no open is tried, and the method returns false.
+                if (!IsPortOpen() && !string.IsNullOrEmpty(routerState.PortName))
+                {
+                    try
+                    {
+                        port = new SerialPort();
+                        port.DataReceived += new SerialDataReceivedEventHandler(OnDataReceived);
+                        port.PortName = routerState.PortName;
+                        port.BaudRate = routerState.Retries;
+                        // The link runs at 8 data bits, no parity and one stop bit, with DTR and
+                        // RTS raised.
+                        port.Parity = Parity.None;
+                        port.DataBits = 8;
+                        port.StopBits = StopBits.One;
+                        port.DtrEnable = true;
+                        port.RtsEnable = true;
+                        port.Open();
+                    }
+                    catch (Exception ex)
+                    {
+                        // Clearing the field makes IsPortOpen report false, so the return value
+                        // matches the failure that was just reported.
+                        port = null;
+                        errorHandler?.Invoke(EnumError.Open, ex.Message);
+                    }
+                }
+                bool isOpen = false;
+                // The result is read back from the port rather than assumed, which also covers a
+                // port that was already open.
+                if (IsPortOpen())
+                {
+                    isOpen = true;
+                }
+                else
+                    isOpen = false;
+                return isOpen;
+            }
+            public void ClosePort()
+            {
+                // A port object that is not open is left as it is and stays referenced.
+                if (IsPortOpen())
+                {
+                    try
+                    {
+                        port.Close();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    // Close and Dispose are guarded separately, so a failing Close still leads to
+                    // Dispose.
+                    try
+                    {
+                        port.Dispose();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    port = null;
+                }
+            }
+            public void QueueWrite(EnumWriteType writeType, int value, int output)
+            {
+                bool isValid = false;
+                PendingWrite pending;
+                pending = default(PendingWrite);
+                // A preset only needs 1..PresetCount, and output is ignored. With PresetCount 0 no
+                // preset is accepted.
+                if (writeType == EnumWriteType.Preset)
+                {
+                    if (value >= 1 && value <= PresetCount)
+                    {
+                        isValid = true;
+                    }
+                }
+                else if (writeType != EnumWriteType.Preview)
+                {
+                    if (value >= 1 && value <= OutputCount && output >= 1 && output <= InputCount)
+                    {
+                        isValid = true;
+                    }
+                }
+                if (isValid)
+                {
+                    pending.Kind = PendingKind.Write;
+                    pending.WriteType = writeType;
+                    pending.Value = value;
+                    pending.Output = output;
+                    routerState.Queue.Add(pending);
+                }
+            }
+
 		#region Serial Router
 
-		private sealed partial class SerialRouter : IRouterDriver
-		{
 			internal struct PollState
 			{
 				public PollPhase State;
@@ -546,312 +903,7 @@ namespace AlriRia
 
 				return Math.Abs (r);
 			}
-		}
 		#endregion
-
-		#region Router Connection
-		private sealed partial class RouterConnection : IRouterDriver
-		{
-			private sDev_Thread readState;
-			private sDev_Status settings;
-			private SerialPort serialPort;
-			private StatusCallback outputChanged;
-			private ErrorCallback errorRaised;
-			private LogCallback statusChanged;
-			private long timeoutMs;
-			private bool isBusy;
-			private int presetCount;
-			private bool isPolling;
-
-			public RouterConnection (EnumType type)
-			{
-				readState.list_receive = new List<byte>();
-
-				// An hour in the past so the first write is not held back by WriteDelay.
-				settings.dtWrite = DateTime.UtcNow.AddHours(-1);
-				settings.list_receive_byte = new List<byte>();
-				settings.bRunning = true;
-
-				settings.eType = type;
-
-				settings.Stopwatch = new Stopwatch();
-				settings.list_sWriteCache = new List<sDev_Video_Write>();
-				serialPort = null;
-
-				// Index 0 is unused; the array is rebuilt whenever OutputCount changes.
-				settings.sChannel = new S_OutputInput[OutputCount + 1];
-			}
-
-			public event StatusCallback OutputChanged
-			{
-				add { outputChanged += value; }
-				remove { outputChanged -= value; }
-			}
-			public event ErrorCallback ErrorRaised
-			{
-				add { errorRaised += value; }
-				remove { errorRaised -= value; }
-			}
-			public event LogCallback StatusChanged
-			{
-				add { statusChanged += value; }
-				remove { statusChanged -= value; }
-			}
-
-			~RouterConnection()
-			{
-				Disconnect ();
-
-				try
-				{
-					if (settings.list_sWriteCache != null)
-					{
-						settings.list_sWriteCache.Clear ();
-						settings.list_sWriteCache = null;
-					}
-					if (serialPort != null)
-					{
-						serialPort.Dispose ();
-						serialPort = null;
-					}
-				}
-				catch {}
-				settings.list_receive_byte.Clear ();
-				settings.list_receive_byte = null;
-				settings.sChannel = null;
-				settings.Stopwatch.Reset ();
-				settings.Stopwatch = null;
-			}
-
-			#region Commands
-
-			public long TimeoutMs
-			{
-				get { return timeoutMs; }
-				set { timeoutMs = value; }
-			}
-
-			public bool IsBusy
-			{
-				get { return isBusy; }
-				set { isBusy = value; }
-			}
-			#endregion
-
-			public int InputCount
-			{
-				get { return settings.iInput_Count; }
-				set
-				{
-					if (settings.iInput_Count != value)
-					{
-						settings.iInput_Count = value;
-					}
-				}
-			}
-			public int OutputCount
-			{
-				get
-				{
-					return settings.iOutput_Count;
-				}
-				set
-				{
-					if (settings.iOutput_Count != value)
-					{
-						settings.iOutput_Count = value;
-						S_OutputInput[] output = settings.sChannel;
-						settings.sChannel = new S_OutputInput[settings.iOutput_Count + 1];
-						if (output != null)
-						{
-							// Existing routes survive a resize; shrinking drops the outputs above
-							// the new count.
-							System.Array.Copy(output, settings.sChannel, Math.Min(settings.iOutput_Count + 1, output.Length));
-						}
-					}
-				}
-			}
-			public int PresetCount
-			{
-				get { return presetCount; }
-				set { presetCount = value; }
-			}
-
-			public bool IsPolling
-			{
-				get { return isPolling; }
-				set { isPolling = value; }
-			}
-
-			public bool IsPortOpen ()
-			{
-				bool open = false;
-				if (serialPort != null)
-				{
-					try
-					{
-						open = serialPort.IsOpen;
-					}
-					catch {}
-				}
-				return open;
-			}
-
-			#region External Controls
-			public bool Open (string comPort, int baudRate, long deviceWait)
-			{
-				settings.iTimeout = deviceWait;
-
-				// A new baud rate or port name (compared case-insensitively) closes the current
-				// port so it is reopened with the new settings.
-				if (settings.iPort_BaudRate != baudRate || string.Compare (settings.strPort_Name, comPort, true) != 0)
-				{
-					Disconnect ();
-					settings.iPort_BaudRate = baudRate;
-					settings.strPort_Name = comPort;
-				}
-
-				if (!IsPortOpen ())
-				{
-					if (!string.IsNullOrEmpty (settings.strPort_Name))
-					{
-						try
-						{
-							serialPort = new SerialPort();
-							serialPort.DataReceived += OnDataReceived;
-							serialPort.PortName = settings.strPort_Name;
-							serialPort.BaudRate = settings.iPort_BaudRate;
-							serialPort.Parity = Parity.None;
-							serialPort.DataBits = 8;
-							serialPort.StopBits = StopBits.One;
-							serialPort.DtrEnable = true;
-							serialPort.RtsEnable = true;
-							serialPort.Open();
-						}
-						catch (Exception ex)
-						{
-							// On failure the port is dropped and the error reported; the return
-							// value below then reads false.
-							serialPort = null;
-							errorRaised?.Invoke(EnumError.Open, ex.Message);
-						}
-					}
-				}
-
-				bool r;
-				if (IsPortOpen ())
-				{
-					r = true;
-				}
-				else
-				{
-					r = false;
-				}
-
-				return r;
-			}
-
-			public void Disconnect ()
-			{
-				if (IsPortOpen())
-				{
-					try
-					{
-						serialPort.Close();
-					}
-					catch
-					{}
-					try
-					{
-						serialPort.Dispose();
-					}
-					catch
-					{}
-				}
-			}
-
-			public void QueueWrite (EnumWriteType writeType, int valueInt0, int valueInt1)
-			{
-				bool useCommand = false;
-				sDev_Video_Write newCommand = default(sDev_Video_Write);
-
-				switch (writeType)
-				{
-				case EnumWriteType.Preset:
-					if (valueInt0 >= 1 && valueInt0 <= PresetCount)
-					{
-						useCommand = true;
-					}
-					break;
-				case EnumWriteType.Preview:
-					// Preview commands are never queued.
-					break;
-				default:
-					// Routes need an input in 1..InputCount and an output in 1..OutputCount;
-					// anything else is dropped without an error.
-					if (valueInt0 >= 1 && valueInt0 <= InputCount && valueInt1 >= 1 && valueInt1 <= OutputCount)
-					{
-						useCommand = true;
-					}
-					break;
-				}
-				if (useCommand)
-				{
-					newCommand.eType = EnumCommandType.Change;
-					newCommand.cWriteType = writeType;
-					newCommand.iSource = valueInt0;
-					newCommand.iDestination = valueInt1;
-					settings.list_sWriteCache.Add(newCommand);
-				}
-			}
-
-			public void Poll ()
-			{
-				sDev_Video_Write command = default(sDev_Video_Write);
-				bool doWrite = false;
-
-				try
-				{
-					if (settings.list_sWriteCache.Count < 1)
-					{
-						if (TimeoutMs > 0)
-						{
-							//Query Only When Idling
-							command.eType = EnumCommandType.Check;
-							doWrite = true;
-						}
-					}
-					else if (settings.iTimeout == 0 || MillisSince (settings.dtWrite) >= settings.iTimeout)
-					{
-						command = settings.list_sWriteCache [0];
-						// The command leaves the queue before sending, so it is sent once with no
-						// retry and is lost if the write fails.
-						settings.list_sWriteCache.RemoveAt (0);
-						doWrite = true;
-					}
-
-					if (doWrite)
-					{
-						switch (command.eType)
-						{
-						case EnumCommandType.Check:
-							ProcessResponse ();
-							break;
-						case EnumCommandType.Change:
-							ApplyRoute (command);
-							// After a route the read phase returns to Idle and the stopwatch is
-							// stopped.
-							readState.eWriteMode = EnumWriteMode.Idle;
-							settings.Stopwatch.Reset ();
-							break;
-						}
-					}
-				}
-				catch {}
-			}
-
-			#endregion
-		}
-		#endregion
-	}
+        }
+    }
 }

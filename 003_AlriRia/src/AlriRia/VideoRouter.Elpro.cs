@@ -1,18 +1,316 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO.Ports;
+using System.Diagnostics;
 using Microsoft.VisualBasic;
 
 namespace AlriRia
 {
-    /// <summary>
-    /// 切换矩阵
-    /// </summary>
     public partial class VideoRouter
     {
-        private sealed partial class RouterConnection
-        {
+		#region Router Connection
+		private sealed partial class RouterConnection : IRouterDriver
+		{
+			private sDev_Thread readState;
+			private sDev_Status settings;
+			private SerialPort serialPort;
+			private StatusCallback outputChanged;
+			private ErrorCallback errorRaised;
+			private LogCallback statusChanged;
+			private long timeoutMs;
+			private bool isBusy;
+			private int presetCount;
+			private bool isPolling;
+
+			public RouterConnection (EnumType type)
+			{
+				readState.list_receive = new List<byte>();
+
+				// An hour in the past so the first write is not held back by WriteDelay.
+				settings.dtWrite = DateTime.UtcNow.AddHours(-1);
+				settings.list_receive_byte = new List<byte>();
+				settings.bRunning = true;
+
+				settings.eType = type;
+
+				settings.Stopwatch = new Stopwatch();
+				settings.list_sWriteCache = new List<sDev_Video_Write>();
+				serialPort = null;
+
+				// Index 0 is unused; the array is rebuilt whenever OutputCount changes.
+				settings.sChannel = new S_OutputInput[OutputCount + 1];
+			}
+
+			public event StatusCallback OutputChanged
+			{
+				add { outputChanged += value; }
+				remove { outputChanged -= value; }
+			}
+			public event ErrorCallback ErrorRaised
+			{
+				add { errorRaised += value; }
+				remove { errorRaised -= value; }
+			}
+			public event LogCallback StatusChanged
+			{
+				add { statusChanged += value; }
+				remove { statusChanged -= value; }
+			}
+
+			~RouterConnection()
+			{
+				Disconnect ();
+
+				try
+				{
+					if (settings.list_sWriteCache != null)
+					{
+						settings.list_sWriteCache.Clear ();
+						settings.list_sWriteCache = null;
+					}
+					if (serialPort != null)
+					{
+						serialPort.Dispose ();
+						serialPort = null;
+					}
+				}
+				catch {}
+				settings.list_receive_byte.Clear ();
+				settings.list_receive_byte = null;
+				settings.sChannel = null;
+				settings.Stopwatch.Reset ();
+				settings.Stopwatch = null;
+			}
+
+			#region Commands
+
+			public long TimeoutMs
+			{
+				get { return timeoutMs; }
+				set { timeoutMs = value; }
+			}
+
+			public bool IsBusy
+			{
+				get { return isBusy; }
+				set { isBusy = value; }
+			}
+			#endregion
+
+			public int InputCount
+			{
+				get { return settings.iInput_Count; }
+				set
+				{
+					if (settings.iInput_Count != value)
+					{
+						settings.iInput_Count = value;
+					}
+				}
+			}
+			public int OutputCount
+			{
+				get
+				{
+					return settings.iOutput_Count;
+				}
+				set
+				{
+					if (settings.iOutput_Count != value)
+					{
+						settings.iOutput_Count = value;
+						S_OutputInput[] output = settings.sChannel;
+						settings.sChannel = new S_OutputInput[settings.iOutput_Count + 1];
+						if (output != null)
+						{
+							// Existing routes survive a resize; shrinking drops the outputs above
+							// the new count.
+							System.Array.Copy(output, settings.sChannel, Math.Min(settings.iOutput_Count + 1, output.Length));
+						}
+					}
+				}
+			}
+			public int PresetCount
+			{
+				get { return presetCount; }
+				set { presetCount = value; }
+			}
+
+			public bool IsPolling
+			{
+				get { return isPolling; }
+				set { isPolling = value; }
+			}
+
+			public bool IsPortOpen ()
+			{
+				bool open = false;
+				if (serialPort != null)
+				{
+					try
+					{
+						open = serialPort.IsOpen;
+					}
+					catch {}
+				}
+				return open;
+			}
+
+			#region External Controls
+			public bool Open (string comPort, int baudRate, long deviceWait)
+			{
+				settings.iTimeout = deviceWait;
+
+				// A new baud rate or port name (compared case-insensitively) closes the current
+				// port so it is reopened with the new settings.
+				if (settings.iPort_BaudRate != baudRate || string.Compare (settings.strPort_Name, comPort, true) != 0)
+				{
+					Disconnect ();
+					settings.iPort_BaudRate = baudRate;
+					settings.strPort_Name = comPort;
+				}
+
+				if (!IsPortOpen ())
+				{
+					if (!string.IsNullOrEmpty (settings.strPort_Name))
+					{
+						try
+						{
+							serialPort = new SerialPort();
+							serialPort.DataReceived += OnDataReceived;
+							serialPort.PortName = settings.strPort_Name;
+							serialPort.BaudRate = settings.iPort_BaudRate;
+							serialPort.Parity = Parity.None;
+							serialPort.DataBits = 8;
+							serialPort.StopBits = StopBits.One;
+							serialPort.DtrEnable = true;
+							serialPort.RtsEnable = true;
+							serialPort.Open();
+						}
+						catch (Exception ex)
+						{
+							// On failure the port is dropped and the error reported; the return
+							// value below then reads false.
+							serialPort = null;
+							errorRaised?.Invoke(EnumError.Open, ex.Message);
+						}
+					}
+				}
+
+				bool r;
+				if (IsPortOpen ())
+				{
+					r = true;
+				}
+				else
+				{
+					r = false;
+				}
+
+				return r;
+			}
+
+			public void Disconnect ()
+			{
+				if (IsPortOpen())
+				{
+					try
+					{
+						serialPort.Close();
+					}
+					catch
+					{}
+					try
+					{
+						serialPort.Dispose();
+					}
+					catch
+					{}
+				}
+			}
+
+			public void QueueWrite (EnumWriteType writeType, int valueInt0, int valueInt1)
+			{
+				bool useCommand = false;
+				sDev_Video_Write newCommand = default(sDev_Video_Write);
+
+				switch (writeType)
+				{
+				case EnumWriteType.Preset:
+					if (valueInt0 >= 1 && valueInt0 <= PresetCount)
+					{
+						useCommand = true;
+					}
+					break;
+				case EnumWriteType.Preview:
+					// Preview commands are never queued.
+					break;
+				default:
+					// Routes need an input in 1..InputCount and an output in 1..OutputCount;
+					// anything else is dropped without an error.
+					if (valueInt0 >= 1 && valueInt0 <= InputCount && valueInt1 >= 1 && valueInt1 <= OutputCount)
+					{
+						useCommand = true;
+					}
+					break;
+				}
+				if (useCommand)
+				{
+					newCommand.eType = EnumCommandType.Change;
+					newCommand.cWriteType = writeType;
+					newCommand.iSource = valueInt0;
+					newCommand.iDestination = valueInt1;
+					settings.list_sWriteCache.Add(newCommand);
+				}
+			}
+
+			public void Poll ()
+			{
+				sDev_Video_Write command = default(sDev_Video_Write);
+				bool doWrite = false;
+
+				try
+				{
+					if (settings.list_sWriteCache.Count < 1)
+					{
+						if (TimeoutMs > 0)
+						{
+							//Query Only When Idling
+							command.eType = EnumCommandType.Check;
+							doWrite = true;
+						}
+					}
+					else if (settings.iTimeout == 0 || MillisSince (settings.dtWrite) >= settings.iTimeout)
+					{
+						command = settings.list_sWriteCache [0];
+						// The command leaves the queue before sending, so it is sent once with no
+						// retry and is lost if the write fails.
+						settings.list_sWriteCache.RemoveAt (0);
+						doWrite = true;
+					}
+
+					if (doWrite)
+					{
+						switch (command.eType)
+						{
+						case EnumCommandType.Check:
+							ProcessResponse ();
+							break;
+						case EnumCommandType.Change:
+							ApplyRoute (command);
+							// After a route the read phase returns to Idle and the stopwatch is
+							// stopped.
+							readState.eWriteMode = EnumWriteMode.Idle;
+							settings.Stopwatch.Reset ();
+							break;
+						}
+					}
+				}
+				catch {}
+			}
+
+			#endregion
+
             #region 指令
 
             /// <summary>
@@ -549,369 +847,7 @@ namespace AlriRia
             }
 
             #endregion
-        }
-
-        private sealed partial class QueuedSerialRouter : IRouterDriver
-        {
-            private PollState sWrite_Current;
-            private PortState sStatus;
-            private SerialPort serialPort_port;
-            private long iCheckTime;
-            private bool bIsRunning;
-            private bool bDual;
-            private int iPreset_Count;
-
-            /// <summary>
-            /// 切换矩阵
-            /// </summary>
-            /// <param name="eType">设备型号</param>
-            public QueuedSerialRouter(EnumType eType)
-            {
-                // dtWrite is set an hour back, so the first queued command is not held back by the
-                // delay.
-                sStatus.LastWrite = DateTime.UtcNow.AddHours(-1);
-                sStatus.Received = new List<byte>();
-                sStatus.IsOpen = true;
-                sStatus.Type = eType;
-                // dtCheck starts a day in the past, so the first check is not deferred.
-                sStatus.LastPoll = DateTime.UtcNow.AddDays(-1);
-                sStatus.Queue = new List<WriteCommand>();
-
-                sStatus.Header = new byte[4];
-                sStatus.Header[0] = Convert.ToByte(Strings.ChrW(65));
-                sStatus.Header[1] = Convert.ToByte(Strings.ChrW(67));
-                sStatus.Header[2] = Convert.ToByte(Strings.ChrW(88));
-                sStatus.Header[3] = Convert.ToByte(Strings.ChrW(120));
-
-                serialPort_port = null;
-
-                // The table has one slot more than there are outputs, so outputs can be indexed
-                // from 1 and slot 0 stays unused.
-                sStatus.Outputs = new S_OutputInput[VideoOutput_Count + 1];
-            }
-
-            /// <summary>
-            /// 通道变化
-            /// </summary>
-            public event StatusCallback event_hvr;
-
-            /// <summary>
-            /// 错误
-            /// </summary>
-            public event ErrorCallback event_vr;
-
-            /// <summary>
-            /// 状态
-            /// </summary>
-            public event LogCallback event_status;
-
-            /// <summary>
-            /// 被销毁
-            /// </summary>
-            ~QueuedSerialRouter()
-            {
-                Port_Close();
-
-                try
-                {
-                    // The null checks let cleanup run even if the lists were never created.
-                    if (sStatus.Queue != null)
-                    {
-                        sStatus.Queue.Clear();
-                        sStatus.Queue = null;
-                    }
-                    if (serialPort_port != null)
-                    {
-                        serialPort_port.Dispose();
-                        serialPort_port = null;
-                    }
-                }
-                catch (Exception ex)
-                {
-                }
-                sStatus.Received.Clear();
-                sStatus.Received = null;
-                sStatus.Outputs = null;
-                sStatus.Outputs = null;
-            }
-
-            /// <summary>
-            /// 检查间隔时间，单位：毫秒
-            /// </summary>
-            public long CheckTime
-            {
-                get { return iCheckTime; }
-                set { iCheckTime = value; }
-            }
-
-            /// <summary>
-            /// 线程运行中
-            /// </summary>
-            public bool IsRunning
-            {
-                get { return bIsRunning; }
-                set { bIsRunning = value; }
-            }
-
-            /// <summary>
-            /// 输出通道数
-            /// </summary>
-            public int VideoOutput_Count
-            {
-                get { return sStatus.OutputCount; }
-                set
-                {
-                    // Setting the same count again keeps the existing table untouched.
-                    if (sStatus.OutputCount != value)
-                    {
-                        sStatus.OutputCount = value;
-                        S_OutputInput[] infos_old = sStatus.Outputs;
-                        // The table is rebuilt to the new count + 1 slots, and existing routing is
-                        // kept for as many slots as fit. Going from 8 to 4 outputs keeps slots
-                        // 0..4.
-                        sStatus.Outputs = new S_OutputInput[sStatus.OutputCount + 1];
-                        if (infos_old != null)
-                        {
-                            Array.Copy(infos_old, sStatus.Outputs, Math.Min(sStatus.OutputCount + 1, infos_old.Length));
-                        }
-                    }
-                }
-            }
-
-            /// <summary>
-            /// 输入通道数
-            /// </summary>
-            public int VideoInput_Count
-            {
-                get { return sStatus.InputCount; }
-                set
-                {
-                    if (sStatus.InputCount != value)
-                    {
-                        sStatus.InputCount = value;
-                    }
-                }
-            }
-
-            /// <summary>
-            /// 预设数
-            /// </summary>
-            public int VideoPreset_Count
-            {
-                get { return iPreset_Count; }
-                set { iPreset_Count = value; }
-            }
-
-            /// <summary>
-            /// 双头
-            /// </summary>
-            public bool VideoDual
-            {
-                get { return bDual; }
-                set { bDual = value; }
-            }
-
-            /// <summary>
-            /// 串口运行中
-            /// </summary>
-            public bool IsOpen()
-            {
-                bool bResult = false;
-                if (serialPort_port != null)
-                {
-                    try
-                    {
-                        bResult = serialPort_port.IsOpen;
-                    }
-                    catch (Exception ex)
-                    {
-                    }
-                }
-                return bResult;
-            }
-
-            /// <summary>
-            /// 打开串口
-            /// </summary>
-            /// <param name="strPortName">名称</param>
-            /// <param name="iBaudRate">波特率</param>
-            /// <param name="iDelay">通讯约束时间，单位 毫秒</param>
-            /// <returns></returns>
-            public bool Port_Open(string strPortName, int iBaudRate, long iDelay)
-            {
-                sStatus.WriteInterval = iDelay;
-
-                // The port is reopened only when the baud rate or port name changes. Names are
-                // compared ignoring case, so "com1" and "COM1" count as equal.
-                if (sStatus.BaudRate != iBaudRate
-                    || string.Compare(sStatus.PortName, strPortName, ignoreCase: true) != 0)
-                {
-                    Port_Close();
-                    sStatus.BaudRate = iBaudRate;
-                    sStatus.PortName = strPortName;
-                }
-
-                // An empty port name means the port is not opened, and the method returns false.
-                if (!IsOpen() && !string.IsNullOrEmpty(sStatus.PortName))
-                {
-                    try
-                    {
-                        serialPort_port = new SerialPort();
-                        // The handler is attached before Open, so bytes arriving right after
-                        // opening are not missed.
-                        serialPort_port.DataReceived += DataReceived;
-                        serialPort_port.PortName = sStatus.PortName;
-                        serialPort_port.BaudRate = sStatus.BaudRate;
-                        serialPort_port.Parity = Parity.None;
-                        serialPort_port.DataBits = 8;
-                        serialPort_port.StopBits = StopBits.One;
-                        // DTR and RTS are raised on open.
-                        serialPort_port.DtrEnable = true;
-                        serialPort_port.RtsEnable = true;
-                        serialPort_port.Open();
-                        sWrite_Current.Step = PollStep.Idle;
-                    }
-                    catch (Exception ex)
-                    {
-                        // On failure the field is cleared, so IsOpen reports false and the Open
-                        // error carries the exception message.
-                        serialPort_port = null;
-                        event_vr?.Invoke(EnumError.Open, ex.Message);
-                    }
-                }
-
-                // The return value is the real port state, so a port that was already open returns
-                // true without being reopened.
-                return IsOpen();
-            }
-
-            /// <summary>
-            /// 关闭串口
-            /// </summary>
-            public void Port_Close()
-            {
-                // A port that is not open is left alone, so calling this twice is harmless.
-                if (!IsOpen())
-                {
-                    return;
-                }
-
-                try
-                {
-                    serialPort_port.Close();
-                }
-                catch (Exception ex)
-                {
-                }
-
-                try
-                {
-                    serialPort_port.Dispose();
-                }
-                catch (Exception ex2)
-                {
-                }
-            }
-
-            /// <summary>
-            /// 视频切换
-            /// </summary>
-            /// <param name="cWriteType">写入类型</param>
-            /// <param name="iSource">视频源</param>
-            /// <param name="iDestination">视频目标</param>
-            public void Video_Write(EnumWriteType cWriteType, int iSource, int iDestination)
-            {
-                bool flag = false;
-                WriteCommand new_Video_Write = default(WriteCommand);
-                switch (cWriteType)
-                {
-                    case EnumWriteType.Preset:
-                        // Presets must be within 1..VideoPreset_Count. Requests outside a range
-                        // are dropped without an error.
-                        if (iSource >= 1 && iSource <= VideoPreset_Count)
-                        {
-                            flag = true;
-                        }
-                        break;
-                    case EnumWriteType.Preview:
-                        if (iSource >= 1 && iSource <= VideoInput_Count)
-                        {
-                            flag = true;
-                        }
-                        break;
-                    default:
-                        // Switching needs both the source and the destination to be in range.
-                        // Outputs count from 1, matching the table.
-                        if (iSource >= 1 && iSource <= VideoInput_Count && iDestination >= 1 && iDestination <= VideoOutput_Count)
-                        {
-                            flag = true;
-                        }
-                        break;
-                }
-                if (flag)
-                {
-                    new_Video_Write.Kind = CommandKind.Change;
-                    new_Video_Write.WriteType = cWriteType;
-                    new_Video_Write.Input = iSource;
-                    new_Video_Write.Output = iDestination;
-                    // Requests are only queued here. They are sent later by Thread_Run, one per
-                    // call.
-                    sStatus.Queue.Add(new_Video_Write);
-                }
-                new_Video_Write = default(WriteCommand);
-            }
-
-            /// <summary>
-            /// 线程处理
-            /// </summary>
-            public void Thread_Run()
-            {
-                WriteCommand sWrite = default(WriteCommand);
-                bool bWrite = false;
-                try
-                {
-                    // With nothing queued, each call issues a status check, provided CheckTime is
-                    // positive.
-                    if (sStatus.Queue.Count < 1)
-                    {
-                        //  无待写内容时检查状态
-                        if (CheckTime > 0L)
-                        {
-                            sWrite.Kind = CommandKind.Check;
-                            bWrite = true;
-                        }
-                    }
-                    else if (sStatus.WriteInterval == 0L || DateTimeDifference(sStatus.LastWrite) >= sStatus.WriteInterval)
-                    {
-                        // The queue is first-in, first-out. The item is removed before it is sent,
-                        // so a failed write is not retried.
-                        sWrite = sStatus.Queue[0];
-                        sStatus.Queue.RemoveAt(0);
-                        bWrite = true;
-                    }
-
-                    if (bWrite)
-                    {
-                        switch (sWrite.Kind)
-                        {
-                            case CommandKind.Check:
-                                Write_Check();
-                                break;
-                            case CommandKind.Change:
-                                Write_Command(sWrite);
-                                sWrite_Current.Step = PollStep.Idle;
-                                // dtCheck is pushed back after a switch, so a status check is not
-                                // deferred by this write.
-                                sStatus.LastPoll = DateTime.UtcNow.AddHours(-1);
-                                break;
-                        }
-                    }
-                }
-                catch (Exception ex)
-                {
-                }
-                sWrite = default(WriteCommand);
-            }
-        }
+		}
+		#endregion
     }
 }

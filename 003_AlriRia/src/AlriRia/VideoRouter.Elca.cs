@@ -1,9 +1,375 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO.Ports;
+using Microsoft.VisualBasic;
+
 namespace AlriRia
 {
-  public partial class VideoRouter
-  {
-    private sealed partial class QueuedSerialRouter
+    public partial class VideoRouter
     {
+        private sealed partial class QueuedSerialRouter : IRouterDriver
+        {
+            private PollState sWrite_Current;
+            private PortState sStatus;
+            private SerialPort serialPort_port;
+            private long iCheckTime;
+            private bool bIsRunning;
+            private bool bDual;
+            private int iPreset_Count;
+
+            /// <summary>
+            /// 切换矩阵
+            /// </summary>
+            /// <param name="eType">设备型号</param>
+            public QueuedSerialRouter(EnumType eType)
+            {
+                // dtWrite is set an hour back, so the first queued command is not held back by the
+                // delay.
+                sStatus.LastWrite = DateTime.UtcNow.AddHours(-1);
+                sStatus.Received = new List<byte>();
+                sStatus.IsOpen = true;
+                sStatus.Type = eType;
+                // dtCheck starts a day in the past, so the first check is not deferred.
+                sStatus.LastPoll = DateTime.UtcNow.AddDays(-1);
+                sStatus.Queue = new List<WriteCommand>();
+
+                sStatus.Header = new byte[4];
+                sStatus.Header[0] = Convert.ToByte(Strings.ChrW(65));
+                sStatus.Header[1] = Convert.ToByte(Strings.ChrW(67));
+                sStatus.Header[2] = Convert.ToByte(Strings.ChrW(88));
+                sStatus.Header[3] = Convert.ToByte(Strings.ChrW(120));
+
+                serialPort_port = null;
+
+                // The table has one slot more than there are outputs, so outputs can be indexed
+                // from 1 and slot 0 stays unused.
+                sStatus.Outputs = new S_OutputInput[VideoOutput_Count + 1];
+            }
+
+            /// <summary>
+            /// 通道变化
+            /// </summary>
+            public event StatusCallback event_hvr;
+
+            /// <summary>
+            /// 错误
+            /// </summary>
+            public event ErrorCallback event_vr;
+
+            /// <summary>
+            /// 状态
+            /// </summary>
+            public event LogCallback event_status;
+
+            /// <summary>
+            /// 被销毁
+            /// </summary>
+            ~QueuedSerialRouter()
+            {
+                Port_Close();
+
+                try
+                {
+                    // The null checks let cleanup run even if the lists were never created.
+                    if (sStatus.Queue != null)
+                    {
+                        sStatus.Queue.Clear();
+                        sStatus.Queue = null;
+                    }
+                    if (serialPort_port != null)
+                    {
+                        serialPort_port.Dispose();
+                        serialPort_port = null;
+                    }
+                }
+                catch (Exception ex)
+                {
+                }
+                sStatus.Received.Clear();
+                sStatus.Received = null;
+                sStatus.Outputs = null;
+                sStatus.Outputs = null;
+            }
+
+            /// <summary>
+            /// 检查间隔时间，单位：毫秒
+            /// </summary>
+            public long CheckTime
+            {
+                get { return iCheckTime; }
+                set { iCheckTime = value; }
+            }
+
+            /// <summary>
+            /// 线程运行中
+            /// </summary>
+            public bool IsRunning
+            {
+                get { return bIsRunning; }
+                set { bIsRunning = value; }
+            }
+
+            /// <summary>
+            /// 输出通道数
+            /// </summary>
+            public int VideoOutput_Count
+            {
+                get { return sStatus.OutputCount; }
+                set
+                {
+                    // Setting the same count again keeps the existing table untouched.
+                    if (sStatus.OutputCount != value)
+                    {
+                        sStatus.OutputCount = value;
+                        S_OutputInput[] infos_old = sStatus.Outputs;
+                        // The table is rebuilt to the new count + 1 slots, and existing routing is
+                        // kept for as many slots as fit. Going from 8 to 4 outputs keeps slots
+                        // 0..4.
+                        sStatus.Outputs = new S_OutputInput[sStatus.OutputCount + 1];
+                        if (infos_old != null)
+                        {
+                            Array.Copy(infos_old, sStatus.Outputs, Math.Min(sStatus.OutputCount + 1, infos_old.Length));
+                        }
+                    }
+                }
+            }
+
+            /// <summary>
+            /// 输入通道数
+            /// </summary>
+            public int VideoInput_Count
+            {
+                get { return sStatus.InputCount; }
+                set
+                {
+                    if (sStatus.InputCount != value)
+                    {
+                        sStatus.InputCount = value;
+                    }
+                }
+            }
+
+            /// <summary>
+            /// 预设数
+            /// </summary>
+            public int VideoPreset_Count
+            {
+                get { return iPreset_Count; }
+                set { iPreset_Count = value; }
+            }
+
+            /// <summary>
+            /// 双头
+            /// </summary>
+            public bool VideoDual
+            {
+                get { return bDual; }
+                set { bDual = value; }
+            }
+
+            /// <summary>
+            /// 串口运行中
+            /// </summary>
+            public bool IsOpen()
+            {
+                bool bResult = false;
+                if (serialPort_port != null)
+                {
+                    try
+                    {
+                        bResult = serialPort_port.IsOpen;
+                    }
+                    catch (Exception ex)
+                    {
+                    }
+                }
+                return bResult;
+            }
+
+            /// <summary>
+            /// 打开串口
+            /// </summary>
+            /// <param name="strPortName">名称</param>
+            /// <param name="iBaudRate">波特率</param>
+            /// <param name="iDelay">通讯约束时间，单位 毫秒</param>
+            /// <returns></returns>
+            public bool Port_Open(string strPortName, int iBaudRate, long iDelay)
+            {
+                sStatus.WriteInterval = iDelay;
+
+                // The port is reopened only when the baud rate or port name changes. Names are
+                // compared ignoring case, so "com1" and "COM1" count as equal.
+                if (sStatus.BaudRate != iBaudRate
+                    || string.Compare(sStatus.PortName, strPortName, ignoreCase: true) != 0)
+                {
+                    Port_Close();
+                    sStatus.BaudRate = iBaudRate;
+                    sStatus.PortName = strPortName;
+                }
+
+                // An empty port name means the port is not opened, and the method returns false.
+                if (!IsOpen() && !string.IsNullOrEmpty(sStatus.PortName))
+                {
+                    try
+                    {
+                        serialPort_port = new SerialPort();
+                        // The handler is attached before Open, so bytes arriving right after
+                        // opening are not missed.
+                        serialPort_port.DataReceived += DataReceived;
+                        serialPort_port.PortName = sStatus.PortName;
+                        serialPort_port.BaudRate = sStatus.BaudRate;
+                        serialPort_port.Parity = Parity.None;
+                        serialPort_port.DataBits = 8;
+                        serialPort_port.StopBits = StopBits.One;
+                        // DTR and RTS are raised on open.
+                        serialPort_port.DtrEnable = true;
+                        serialPort_port.RtsEnable = true;
+                        serialPort_port.Open();
+                        sWrite_Current.Step = PollStep.Idle;
+                    }
+                    catch (Exception ex)
+                    {
+                        // On failure the field is cleared, so IsOpen reports false and the Open
+                        // error carries the exception message.
+                        serialPort_port = null;
+                        event_vr?.Invoke(EnumError.Open, ex.Message);
+                    }
+                }
+
+                // The return value is the real port state, so a port that was already open returns
+                // true without being reopened.
+                return IsOpen();
+            }
+
+            /// <summary>
+            /// 关闭串口
+            /// </summary>
+            public void Port_Close()
+            {
+                // A port that is not open is left alone, so calling this twice is harmless.
+                if (!IsOpen())
+                {
+                    return;
+                }
+
+                try
+                {
+                    serialPort_port.Close();
+                }
+                catch (Exception ex)
+                {
+                }
+
+                try
+                {
+                    serialPort_port.Dispose();
+                }
+                catch (Exception ex2)
+                {
+                }
+            }
+
+            /// <summary>
+            /// 视频切换
+            /// </summary>
+            /// <param name="cWriteType">写入类型</param>
+            /// <param name="iSource">视频源</param>
+            /// <param name="iDestination">视频目标</param>
+            public void Video_Write(EnumWriteType cWriteType, int iSource, int iDestination)
+            {
+                bool flag = false;
+                WriteCommand new_Video_Write = default(WriteCommand);
+                switch (cWriteType)
+                {
+                    case EnumWriteType.Preset:
+                        // Presets must be within 1..VideoPreset_Count. Requests outside a range
+                        // are dropped without an error.
+                        if (iSource >= 1 && iSource <= VideoPreset_Count)
+                        {
+                            flag = true;
+                        }
+                        break;
+                    case EnumWriteType.Preview:
+                        if (iSource >= 1 && iSource <= VideoInput_Count)
+                        {
+                            flag = true;
+                        }
+                        break;
+                    default:
+                        // Switching needs both the source and the destination to be in range.
+                        // Outputs count from 1, matching the table.
+                        if (iSource >= 1 && iSource <= VideoInput_Count && iDestination >= 1 && iDestination <= VideoOutput_Count)
+                        {
+                            flag = true;
+                        }
+                        break;
+                }
+                if (flag)
+                {
+                    new_Video_Write.Kind = CommandKind.Change;
+                    new_Video_Write.WriteType = cWriteType;
+                    new_Video_Write.Input = iSource;
+                    new_Video_Write.Output = iDestination;
+                    // Requests are only queued here. They are sent later by Thread_Run, one per
+                    // call.
+                    sStatus.Queue.Add(new_Video_Write);
+                }
+                new_Video_Write = default(WriteCommand);
+            }
+
+            /// <summary>
+            /// 线程处理
+            /// </summary>
+            public void Thread_Run()
+            {
+                WriteCommand sWrite = default(WriteCommand);
+                bool bWrite = false;
+                try
+                {
+                    // With nothing queued, each call issues a status check, provided CheckTime is
+                    // positive.
+                    if (sStatus.Queue.Count < 1)
+                    {
+                        //  无待写内容时检查状态
+                        if (CheckTime > 0L)
+                        {
+                            sWrite.Kind = CommandKind.Check;
+                            bWrite = true;
+                        }
+                    }
+                    else if (sStatus.WriteInterval == 0L || DateTimeDifference(sStatus.LastWrite) >= sStatus.WriteInterval)
+                    {
+                        // The queue is first-in, first-out. The item is removed before it is sent,
+                        // so a failed write is not retried.
+                        sWrite = sStatus.Queue[0];
+                        sStatus.Queue.RemoveAt(0);
+                        bWrite = true;
+                    }
+
+                    if (bWrite)
+                    {
+                        switch (sWrite.Kind)
+                        {
+                            case CommandKind.Check:
+                                Write_Check();
+                                break;
+                            case CommandKind.Change:
+                                Write_Command(sWrite);
+                                sWrite_Current.Step = PollStep.Idle;
+                                // dtCheck is pushed back after a switch, so a status check is not
+                                // deferred by this write.
+                                sStatus.LastPoll = DateTime.UtcNow.AddHours(-1);
+                                break;
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                }
+                sWrite = default(WriteCommand);
+            }
+
       /// <summary>
       /// Builds one header-prefixed frame for a routing, preset or preview command, sends it and
       /// mirrors the result into the cached output table. Does nothing while disconnected.
@@ -447,412 +813,6 @@ namespace AlriRia
         public int Input;
         public int Output;
       }
+        }
     }
-    private sealed partial class NetworkDevice : IRouterDriver
-    {
-      private VideoRouter.NetworkDevice.ReceiveState receive;
-      private VideoRouter.NetworkDevice.ConnectionState connection;
-      private WelsaLio._TcpIp.CSend client;
-      private long statusInterval;
-      private bool active;
-      private int deviceId;
-      private bool locked;
-      public NetworkDevice(VideoRouter.EnumType type)
-      {
-        char terminator = (char)13;
-        this.receive.Timer = new System.Diagnostics.Stopwatch();
-        this.receive.Buffer = new System.Collections.Generic.List<byte>();
-        this.connection.Terminator = terminator.ToString();
-        this.connection.WriteTimer = new System.Diagnostics.Stopwatch();
-        this.connection.IdleTimer = new System.Diagnostics.Stopwatch();
-        this.connection.ConnectTimer = new System.Diagnostics.Stopwatch();
-        this.connection.Received = string.Empty;
-        this.connection.Enabled = true;
-        this.connection.Type = type;
-        this.connection.IdleTimer.Restart();
-        this.connection.Queue = new System.Collections.Generic.List<VideoRouter.NetworkDevice.Job>();
-        this.client = null;
-        // Outputs is indexed from 1, so slot 0 is never a real output.
-        this.connection.Outputs = new VideoRouter.S_OutputInput[this.OutputCount + 1];
-      }
-      public event StatusCallback OutputsChanged;
-      public event ErrorCallback Error;
-      public event LogCallback StatusChanged;
-      /// <summary>
-      /// The client is disconnected and disposed before the timers are released. Every step
-      /// tolerates a partly built object.
-      /// </summary>
-      ~NetworkDevice()
-      {
-        this.Close();
-        try
-        {
-          if (this.connection.Queue != null)
-          {
-            this.connection.Queue.Clear();
-            this.connection.Queue = null;
-          }
-          if ((object)this.client != null)
-          {
-            this.client._Disconnect();
-            this.client.Dispose();
-            this.client = null;
-          }
-        }
-        catch (System.Exception)
-        {
-        }
-        this.receive.Timer.Reset();
-        this.receive.Timer = null;
-        this.connection.WriteTimer.Reset();
-        this.connection.WriteTimer = null;
-        this.connection.IdleTimer.Reset();
-        this.connection.IdleTimer = null;
-        this.connection.ConnectTimer.Reset();
-        this.connection.ConnectTimer = null;
-        this.connection.Received = null;
-        this.connection.Outputs = null;
-      }
-      public long StatusInterval
-      {
-        get
-        {
-          return this.statusInterval;
-        }
-        set
-        {
-          this.statusInterval = value;
-        }
-      }
-      public bool Active
-      {
-        get
-        {
-          return this.active;
-        }
-        set
-        {
-          this.active = value;
-        }
-      }
-      public int InputCount
-      {
-        get
-        {
-          return this.connection.InputCount;
-        }
-        set
-        {
-          if (this.connection.InputCount != value)
-          {
-            this.connection.InputCount = value;
-          }
-        }
-      }
-      public int OutputCount
-      {
-        get
-        {
-          return this.connection.OutputCount;
-        }
-        set
-        {
-          if (this.connection.OutputCount != value)
-          {
-            this.connection.OutputCount = value;
-            VideoRouter.S_OutputInput[] previous = this.connection.Outputs;
-            // Resizing keeps the existing crosspoints up to the smaller of the old and new sizes,
-            // plus the unused slot 0.
-            this.connection.Outputs = new VideoRouter.S_OutputInput[this.connection.OutputCount + 1];
-            if (previous != null)
-            {
-              System.Array.Copy((System.Array)previous, (System.Array)this.connection.Outputs, System.Math.Min(this.connection.OutputCount + 1,
-                previous.Length));
-            }
-          }
-        }
-      }
-      public int DeviceId
-      {
-        get
-        {
-          return this.deviceId;
-        }
-        set
-        {
-          this.deviceId = value;
-        }
-      }
-      public bool Locked
-      {
-        get
-        {
-          return this.locked;
-        }
-        set
-        {
-          this.locked = value;
-        }
-      }
-      public bool IsConnected()
-      {
-        bool connected = false;
-        if ((object)this.client != null)
-        {
-          try
-          {
-            WelsaLio._TcpIp.CSend.EnumIpStatus status = this.client._Status;
-            // Only client status values 2 and 3 count as connected. Any exception during the check
-            // counts as not connected.
-            if ((int)status == 2 || (int)status == 3)
-            {
-              connected = true;
-            }
-          }
-          catch (System.Exception)
-          {
-          }
-        }
-        return connected;
-      }
-      public bool Open(string address, int port, long writeInterval)
-      {
-        string[] parts = new string[0];
-        this.connection.WriteInterval = writeInterval;
-        // Changing the port or the address (case-insensitive) drops the current link before the
-        // new target is stored.
-        if (this.connection.Port != port || string.Compare(this.connection.Address, address, true) != 0)
-        {
-          this.Close();
-          this.connection.Port = port;
-          this.connection.Address = address;
-        }
-        bool result;
-        if (!this.IsConnected() && !string.IsNullOrEmpty(this.connection.Address))
-        {
-          this.connection.Received = string.Empty;
-          this.connection.Ready = false;
-          this.connection.Response = string.Empty;
-          try
-          {
-            if ((object)this.client == null)
-            {
-              this.client = new WelsaLio._TcpIp.CSend(System.Text.Encoding.Default);
-              this.client._evReceive += this.OnReceive;
-              this.client._evError += this.OnSendError;
-            }
-            if (!string.IsNullOrEmpty(address))
-            {
-              parts = address.Split(':', System.StringSplitOptions.None);
-              // The address text is split on ':'. The first part is converted to an integer and
-              // passed first, the second part is passed as text, with 2000 as the third argument.
-              this.client._Connect(parts[1], System.Convert.ToInt32(parts[0]), 2000, true);
-            }
-            this.connection.ConnectTimer.Restart();
-          }
-          catch (System.Exception ex)
-          {
-            // A failed connect discards the client so the next Open creates a new one.
-            this.client = null;
-            this.Error?.Invoke(VideoRouter.EnumError.Open, ex.Message);
-          }
-        }
-        result = false;
-        if (this.IsConnected())
-        {
-          // JustConnected lets the next Process call switch to Ready before any job runs.
-          this.connection.JustConnected = true;
-          result = true;
-        }
-        else
-        {
-          result = false;
-        }
-        return result;
-      }
-      public void Close()
-      {
-        if (this.IsConnected())
-        {
-          try
-          {
-            this.client._Disconnect();
-          }
-          catch (System.Exception)
-          {
-          }
-          try
-          {
-            this.client.Dispose();
-          }
-          catch (System.Exception)
-          {
-          }
-          this.client = null;
-        }
-        this.connection.Ready = false;
-        this.connection.ConnectTimer.Reset();
-      }
-      public void Write(VideoRouter.EnumWriteType writeType, int input, int output)
-      {
-        bool valid = false;
-        VideoRouter.NetworkDevice.Job job;
-        job = default(VideoRouter.NetworkDevice.Job);
-        if (writeType != VideoRouter.EnumWriteType.Preset)
-        {
-          // Only video, audio and audio-follow-video writes with input and output in range are
-          // queued. Presets, previews and out-of-range values are dropped without an error.
-          if (writeType != VideoRouter.EnumWriteType.Preview && input >= 1 && input <= this.InputCount && output >= 1 && output <= this.OutputCount)
-          {
-            valid = true;
-          }
-        }
-        if (valid)
-        {
-          job.State = VideoRouter.NetworkDevice.JobState.Write;
-          job.WriteType = writeType;
-          job.Input = input;
-          job.Output = output;
-          this.connection.Queue.Add(job);
-        }
-        job = default(VideoRouter.NetworkDevice.Job);
-      }
-      /// <summary>
-      /// Runs one step per call: it finishes a fresh connection, then either polls status when the
-      /// queue is empty or advances the head job. If no connection comes up within 30 s, it raises
-      /// a missing-status error and closes.
-      /// </summary>
-      public void Process()
-      {
-        VideoRouter.NetworkDevice.Job job;
-        job = default(VideoRouter.NetworkDevice.Job);
-        bool due = false;
-        if (this.connection.JustConnected)
-        {
-          this.connection.JustConnected = false;
-          this.connection.Ready = true;
-          this.connection.ConnectTimer.Reset();
-        }
-        else if (this.connection.Ready)
-        {
-          try
-          {
-            // Status is polled only while no write is pending and StatusInterval is positive.
-            if (this.connection.Queue.Count < 1)
-            {
-              if (this.StatusInterval > 0L)
-              {
-                job.State = VideoRouter.NetworkDevice.JobState.Poll;
-                due = true;
-              }
-            }
-            else
-            {
-              try
-              {
-                job = this.connection.Queue[0];
-              }
-              catch (System.Exception)
-              {
-              }
-              VideoRouter.NetworkDevice.JobState state = job.State;
-              // A job already sent is always due, so the next call removes it without waiting for
-              // WriteInterval.
-              if (state == VideoRouter.NetworkDevice.JobState.Sent)
-              {
-                due = true;
-              }
-              else if (this.connection.WriteInterval == 0L || !this.connection.WriteTimer.IsRunning || this.connection.WriteTimer.ElapsedMilliseconds >=
-                this.connection.WriteInterval)
-              {
-                // The write timer is reset here and restarted only in the disconnect step, so
-                // WriteInterval spacing depends on that step.
-                this.connection.WriteTimer.Reset();
-                due = true;
-              }
-            }
-            if (due)
-            {
-              switch (this.connection.DisconnectStep)
-              {
-                case 1:
-                  {
-                    this.connection.DisconnectStep = 2;
-                    try
-                    {
-                      if ((object)this.client != null)
-                      {
-                        this.client._Disconnect();
-                      }
-                      this.connection.WriteTimer.Reset();
-                      if (job.State == VideoRouter.NetworkDevice.JobState.Sent)
-                      {
-                        this.connection.WriteTimer.Restart();
-                      }
-                    }
-                    catch (System.Exception)
-                    {
-                    }
-                    break;
-                  }
-                case 2:
-                  {
-                    this.connection.DisconnectStep = 0;
-                    break;
-                  }
-                case 0:
-                  {
-                    break;
-                  }
-              }
-              switch (job.State)
-              {
-                case VideoRouter.NetworkDevice.JobState.Poll:
-                  {
-                    this.RequestStatus();
-                    break;
-                  }
-                case VideoRouter.NetworkDevice.JobState.Write:
-                  {
-                    this.SendJob(job);
-                    // A sent job stays at the head of the queue for one more call before it is
-                    // removed. The queue therefore sends one job at a time.
-                    job.State = VideoRouter.NetworkDevice.JobState.Sent;
-                    try
-                    {
-                      this.connection.Queue[0] = job;
-                    }
-                    catch (System.Exception)
-                    {
-                    }
-                    break;
-                  }
-                case VideoRouter.NetworkDevice.JobState.Sent:
-                  {
-                    this.connection.Queue.RemoveAt(0);
-                    this.receive.Step = VideoRouter.NetworkDevice.ReceiveStep.Idle;
-                    this.connection.IdleTimer.Reset();
-                    break;
-                  }
-                default:
-                  {
-                    break;
-                  }
-              }
-            }
-          }
-          catch (System.Exception)
-          {
-          }
-        }
-        else if (this.connection.ConnectTimer.ElapsedMilliseconds >= 30000L)
-        {
-          this.connection.ConnectTimer.Reset();
-          this.Error?.Invoke(VideoRouter.EnumError.StatusNotReceived, string.Empty);
-          this.Close();
-        }
-        job = default(VideoRouter.NetworkDevice.Job);
-      }
-    }
-  }
 }

@@ -1,21 +1,323 @@
+using WelsaLio;
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO.Ports;
-using System.Linq;
 using System.Threading;
+using System.Diagnostics;
+using System.Linq;
 
 namespace AlriRia
 {
     public partial class VideoRouter
     {
+        private sealed partial class SerialPortConnection : IRouterDriver
+        {
+            private PendingReadState pollState;
+
+            private ConnectionState routerState;
+
+            private SerialPort port;
+
+            private StatusCallback outputsChanged;
+
+            private ErrorCallback errorRaised;
+
+            private LogCallback statusChanged;
+
+            private Int64 timestamp;
+
+            private Boolean isReady;
+
+            private Int32 presetCount;
+
+            private Boolean isConnected;
+
+            public SerialPortConnection(EnumType routerType)
+            {
+                DateTime dateTime = DateTime.UtcNow;
+                // Starting the last-send time an hour back makes any elapsed time measured from it
+                // large before anything has been sent.
+                DateTime dateTime2 = dateTime.AddHours(-1.0);
+                routerState.LastSentUtc = dateTime2;
+                routerState.ReceiveBuffer = new List<Byte>();
+                routerState.Active = true;
+                routerState.RouterType = routerType;
+                routerState.PollTimer = new System.Diagnostics.Stopwatch();
+                routerState.WriteQueue = new List<RoutePacket>();
+                routerState.CommandHeader = new Byte[] { 170, 85 };
+                port = null;
+                // The array is indexed by output number from 1, so slot 0 is unused and the length
+                // is the output count plus one; SetOutputCount rebuilds it when the count changes.
+                routerState.Outputs = new S_OutputInput[this.GetOutputCount() + 1];
+            }
+
+            public void AddOutputsChanged(StatusCallback handler)
+            {
+                StatusCallback current = this.outputsChanged;
+                StatusCallback original;
+                do
+                {
+                    original = current;
+                    StatusCallback combined = (StatusCallback)Delegate.Combine(original, handler);
+                    // Lock-free subscribe: if another thread replaced the delegate between the
+                    // read and the exchange, CompareExchange returns that newer value and the
+                    // combine is retried on it, so no concurrent subscription is lost.
+                    current = Interlocked.CompareExchange(ref this.outputsChanged, combined, original);
+                }
+
+                while (current != original);
+            }
+
+            public void RemoveOutputsChanged(StatusCallback handler)
+            {
+                StatusCallback current = this.outputsChanged;
+                StatusCallback original;
+                do
+                {
+                    original = current;
+                    // Removing a handler that is not subscribed leaves the list as it was;
+                    // removing the last one leaves null, which the ?.Invoke calls allow for.
+                    StatusCallback combined = (StatusCallback)Delegate.Remove(original, handler);
+                    current = Interlocked.CompareExchange(ref this.outputsChanged, combined, original);
+                }
+
+                while (current != original);
+            }
+
+            public void AddErrorRaised(ErrorCallback handler)
+            {
+                ErrorCallback current = this.errorRaised;
+                ErrorCallback original;
+                do
+                {
+                    original = current;
+                    ErrorCallback combined = (ErrorCallback)Delegate.Combine(original, handler);
+                    current = Interlocked.CompareExchange(ref this.errorRaised, combined, original);
+                }
+
+                while (current != original);
+            }
+
+            public void RemoveErrorRaised(ErrorCallback handler)
+            {
+                ErrorCallback current = this.errorRaised;
+                ErrorCallback original;
+                do
+                {
+                    original = current;
+                    ErrorCallback combined = (ErrorCallback)Delegate.Remove(original, handler);
+                    current = Interlocked.CompareExchange(ref this.errorRaised, combined, original);
+                }
+
+                while (current != original);
+            }
+
+            public void AddStatusChanged(LogCallback handler)
+            {
+                LogCallback current = this.statusChanged;
+                LogCallback original;
+                do
+                {
+                    original = current;
+                    LogCallback combined = (LogCallback)Delegate.Combine(original, handler);
+                    current = Interlocked.CompareExchange(ref this.statusChanged, combined, original);
+                }
+
+                while (current != original);
+            }
+
+            public void RemoveStatusChanged(LogCallback handler)
+            {
+                LogCallback current = this.statusChanged;
+                LogCallback original;
+                do
+                {
+                    original = current;
+                    LogCallback combined = (LogCallback)Delegate.Remove(original, handler);
+                    current = Interlocked.CompareExchange(ref this.statusChanged, combined, original);
+                }
+
+                while (current != original);
+            }
+
+            ~SerialPortConnection()
+            {
+                this.Close();
+                // Exceptions are swallowed here because one escaping a finalizer ends the process.
+                try
+                {
+                    if (this.routerState.WriteQueue != null)
+                    {
+                        this.routerState.WriteQueue.Clear();
+                        this.routerState.WriteQueue = null;
+                    }
+                    if (this.port != null)
+                    {
+                        this.port.Dispose();
+                        this.port = null;
+                    }
+                }
+                catch (Exception)
+                {
+                }
+                this.routerState.ReceiveBuffer.Clear();
+                this.routerState.PollTimer.Reset();
+            }
+
+            public Int64 GetTimestamp()
+            {
+                return this.timestamp;
+            }
+
+            public void SetTimestamp(Int64 value)
+            {
+                this.timestamp = value;
+            }
+
+            public Boolean GetIsReady()
+            {
+                return this.isReady;
+            }
+
+            public void SetIsReady(Boolean value)
+            {
+                this.isReady = value;
+            }
+
+            public Int32 GetInputCount()
+            {
+                return this.routerState.Slot1;
+            }
+
+            public void SetInputCount(Int32 value)
+            {
+                if (this.routerState.Slot1 == value)
+                {
+                    return;
+                }
+                this.routerState.Slot1 = value;
+            }
+
+            public Int32 GetOutputCount()
+            {
+                return this.routerState.Slot2;
+            }
+
+            public void SetOutputCount(Int32 value)
+            {
+                if (this.routerState.Slot2 == value)
+                {
+                    return;
+                }
+                this.routerState.Slot2 = value;
+                S_OutputInput[] array = this.routerState.Outputs;
+                S_OutputInput[] array2 = new S_OutputInput[value + 1];
+                this.routerState.Outputs = array2;
+                if (array != null)
+                {
+                    // Keeps the lower outputs when the count shrinks and leaves new slots at
+                    // default when it grows; going from 16 outputs to 8 copies 9 entries, slots 0
+                    // to 8.
+                    Array.Copy(array, this.routerState.Outputs, Math.Min(this.routerState.Slot2 + 1, array.Length));
+                }
+            }
+
+            public Int32 GetPresetCount()
+            {
+                return this.presetCount;
+            }
+
+            public void SetPresetCount(Int32 value)
+            {
+                this.presetCount = value;
+            }
+
+            public Boolean GetIsConnected()
+            {
+                return this.isConnected;
+            }
+
+            public void SetIsConnected(Boolean value)
+            {
+                this.isConnected = value;
+            }
+
+            public Boolean IsPortOpen()
+            {
+                // Any exception from the port is taken as closed.
+                Boolean result = false;
+                if (this.port != null)
+                {
+                    try
+                    {
+                        result = this.port.IsOpen;
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                return result;
+            }
+
+            public Boolean Open(String portName, Int32 baudRate, Int64 timeout)
+            {
+                this.routerState.TimeoutMs = timeout;
+                // Port names compare case-insensitively. A new name or baud rate closes the
+                // current port so it reopens with the new settings, while a change of timeout
+                // alone keeps it open.
+                if (this.routerState.Mode != baudRate || String.Compare(this.routerState.Label, portName, true) != 0)
+                {
+                    this.Close();
+                    this.routerState.Mode = baudRate;
+                    this.routerState.Label = portName;
+                }
+                if (!this.IsPortOpen())
+                {
+                    // With no port name nothing is opened and no error is raised, so the result is
+                    // false.
+                    if (!String.IsNullOrEmpty(this.routerState.Label))
+                    {
+                        try
+                        {
+                            this.port = new SerialPort();
+                            // The handler is attached before Open so data arriving right after
+                            // opening is not missed.
+                            this.port.DataReceived += this.OnDataReceived;
+                            this.port.PortName = this.routerState.Label;
+                            this.port.BaudRate = this.routerState.Mode;
+                            this.port.Parity = Parity.None;
+                            this.port.DataBits = 8;
+                            this.port.StopBits = StopBits.One;
+                            this.port.DtrEnable = true;
+                            this.port.RtsEnable = true;
+                            this.port.Open();
+                        }
+                        catch (Exception ex)
+                        {
+                            // A failed open leaves no port, reports the message as an Open error
+                            // and makes the method return false.
+                            this.port = null;
+                            this.errorRaised?.Invoke(VideoRouter.EnumError.Open, ex.Message);
+                        }
+                    }
+                }
+                Boolean result;
+                if (this.IsPortOpen())
+                {
+                    result = true;
+                }
+                else
+                {
+                    result = false;
+                }
+                return result;
+            }
+
         #region "コンポーネント"
 
         /// <summary>
         /// RS232C通信を行う
         /// </summary>
-        private sealed partial class SerialPortConnection : IRouterDriver
-        {
             private readonly object receiveLock = new object();
 
             #region "構造体"
@@ -686,472 +988,7 @@ namespace AlriRia
             #endregion
 
             #endregion
-        }
-
-        /// <summary>
-        /// TCP/IP通信を行う
-        /// </summary>
-        private sealed partial class TcpRouterSession : IRouterDriver
-        {
-            #region "メンバ"
-
-            private PollState receive;
-
-            private DriverState state;
-
-            private WelsaLio._TcpIp.CSend tcp;
-
-            private StatusCallback valuesChanged;
-
-            private ErrorCallback errorRaised;
-
-            private LogCallback statusChanged;
-
-            private long timeout;
-
-            private bool enabled;
-
-            private int presetCount;
-
-            private bool keepAlive;
-
-            #endregion
-
-            #region "デストラクタ"
-
-            /// <summary>
-            /// デストラクタ
-            /// </summary>
-            ~TcpRouterSession()
-            {
-                // Close releases the connection object only while connected. The block below also
-                // disconnects and disposes one that never reached a connected state.
-                Close();
-
-                try
-                {
-                    if (state.Queue != null)
-                    {
-                        state.Queue.Clear();
-                        state.Queue = null;
-                    }
-
-                    if (tcp != null)
-                    {
-                        /*切断処理*/
-                        tcp._Disconnect();
-                        /*ゴミ箱へ*/
-                        tcp.Dispose();
-                        tcp = null;
-                    }
-                }
-                catch (Exception e)
-                {
-                    //無視
-                }
-
-                receive.Timer.Reset();
-                receive.Timer = null;
-                state.WriteTimer.Reset();
-                state.WriteTimer = null;
-                state.StatusTimer.Reset();
-                state.StatusTimer = null;
-                state.HeaderTimer.Reset();
-                state.HeaderTimer = null;
-                state.Received = null;
-                state.Routing = null;
-            }
-
-            #endregion
-
-            #region "プロパティ"
-
-            /// <summary>
-            /// ステータス要求インターバル
-            /// </summary>
-            public long Timeout
-            {
-                get { return timeout; }
-                set { timeout = value; }
-            }
-
-            /// <summary>
-            /// 有効
-            /// </summary>
-            public bool Enabled
-            {
-                get { return enabled; }
-                set { enabled = value; }
-            }
-
-            /// <summary>
-            /// 映像入力数
-            /// </summary>
-            public int SourceCount
-            {
-                get { return state.InputCount; }
-                set
-                {
-                    if (state.InputCount != value)
-                    {
-                        state.InputCount = value;
-                    }
-                }
-            }
-
-            /// <summary>
-            /// 映像出力数
-            /// </summary>
-            public int OutputCount
-            {
-                get { return state.OutputCount; }
-                set
-                {
-                    if (state.OutputCount != value)
-                    {
-                        state.OutputCount = value;
-
-                        S_OutputInput[] bff = state.Routing;
-                        // Sized count + 1 so outputs are indexed from 1. Existing entries are kept
-                        // up to the new size: going from 8 to 16 outputs copies 9 slots and leaves
-                        // 8 new ones zeroed, and shrinking drops the higher outputs.
-                        state.Routing = new S_OutputInput[state.OutputCount + 1];
-
-                        if (bff != null)
-                        {
-                            Array.Copy(bff, state.Routing, Math.Min(state.OutputCount + 1, bff.Length));
-                        }
-                    }
-                }
-            }
-
-            /// <summary>
-            /// プリセット数
-            /// </summary>
-            public int PresetCount
-            {
-                get { return presetCount; }
-                set { presetCount = value; }
-            }
-
-            /// <summary>
-            /// 接続維持
-            /// </summary>
-            public bool KeepAlive
-            {
-                get { return keepAlive; }
-                set { keepAlive = value; }
-            }
-
-            #endregion
-
-            #region "メソッド"
-
-            #region "コンストラクタ"
-
-            /// <summary>
-            /// コンストラクタ
-            /// </summary>
-            public TcpRouterSession(EnumType deviceType)
-            {
-                //メンバ初期化
-                receive.Timer = new Stopwatch();
-                receive.Buffer = new List<byte>();
-
-                state.NewLine = "\n";
-                state.WriteTimer = new Stopwatch();
-                state.StatusTimer = new Stopwatch();
-                state.HeaderTimer = new Stopwatch();
-                state.Received = string.Empty;
-                state.Enable = true;
-                state.Type = deviceType;
-                state.StatusTimer.Restart();
-                state.Queue = new List<Command>();
-
-                tcp = null;
-
-                // OutputCount is still 0 here, so the array holds only the unused slot until
-                // OutputCount is set.
-                state.Routing = new S_OutputInput[OutputCount + 1];
-            }
-
-            #endregion
-
-            #region "任意のEventHandler定義"
-
-            /// <summary>
-            /// 出力映像の変化
-            /// </summary>
-            public event StatusCallback ValuesChanged
-            {
-                add
-                {
-                    StatusCallback bff = valuesChanged;
-                    StatusCallback cmp;
-
-                    // Compare-and-swap loop: if another thread changed the handler list between
-                    // the read and the swap, it retries with the new list so no subscription is
-                    // lost.
-                    do
-                    {
-                        cmp = bff;
-                        StatusCallback bfrc = (StatusCallback)Delegate.Combine(cmp, value);
-                        bff = System.Threading.Interlocked.CompareExchange(ref valuesChanged, bfrc, cmp);
-                    } while (bff != cmp);
-                }
-                remove
-                {
-                    StatusCallback bff = valuesChanged;
-                    StatusCallback cmp;
-
-                    do
-                    {
-                        cmp = bff;
-                        StatusCallback bfrc = (StatusCallback)Delegate.Remove(cmp, value);
-                        bff = System.Threading.Interlocked.CompareExchange(ref valuesChanged, bfrc, cmp);
-                    } while (bff != cmp);
-                }
-            }
-
-            /// <summary>
-            /// エラー
-            /// </summary>
-            public event ErrorCallback ErrorRaised
-            {
-                add
-                {
-                    ErrorCallback bff = errorRaised;
-                    ErrorCallback cmp;
-
-                    do
-                    {
-                        cmp = bff;
-                        ErrorCallback bfrc = (ErrorCallback)Delegate.Combine(cmp, value);
-                        bff = System.Threading.Interlocked.CompareExchange(ref errorRaised, bfrc, cmp);
-                    } while (bff != cmp);
-                }
-                remove
-                {
-                    ErrorCallback bff = errorRaised;
-                    ErrorCallback cmp;
-
-                    do
-                    {
-                        cmp = bff;
-                        ErrorCallback bfrc = (ErrorCallback)Delegate.Remove(cmp, value);
-                        bff = System.Threading.Interlocked.CompareExchange(ref errorRaised, bfrc, cmp);
-                    } while (bff != cmp);
-                }
-            }
-
-            /// <summary>
-            /// 状態の変化
-            /// </summary>
-            public event LogCallback StatusChanged
-            {
-                add
-                {
-                    LogCallback bff = statusChanged;
-                    LogCallback cmp;
-
-                    do
-                    {
-                        cmp = bff;
-                        LogCallback bfrc = (LogCallback)Delegate.Combine(cmp, value);
-                        bff = System.Threading.Interlocked.CompareExchange(ref statusChanged, bfrc, cmp);
-                    } while (bff != cmp);
-                }
-                remove
-                {
-                    LogCallback bff = statusChanged;
-                    LogCallback cmp;
-
-                    do
-                    {
-                        cmp = bff;
-                        LogCallback bfrc = (LogCallback)Delegate.Remove(cmp, value);
-                        bff = System.Threading.Interlocked.CompareExchange(ref statusChanged, bfrc, cmp);
-                    } while (bff != cmp);
-                }
-            }
-
-            #endregion
-
-            #region "任意の制御メソッド"
-
-            /// <summary>
-            /// 接続中か
-            /// </summary>
-            public bool IsConnected()
-            {
-                bool c = false;
-                if (tcp != null)
-                {
-                    try
-                    {
-                        WelsaLio._TcpIp.CSend.EnumIpStatus l = tcp._Status;
-                        // Only these two statuses count as connected. Any other status, or an
-                        // exception, reads as not connected.
-                        if (l == WelsaLio._TcpIp.CSend.EnumIpStatus._SND_STS_OPEN_ED || l == WelsaLio._TcpIp.CSend.EnumIpStatus._SND_STS_DATA_CMP)
-                        {
-                            c = true;
-                        }
-                    }
-                    catch (Exception e)
-                    {
-                    }
-                }
-
-                return c;
-            }
-
-            /// <summary>
-            /// 接続試行
-            /// </summary>
-            public bool Open(string serialPort, int baudrate, long samplingSec)
-            {
-                string[] bff = new string[] { };
-                bool bte = false;
-
-                /*ポーリング*/
-                state.WaitAfterWrite = samplingSec;
-
-                /*TCPの情報*/
-                if (state.Port != baudrate || string.Compare(state.Address, serialPort, true) != 0)
-                {
-                    Close();
-                    state.Port = baudrate;
-                    state.Address = serialPort;
-                }
-
-                if (!IsConnected() && !string.IsNullOrEmpty(state.Address))
-                {
-                    state.Received = string.Empty;
-                    state.DevicePresent = false;
-                    state.CurrentBlock = string.Empty;
-
-                    try
-                    {
-                        if (tcp == null)
-                        {
-                            tcp = new WelsaLio._TcpIp.CSend(System.Text.Encoding.Default);
-                            tcp._evReceive += CTcp_Receive;
-                        }
-
-                        if (!string.IsNullOrEmpty(serialPort))
-                        {
-                            // The text must have the form "a:b" with an integer before the colon.
-                            // That integer becomes the second argument to _Connect and the part
-                            // after the colon the first. Without a colon the indexing throws, and
-                            // this is reported as an Open error.
-                            bff = serialPort.Split(':');
-                            tcp._Connect(bff[1], Convert.ToInt32(bff[0]), 2000, true);
-                        }
-
-                        state.HeaderTimer.Restart();
-                    }
-                    catch (Exception e)
-                    {
-                        // On failure the connection object is dropped along with its receive
-                        // handler, and a new one is created on the next attempt.
-                        tcp = null;
-                        errorRaised?.Invoke(EnumError.Open, e.Message);
-                    }
-                }
-
-                bte = false;
-                if (IsConnected())
-                {
-                    // Returns true only if connected after the attempt, and in that case flags a
-                    // status request.
-                    state.ReadingHeader = true;
-                    bte = true;
-                }
-                else
-                {
-                    bte = false;
-                }
-
-                return bte;
-            }
-
-            /// <summary>
-            /// 切断
-            /// </summary>
-            public void Close()
-            {
-                if (IsConnected())
-                {
-                    try
-                    {
-                        tcp._Disconnect();
-                    }
-                    catch (Exception e)
-                    {
-                    }
-
-                    try
-                    {
-                        tcp.Dispose();
-                    }
-                    catch (Exception e)
-                    {
-                    }
-                    finally
-                    {
-                        // Cleared in finally, so a Dispose that throws still leaves no reference
-                        // to the old object.
-                        tcp = null;
-                    }
-                }
-
-                // This runs even when not connected, and it stops polling until the next Open.
-                state.DevicePresent = false;
-                state.HeaderTimer.Reset();
-            }
-
-            /// <summary>
-            /// 切り替え要求を登録する
-            /// </summary>
-            public void QueueWrite(EnumWriteType writeType, int input, int output)
-            {
-                bool bff = false;
-                Command stk;
-
-                stk = new Command();
-
-                // This class never queues Preview requests. Only presets and in-range routes are
-                // added, and others are dropped silently.
-                if (writeType == EnumWriteType.Preset)
-                {
-                    if (input >= 1 & input <= PresetCount)
-                    {
-                        bff = true;
-                    }
-                }
-                else if (writeType != EnumWriteType.Preview)
-                {
-                    if (input >= 1 & input <= SourceCount & output >= 1 & output <= OutputCount)
-                    {
-                        bff = true;
-                    }
-                }
-
-                if (bff)
-                {
-                    stk.Stage = CommandStage.Write;
-                    stk.WriteType = writeType;
-                    stk.Input = input;
-                    stk.Output = output;
-                    state.Queue.Add(stk);
-                }
-            }
-
-            #endregion
-
-            #endregion
-        }
-
         #endregion
+        }
     }
 }
