@@ -15,7 +15,7 @@ namespace DeviceManager.Tests.Program
     /// <summary>
     /// The program started as Program.Main starts it: a settings file (shared folder in a temporary
     /// folder, the test's database, a free UDP port), the sample instance of
-    /// 001_DeviceManager/sample/sample.sql plus the test's own SQL, and a UDP socket of the test's own
+    /// DeviceManager/sample/sample.sql plus the test's own SQL, and a UDP socket of the test's own
     /// that sends commands and gets the answers.
     /// </summary>
     public sealed class ProgramHost : IDisposable
