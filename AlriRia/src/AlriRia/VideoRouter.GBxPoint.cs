@@ -34,11 +34,9 @@ namespace AlriRia
 
             public SerialPortConnection(EnumType routerType)
             {
-                DateTime dateTime = DateTime.UtcNow;
                 // Starting the last-send time an hour back makes any elapsed time measured from it
                 // large before anything has been sent.
-                DateTime dateTime2 = dateTime.AddHours(-1.0);
-                routerState.LastSentUtc = dateTime2;
+                routerState.LastSentUtc = DateTime.UtcNow.AddHours(-1.0);
                 routerState.ReceiveBuffer = new List<Byte>();
                 routerState.Active = true;
                 routerState.RouterType = routerType;

@@ -36,11 +36,9 @@ namespace AlriRia
 				checked
 				{
 					receiveState.Buffer = new List<byte>();
-					DateTime dateTime = DateTime.UtcNow;
 					// Starting an hour in the past lets the first send throttle check pass at
 					// once.
-					DateTime t = dateTime.AddHours(-1.0);
-					state.LastWrite = t;
+					state.LastWrite = DateTime.UtcNow.AddHours(-1.0);
 					state.Received = string.Empty;
 					state.Active = true;
 					state.Type = c;
@@ -59,80 +57,80 @@ namespace AlriRia
 			/// </summary>
 			public void AddStatusHandler(StatusCallback c)
 			{
-				StatusCallback gg2 = statusHandler;
-				StatusCallback gg3;
+				StatusCallback current = statusHandler;
+				StatusCallback comparand;
 				do
 				{
-					gg3 = gg2;
-					StatusCallback value2 = (StatusCallback)Delegate.Combine(gg3, c);
-					gg2 = Interlocked.CompareExchange(ref statusHandler, value2, gg3);
+					comparand = current;
+					StatusCallback combined = (StatusCallback)Delegate.Combine(comparand, c);
+					current = Interlocked.CompareExchange(ref statusHandler, combined, comparand);
 				}
-				while ((object)gg2 != gg3);
+				while ((object)current != comparand);
 			}
 
 			public void RemoveStatusHandler(StatusCallback c)
 			{
-				StatusCallback gg2 = statusHandler;
-				StatusCallback gg3;
+				StatusCallback current = statusHandler;
+				StatusCallback comparand;
 				do
 				{
-					gg3 = gg2;
-					StatusCallback value2 = (StatusCallback)Delegate.Remove(gg3, c);
-					gg2 = Interlocked.CompareExchange(ref statusHandler, value2, gg3);
+					comparand = current;
+					StatusCallback combined = (StatusCallback)Delegate.Remove(comparand, c);
+					current = Interlocked.CompareExchange(ref statusHandler, combined, comparand);
 				}
-				while ((object)gg2 != gg3);
+				while ((object)current != comparand);
 			}
 
 			public void AddErrorHandler(ErrorCallback c)
 			{
-				ErrorCallback fg2 = errorHandler;
-				ErrorCallback fg3;
+				ErrorCallback current = errorHandler;
+				ErrorCallback comparand;
 				do
 				{
-					fg3 = fg2;
-					ErrorCallback value2 = (ErrorCallback)Delegate.Combine(fg3, c);
-					fg2 = Interlocked.CompareExchange(ref errorHandler, value2, fg3);
+					comparand = current;
+					ErrorCallback combined = (ErrorCallback)Delegate.Combine(comparand, c);
+					current = Interlocked.CompareExchange(ref errorHandler, combined, comparand);
 				}
-				while ((object)fg2 != fg3);
+				while ((object)current != comparand);
 			}
 
 			public void RemoveErrorHandler(ErrorCallback c)
 			{
-				ErrorCallback fg2 = errorHandler;
-				ErrorCallback fg3;
+				ErrorCallback current = errorHandler;
+				ErrorCallback comparand;
 				do
 				{
-					fg3 = fg2;
-					ErrorCallback value2 = (ErrorCallback)Delegate.Remove(fg3, c);
-					fg2 = Interlocked.CompareExchange(ref errorHandler, value2, fg3);
+					comparand = current;
+					ErrorCallback combined = (ErrorCallback)Delegate.Remove(comparand, c);
+					current = Interlocked.CompareExchange(ref errorHandler, combined, comparand);
 				}
-				while ((object)fg2 != fg3);
+				while ((object)current != comparand);
 			}
 
 			public void AddLogHandler(LogCallback c)
 			{
-				LogCallback gu2 = logHandler;
-				LogCallback gu3;
+				LogCallback current = logHandler;
+				LogCallback comparand;
 				do
 				{
-					gu3 = gu2;
-					LogCallback value2 = (LogCallback)Delegate.Combine(gu3, c);
-					gu2 = Interlocked.CompareExchange(ref logHandler, value2, gu3);
+					comparand = current;
+					LogCallback combined = (LogCallback)Delegate.Combine(comparand, c);
+					current = Interlocked.CompareExchange(ref logHandler, combined, comparand);
 				}
-				while ((object)gu2 != gu3);
+				while ((object)current != comparand);
 			}
 
 			public void RemoveLogHandler(LogCallback c)
 			{
-				LogCallback gu2 = logHandler;
-				LogCallback gu3;
+				LogCallback current = logHandler;
+				LogCallback comparand;
 				do
 				{
-					gu3 = gu2;
-					LogCallback value2 = (LogCallback)Delegate.Remove(gu3, c);
-					gu2 = Interlocked.CompareExchange(ref logHandler, value2, gu3);
+					comparand = current;
+					LogCallback combined = (LogCallback)Delegate.Remove(comparand, c);
+					current = Interlocked.CompareExchange(ref logHandler, combined, comparand);
 				}
-				while ((object)gu2 != gu3);
+				while ((object)current != comparand);
 			}
 
 			~SerialStreamChannel()

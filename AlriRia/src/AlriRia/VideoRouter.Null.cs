@@ -85,11 +85,9 @@ namespace AlriRia
             public MatrixRouteChannel(EnumType routerType)
             {
                 this.readState.Buffer = new List<Byte>();
-                DateTime dateTime = DateTime.UtcNow;
-                DateTime dateTime2 = dateTime.AddHours(-1.0);
                 // LastSeen starts an hour back, as on the serial connection, so elapsed time
                 // measured from it is large from the start.
-                this.state.LastSeen = dateTime2;
+                this.state.LastSeen = DateTime.UtcNow.AddHours(-1.0);
                 this.state.Buffer = new List<Byte>();
                 this.state.IsEnabled = true;
                 this.state.Type = routerType;
