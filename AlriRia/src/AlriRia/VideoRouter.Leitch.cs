@@ -499,12 +499,12 @@ namespace AlriRia
 
 			private void RequestStatus()
 			{
-				int num = default(int);
-				int num3 = default(int);
-				int num2 = default(int);
-				int num4 = default(int);
+				int valuesEnd = default(int);
+				int offset = default(int);
+				int value = default(int);
+				int output = default(int);
 				string text = string.Empty;
-				List<int> list = new List<int>();
+				List<int> inputs = new List<int>();
 				try
 				{
 					checked
@@ -534,65 +534,65 @@ namespace AlriRia
 							}
 							if (receiveState.Step == PollStep.WaitReply)
 							{
-								string text2 = state.Received;
-								int num5 = text2.IndexOf("UJM/");
-								num = num5 >= 0 ? text2.IndexOf("VALUE" + __MaxOutput_Get().ToString("00") + "/", num5) : -1;
-								if (num5 >= 0 && num >= 0)
+								string reply = state.Received;
+								int headerIndex = reply.IndexOf("UJM/");
+								valuesEnd = headerIndex >= 0 ? reply.IndexOf("VALUE" + __MaxOutput_Get().ToString("00") + "/", headerIndex) : -1;
+								if (headerIndex >= 0 && valuesEnd >= 0)
 								{
-									num = text2.IndexOf("/", num);
-									list.Clear();
+									valuesEnd = reply.IndexOf("/", valuesEnd);
+									inputs.Clear();
 									for (int k = 1; k <= __MaxOutput_Get(); k++)
 									{
-										list.Add(0);
+										inputs.Add(0);
 									}
 									try
 									{
-										text2 = text2.Substring(num5 + 10, num - (num5 + 10));
-										num3 = 0;
-										int num6 = __MaxOutput_Get();
-										for (int i = 1; i <= num6; i++)
+										reply = reply.Substring(headerIndex + 10, valuesEnd - (headerIndex + 10));
+										offset = 0;
+										int outputCount = __MaxOutput_Get();
+										for (int i = 1; i <= outputCount; i++)
 										{
-											num2 = Convert.ToInt32(text2.Substring(num3, 2));
-											if (num2 >= 1 && num2 <= __MaxOutput_Get())
+											value = Convert.ToInt32(reply.Substring(offset, 2));
+											if (value >= 1 && value <= __MaxOutput_Get())
 											{
-												list[num2 - 1] = Convert.ToInt32(text2.Substring(num3 + 3, 4));
+												inputs[value - 1] = Convert.ToInt32(reply.Substring(offset + 3, 4));
 											}
-											num3 += 9;
+											offset += 9;
 										}
 									}
 									catch (Exception ex)
 									{
 									}
-									bool flag = false;
-									num4 = 0;
-									int num7 = list.Count - 1;
-									for (int i = 0; i <= num7; i++)
+									bool changed = false;
+									output = 0;
+									int lastIndex = inputs.Count - 1;
+									for (int i = 0; i <= lastIndex; i++)
 									{
-										num4++;
+										output++;
 										try
 										{
-											num2 = list[i];
+											value = inputs[i];
 											// An input outside 1..input count is stored as 0.
-											if (num2 < 1 || num2 > __MaxInput_Get())
+											if (value < 1 || value > __MaxInput_Get())
 											{
-												num2 = 0;
+												value = 0;
 											}
-											if (state.Outputs[num4].Video != num2)
+											if (state.Outputs[output].Video != value)
 											{
-												state.Outputs[num4].Video = num2;
-												flag = true;
+												state.Outputs[output].Video = value;
+												changed = true;
 											}
-											if (state.Outputs[num4].Audio != num2)
+											if (state.Outputs[output].Audio != value)
 											{
-												state.Outputs[num4].Audio = num2;
-												flag = true;
+												state.Outputs[output].Audio = value;
+												changed = true;
 											}
 										}
 										catch (Exception ex2)
 										{
 										}
 									}
-									if (flag)
+									if (changed)
 									{
 										statusHandler?.Invoke(state.Outputs);
 									}
@@ -602,14 +602,14 @@ namespace AlriRia
 								}
 								else
 								{
-									bool flag2 = false;
+									bool timedOut = false;
 									// No usable reply within the poll interval. The query is
 									// re-armed and the missing status is reported.
 									if (ElapsedMilliseconds(receiveState.RequestTime) >= __LastStatusWriteTime_Get())
 									{
-										flag2 = true;
+										timedOut = true;
 									}
-									if (flag2)
+									if (timedOut)
 									{
 										receiveState.Step = PollStep.SendRequest;
 										errorHandler?.Invoke(VideoRouter.EnumError.StatusNotReceived, string.Empty);
@@ -622,7 +622,7 @@ namespace AlriRia
 				catch (Exception ex3)
 				{
 				}
-				list.Clear();
+				inputs.Clear();
 			}
 
 			private void OnDataReceived(object c, SerialDataReceivedEventArgs l)
