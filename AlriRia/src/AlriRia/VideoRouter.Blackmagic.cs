@@ -133,15 +133,15 @@ namespace AlriRia
                     {
                         state.OutputCount = value;
 
-                        S_OutputInput[] bff = state.Routing;
+                        S_OutputInput[] previous = state.Routing;
                         // Sized count + 1 so outputs are indexed from 1. Existing entries are kept
                         // up to the new size: going from 8 to 16 outputs copies 9 slots and leaves
                         // 8 new ones zeroed, and shrinking drops the higher outputs.
                         state.Routing = new S_OutputInput[state.OutputCount + 1];
 
-                        if (bff != null)
+                        if (previous != null)
                         {
-                            Array.Copy(bff, state.Routing, Math.Min(state.OutputCount + 1, bff.Length));
+                            Array.Copy(previous, state.Routing, Math.Min(state.OutputCount + 1, previous.Length));
                         }
                     }
                 }
@@ -208,30 +208,30 @@ namespace AlriRia
             {
                 add
                 {
-                    StatusCallback bff = valuesChanged;
-                    StatusCallback cmp;
+                    StatusCallback current = valuesChanged;
+                    StatusCallback comparand;
 
                     // Compare-and-swap loop: if another thread changed the handler list between
                     // the read and the swap, it retries with the new list so no subscription is
                     // lost.
                     do
                     {
-                        cmp = bff;
-                        StatusCallback bfrc = (StatusCallback)Delegate.Combine(cmp, value);
-                        bff = System.Threading.Interlocked.CompareExchange(ref valuesChanged, bfrc, cmp);
-                    } while (bff != cmp);
+                        comparand = current;
+                        StatusCallback combined = (StatusCallback)Delegate.Combine(comparand, value);
+                        current = System.Threading.Interlocked.CompareExchange(ref valuesChanged, combined, comparand);
+                    } while (current != comparand);
                 }
                 remove
                 {
-                    StatusCallback bff = valuesChanged;
-                    StatusCallback cmp;
+                    StatusCallback current = valuesChanged;
+                    StatusCallback comparand;
 
                     do
                     {
-                        cmp = bff;
-                        StatusCallback bfrc = (StatusCallback)Delegate.Remove(cmp, value);
-                        bff = System.Threading.Interlocked.CompareExchange(ref valuesChanged, bfrc, cmp);
-                    } while (bff != cmp);
+                        comparand = current;
+                        StatusCallback combined = (StatusCallback)Delegate.Remove(comparand, value);
+                        current = System.Threading.Interlocked.CompareExchange(ref valuesChanged, combined, comparand);
+                    } while (current != comparand);
                 }
             }
 
@@ -242,27 +242,27 @@ namespace AlriRia
             {
                 add
                 {
-                    ErrorCallback bff = errorRaised;
-                    ErrorCallback cmp;
+                    ErrorCallback current = errorRaised;
+                    ErrorCallback comparand;
 
                     do
                     {
-                        cmp = bff;
-                        ErrorCallback bfrc = (ErrorCallback)Delegate.Combine(cmp, value);
-                        bff = System.Threading.Interlocked.CompareExchange(ref errorRaised, bfrc, cmp);
-                    } while (bff != cmp);
+                        comparand = current;
+                        ErrorCallback combined = (ErrorCallback)Delegate.Combine(comparand, value);
+                        current = System.Threading.Interlocked.CompareExchange(ref errorRaised, combined, comparand);
+                    } while (current != comparand);
                 }
                 remove
                 {
-                    ErrorCallback bff = errorRaised;
-                    ErrorCallback cmp;
+                    ErrorCallback current = errorRaised;
+                    ErrorCallback comparand;
 
                     do
                     {
-                        cmp = bff;
-                        ErrorCallback bfrc = (ErrorCallback)Delegate.Remove(cmp, value);
-                        bff = System.Threading.Interlocked.CompareExchange(ref errorRaised, bfrc, cmp);
-                    } while (bff != cmp);
+                        comparand = current;
+                        ErrorCallback combined = (ErrorCallback)Delegate.Remove(comparand, value);
+                        current = System.Threading.Interlocked.CompareExchange(ref errorRaised, combined, comparand);
+                    } while (current != comparand);
                 }
             }
 
@@ -273,27 +273,27 @@ namespace AlriRia
             {
                 add
                 {
-                    LogCallback bff = statusChanged;
-                    LogCallback cmp;
+                    LogCallback current = statusChanged;
+                    LogCallback comparand;
 
                     do
                     {
-                        cmp = bff;
-                        LogCallback bfrc = (LogCallback)Delegate.Combine(cmp, value);
-                        bff = System.Threading.Interlocked.CompareExchange(ref statusChanged, bfrc, cmp);
-                    } while (bff != cmp);
+                        comparand = current;
+                        LogCallback combined = (LogCallback)Delegate.Combine(comparand, value);
+                        current = System.Threading.Interlocked.CompareExchange(ref statusChanged, combined, comparand);
+                    } while (current != comparand);
                 }
                 remove
                 {
-                    LogCallback bff = statusChanged;
-                    LogCallback cmp;
+                    LogCallback current = statusChanged;
+                    LogCallback comparand;
 
                     do
                     {
-                        cmp = bff;
-                        LogCallback bfrc = (LogCallback)Delegate.Remove(cmp, value);
-                        bff = System.Threading.Interlocked.CompareExchange(ref statusChanged, bfrc, cmp);
-                    } while (bff != cmp);
+                        comparand = current;
+                        LogCallback combined = (LogCallback)Delegate.Remove(comparand, value);
+                        current = System.Threading.Interlocked.CompareExchange(ref statusChanged, combined, comparand);
+                    } while (current != comparand);
                 }
             }
 
@@ -332,8 +332,8 @@ namespace AlriRia
             /// </summary>
             public bool Open(string serialPort, int baudrate, long samplingSec)
             {
-                string[] bff = new string[] { };
-                bool bte = false;
+                string[] parts = new string[] { };
+                bool result = false;
 
                 /*ポーリング*/
                 state.WaitAfterWrite = samplingSec;
@@ -366,8 +366,8 @@ namespace AlriRia
                             // That integer becomes the second argument to _Connect and the part
                             // after the colon the first. Without a colon the indexing throws, and
                             // this is reported as an Open error.
-                            bff = serialPort.Split(':');
-                            tcp._Connect(bff[1], Convert.ToInt32(bff[0]), 2000, true);
+                            parts = serialPort.Split(':');
+                            tcp._Connect(parts[1], Convert.ToInt32(parts[0]), 2000, true);
                         }
 
                         state.HeaderTimer.Restart();
@@ -381,20 +381,20 @@ namespace AlriRia
                     }
                 }
 
-                bte = false;
+                result = false;
                 if (IsConnected())
                 {
                     // Returns true only if connected after the attempt, and in that case flags a
                     // status request.
                     state.ReadingHeader = true;
-                    bte = true;
+                    result = true;
                 }
                 else
                 {
-                    bte = false;
+                    result = false;
                 }
 
-                return bte;
+                return result;
             }
 
             /// <summary>
@@ -437,10 +437,10 @@ namespace AlriRia
             /// </summary>
             public void QueueWrite(EnumWriteType writeType, int input, int output)
             {
-                bool bff = false;
-                Command stk;
+                bool valid = false;
+                Command command;
 
-                stk = new Command();
+                command = new Command();
 
                 // This class never queues Preview requests. Only presets and in-range routes are
                 // added, and others are dropped silently.
@@ -448,24 +448,24 @@ namespace AlriRia
                 {
                     if (input >= 1 & input <= PresetCount)
                     {
-                        bff = true;
+                        valid = true;
                     }
                 }
                 else if (writeType != EnumWriteType.Preview)
                 {
                     if (input >= 1 & input <= SourceCount & output >= 1 & output <= OutputCount)
                     {
-                        bff = true;
+                        valid = true;
                     }
                 }
 
-                if (bff)
+                if (valid)
                 {
-                    stk.Stage = CommandStage.Write;
-                    stk.WriteType = writeType;
-                    stk.Input = input;
-                    stk.Output = output;
-                    state.Queue.Add(stk);
+                    command.Stage = CommandStage.Write;
+                    command.WriteType = writeType;
+                    command.Input = input;
+                    command.Output = output;
+                    state.Queue.Add(command);
                 }
             }
 

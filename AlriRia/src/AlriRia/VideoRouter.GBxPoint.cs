@@ -437,10 +437,10 @@ namespace AlriRia
             /// </summary>
             public void QueueWrite(EnumWriteType writeType, int input, int output)
             {
-                bool bff = false;
-                RoutePacket stk;
+                bool valid = false;
+                RoutePacket packet;
 
-                stk = new RoutePacket();
+                packet = new RoutePacket();
 
                 // Presets are checked against the preset count, preview inputs against the input
                 // count, and routes need both input and output in range. Anything else is dropped
@@ -449,14 +449,14 @@ namespace AlriRia
                 {
                     if (input >= 1 & input <= GetPresetCount())
                     {
-                        bff = true;
+                        valid = true;
                     }
                 }
                 else if (writeType == EnumWriteType.Preview)
                 {
                     if (input >= 1 & input <= GetInputCount())
                     {
-                        bff = true;
+                        valid = true;
 
                         switch (routerState.RouterType)
                         {
@@ -480,17 +480,17 @@ namespace AlriRia
                 {
                     if (input >= 1 & input <= GetInputCount() & output >= 1 & output <= GetOutputCount())
                     {
-                        bff = true;
+                        valid = true;
                     }
                 }
 
-                if (bff)
+                if (valid)
                 {
-                    stk.Kind = QueueKind.Cmd_Start;
-                    stk.WriteType = writeType;
-                    stk.Value = input;
-                    stk.OutputIndex = output;
-                    routerState.WriteQueue.Add(stk);
+                    packet.Kind = QueueKind.Cmd_Start;
+                    packet.WriteType = writeType;
+                    packet.Value = input;
+                    packet.OutputIndex = output;
+                    routerState.WriteQueue.Add(packet);
                 }
             }
 
@@ -499,9 +499,9 @@ namespace AlriRia
             /// </summary>
             public void ProcessNextWrite()
             {
-                RoutePacket stk;
-                stk = new RoutePacket();
-                bool bff = false;
+                RoutePacket packet;
+                packet = new RoutePacket();
+                bool ready = false;
 
                 try
                 {
@@ -511,28 +511,28 @@ namespace AlriRia
                     {
                         if (GetTimestamp() > 0)
                         {
-                            stk.Kind = QueueKind.Cmd_Status;
-                            bff = true;
+                            packet.Kind = QueueKind.Cmd_Status;
+                            ready = true;
                         }
                     }
                     else if (routerState.TimeoutMs == 0 || ElapsedMsSince(routerState.LastSentUtc) >= routerState.TimeoutMs)
                     {
                         // The request is removed before it is sent, so it is not retried if
                         // sending fails or throws.
-                        stk = routerState.WriteQueue[0];
+                        packet = routerState.WriteQueue[0];
                         routerState.WriteQueue.RemoveAt(0);
-                        bff = true;
+                        ready = true;
                     }
 
-                    if (bff)
+                    if (ready)
                     {
-                        switch (stk.Kind)
+                        switch (packet.Kind)
                         {
                             case QueueKind.Cmd_Status:
                                 PollStatus();
                                 break;
                             case QueueKind.Cmd_Start:
-                                SendWrite(stk);
+                                SendWrite(packet);
                                 // After a switch, the poll cycle is cancelled and the timer
                                 // stopped, so the next idle call polls at once and reads back the
                                 // new routing. Any reply to a poll cut short this way is discarded
@@ -555,7 +555,7 @@ namespace AlriRia
             /// <summary>
             /// 切り替えコマンドを送信する
             /// </summary>
-            private void SendWrite(RoutePacket stk)
+            private void SendWrite(RoutePacket packet)
             {
                 int cmd = 0;
                 byte[] senData;
@@ -571,7 +571,7 @@ namespace AlriRia
                     // output 4 sends 0 and 3 after the command.
                     int length = routerState.CommandHeader.Length + 2;
 
-                    switch (stk.WriteType)
+                    switch (packet.WriteType)
                     {
                         case EnumWriteType.Video:
                             cmd = 1;
@@ -586,7 +586,7 @@ namespace AlriRia
                             // The preset command is the resource text followed by the zero-based
                             // preset number, parsed as a decimal integer. Only its low 8 bits are
                             // sent, and the frame is just the header plus this byte.
-                            cmd = Convert.ToInt32(u.ib(-1556850286) + (stk.Value - 1).ToString());
+                            cmd = Convert.ToInt32(u.ib(-1556850286) + (packet.Value - 1).ToString());
                             length = routerState.CommandHeader.Length;
                             break;
                         case EnumWriteType.Preview:
@@ -601,10 +601,10 @@ namespace AlriRia
                     }
 
                     senData[routerState.CommandHeader.Length] = (byte)cmd;
-                    if (stk.WriteType != EnumWriteType.Preset)
+                    if (packet.WriteType != EnumWriteType.Preset)
                     {
-                        senData[routerState.CommandHeader.Length + 1] = (byte)(stk.Value - 1);
-                        senData[routerState.CommandHeader.Length + 2] = (byte)(stk.OutputIndex - 1);
+                        senData[routerState.CommandHeader.Length + 1] = (byte)(packet.Value - 1);
+                        senData[routerState.CommandHeader.Length + 2] = (byte)(packet.OutputIndex - 1);
                     }
 
                     // Unread received data is discarded before the command goes out.
@@ -613,39 +613,39 @@ namespace AlriRia
 
                     // Only Video, Audio and AudioFollowVideo update the cached routing and report
                     // a change. Other kinds write the entry back unchanged.
-                    outputInput = routerState.Outputs[stk.OutputIndex];
-                    switch (stk.WriteType)
+                    outputInput = routerState.Outputs[packet.OutputIndex];
+                    switch (packet.WriteType)
                     {
                         case EnumWriteType.Audio:
-                            if (outputInput.Audio != stk.Value)
+                            if (outputInput.Audio != packet.Value)
                             {
-                                outputInput.Audio = stk.Value;
+                                outputInput.Audio = packet.Value;
                                 changeOutput = true;
                             }
                             break;
                         case EnumWriteType.Video:
-                            if (outputInput.Video != stk.Value)
+                            if (outputInput.Video != packet.Value)
                             {
-                                outputInput.Video = stk.Value;
+                                outputInput.Video = packet.Value;
                                 changeOutput = true;
                             }
                             break;
                         case EnumWriteType.AudioFollowVideo:
-                            if (outputInput.Video != stk.Value)
+                            if (outputInput.Video != packet.Value)
                             {
-                                outputInput.Video = stk.Value;
+                                outputInput.Video = packet.Value;
                                 changeOutput = true;
                             }
 
-                            if (outputInput.Audio != stk.Value)
+                            if (outputInput.Audio != packet.Value)
                             {
-                                outputInput.Audio = stk.Value;
+                                outputInput.Audio = packet.Value;
                                 changeOutput = true;
                             }
                             break;
                     }
 
-                    routerState.Outputs[stk.OutputIndex] = outputInput;
+                    routerState.Outputs[packet.OutputIndex] = outputInput;
 
                     if (changeOutput)
                     {
@@ -661,8 +661,8 @@ namespace AlriRia
             private void PollStatus()
             {
                 int i = 0;
-                bool bff = false;
-                byte[] bte = new byte[routerState.CommandHeader.Length + 1];
+                bool found = false;
+                byte[] data = new byte[routerState.CommandHeader.Length + 1];
                 try
                 {
                     if (IsPortOpen())
@@ -691,17 +691,17 @@ namespace AlriRia
                                     routerState.ReceiveBuffer.Clear();
                                 }
 
-                                bte = new byte[routerState.CommandHeader.Length + 1];
+                                data = new byte[routerState.CommandHeader.Length + 1];
 
                                 for (i = 0; i <= routerState.CommandHeader.Length - 1; i++)
                                 {
-                                    bte[i] = routerState.CommandHeader[i];
+                                    data[i] = routerState.CommandHeader[i];
                                 }
 
-                                bte[routerState.CommandHeader.Length] = Convert.ToByte(u.ib(-1556850264));
+                                data[routerState.CommandHeader.Length] = Convert.ToByte(u.ib(-1556850264));
                                 // Poll write failures are not reported here. A failed send shows
                                 // up as StatusNotReceived once the reply times out.
-                                WriteBytes(bte, false);
+                                WriteBytes(data, false);
                                 pollState.Phase = PollPhase.Read;
                                 pollState.RequestedUtc = DateTime.UtcNow;
                             }
@@ -709,10 +709,10 @@ namespace AlriRia
 
                         if (pollState.Phase == PollPhase.Read)
                         {
-                            bff = false;
+                            found = false;
                             lock (receiveLock)
                             {
-                                bte = routerState.ReceiveBuffer.ToArray();
+                                data = routerState.ReceiveBuffer.ToArray();
                             }
                             // A valid status reply is exactly inputs + outputs + 3 bytes: three
                             // fixed leading bytes, the third echoing the poll command byte, then
@@ -720,17 +720,17 @@ namespace AlriRia
                             // inputs and 16 outputs that is 35 bytes, with video in bytes 3 to 18
                             // and audio in bytes 19 to 34. A buffer that is shorter or longer is
                             // not parsed, and the phase stays Read until the reply timeout.
-                            if (bte.Length == GetInputCount() + GetOutputCount() + 3)
+                            if (data.Length == GetInputCount() + GetOutputCount() + 3)
                             {
-                                if (bte[0] == Convert.ToInt32(u.ib(-1556850243)) && bte[1] == Convert.ToInt32(u.ib(-1556850254)) && bte[2] == Convert.ToInt32(u.ib(-1556850264)))
+                                if (data[0] == Convert.ToInt32(u.ib(-1556850243)) && data[1] == Convert.ToInt32(u.ib(-1556850254)) && data[2] == Convert.ToInt32(u.ib(-1556850264)))
                                 {
-                                    bff = true;
+                                    found = true;
                                 }
                             }
 
-                            if (bff)
+                            if (found)
                             {
-                                int dbl;
+                                int input;
                                 bool changeOutput = false;
                                 // Byte i holds the zero-based video source of output i - 2, so
                                 // byte 3 updates Outputs[1]. Outputs is indexed from 1, and slot 0
@@ -739,15 +739,15 @@ namespace AlriRia
                                 {
                                     // Any source byte that does not map into 1..inputs after
                                     // adding 1 is stored as 0, meaning no source.
-                                    dbl = bte[i] + 1;
-                                    if (dbl < 1 | dbl > GetInputCount())
+                                    input = data[i] + 1;
+                                    if (input < 1 | input > GetInputCount())
                                     {
-                                        dbl = 0;
+                                        input = 0;
                                     }
 
-                                    if (routerState.Outputs[i - 2].Video != dbl)
+                                    if (routerState.Outputs[i - 2].Video != input)
                                     {
-                                        routerState.Outputs[i - 2].Video = dbl;
+                                        routerState.Outputs[i - 2].Video = input;
                                         changeOutput = true;
                                     }
 
@@ -755,23 +755,23 @@ namespace AlriRia
                                     // on. When there are fewer inputs than outputs, the reply is
                                     // too short to hold it for the last outputs, and those outputs
                                     // get audio 0.
-                                    if (i + GetOutputCount() < bte.Length)
+                                    if (i + GetOutputCount() < data.Length)
                                     {
-                                        dbl = bte[i + GetOutputCount()] + 1;
+                                        input = data[i + GetOutputCount()] + 1;
                                     }
                                     else
                                     {
-                                        dbl = 0;
+                                        input = 0;
                                     }
 
-                                    if (dbl < 1 | dbl > GetInputCount())
+                                    if (input < 1 | input > GetInputCount())
                                     {
-                                        dbl = 0;
+                                        input = 0;
                                     }
 
-                                    if (routerState.Outputs[i - 2].Audio != dbl)
+                                    if (routerState.Outputs[i - 2].Audio != input)
                                     {
-                                        routerState.Outputs[i - 2].Audio = dbl;
+                                        routerState.Outputs[i - 2].Audio = input;
                                         changeOutput = true;
                                     }
                                 }
@@ -823,29 +823,29 @@ namespace AlriRia
             /// </summary>
             private bool WriteBytes(byte[] dat, bool notifyError)
             {
-                bool bff = default;
-                Exception bfr = default;
+                bool result = default;
+                Exception error = default;
                 try
                 {
                     // LastSentUtc moves only on a successful write, so a failed send does not
                     // delay the next one.
                     port.Write(dat, 0, dat.Length);
-                    DateTime bfw = DateTime.UtcNow;
-                    routerState.LastSentUtc = bfw;
-                    bff = true;
+                    DateTime now = DateTime.UtcNow;
+                    routerState.LastSentUtc = now;
+                    result = true;
                 }
                 catch (Exception e)
                 {
-                    bfr = e;
+                    error = e;
                     if (notifyError)
                     {
-                        errorRaised?.Invoke(EnumError.Write, bfr.Message);
+                        errorRaised?.Invoke(EnumError.Write, error.Message);
                     }
 
-                    bff = false;
+                    result = false;
                 }
 
-                return bff;
+                return result;
             }
 
             /// <summary>
@@ -883,18 +883,18 @@ namespace AlriRia
             /// </summary>
             private byte[] ReadBytes()
             {
-                int bte = default;
+                int count = default;
                 byte[] c = new byte[0];
                 if (IsPortOpen())
                 {
                     try
                     {
-                        bte = port.BytesToRead;
+                        count = port.BytesToRead;
 
-                        if (bte > 0)
+                        if (count > 0)
                         {
-                            c = new byte[bte - 1 + 1];
-                            port.Read(c, 0, bte);
+                            c = new byte[count - 1 + 1];
+                            port.Read(c, 0, count);
                         }
                     }
                     catch (Exception e)
@@ -910,11 +910,11 @@ namespace AlriRia
             /// </summary>
             private byte[] ReadBytesAsText(ref string c)
             {
-                byte[] bff = new byte[0];
+                byte[] result = new byte[0];
 
-                bff = ReadBytes();
-                c = DecodeText(bff);
-                return bff;
+                result = ReadBytes();
+                c = DecodeText(result);
+                return result;
             }
 
             /// <summary>
@@ -922,13 +922,13 @@ namespace AlriRia
             /// </summary>
             private byte[] EncodeText(string c)
             {
-                byte[] bff = new byte[0];
+                byte[] result = new byte[0];
                 if (!string.IsNullOrEmpty(c))
                 {
-                    bff = port.Encoding.GetBytes(c);
+                    result = port.Encoding.GetBytes(c);
                 }
 
-                return bff;
+                return result;
             }
 
             /// <summary>
@@ -936,13 +936,13 @@ namespace AlriRia
             /// </summary>
             private string DecodeText(byte[] c)
             {
-                string bff = string.Empty;
+                string result = string.Empty;
                 if (c.Length != 0)
                 {
-                    bff = port.Encoding.GetString(c);
+                    result = port.Encoding.GetString(c);
                 }
 
-                return bff;
+                return result;
             }
 
             /// <summary>
@@ -950,8 +950,8 @@ namespace AlriRia
             /// </summary>
             private long ElapsedMsSince(DateTime c)
             {
-                long bff = ElapsedMs(c, DateTime.UtcNow);
-                return bff;
+                long result = ElapsedMs(c, DateTime.UtcNow);
+                return result;
             }
 
             /// <summary>
@@ -961,16 +961,16 @@ namespace AlriRia
             {
                 // If the subtraction fails, the fallback is one year in milliseconds
                 // (31,536,000,000), so any timeout check treats the time as long expired.
-                long bff = ((365L * 24 * 60 * 60) * 1000);
+                long result = ((365L * 24 * 60 * 60) * 1000);
                 {
-                    TimeSpan bte;
-                    bte = default;
+                    TimeSpan span;
+                    span = default;
 
                     try
                     {
-                        bte = l - c;
-                        long ctd = (long)Math.Truncate(bte.TotalMilliseconds);
-                        bff = ctd;
+                        span = l - c;
+                        long elapsed = (long)Math.Truncate(span.TotalMilliseconds);
+                        result = elapsed;
                     }
                     catch (Exception e)
                     {
@@ -980,7 +980,7 @@ namespace AlriRia
                 // The result is never negative, so the order of the two times does not matter: 500
                 // ms either way gives 500. A clock step backwards therefore also counts as elapsed
                 // time.
-                return Math.Abs(bff);
+                return Math.Abs(result);
             }
 
             #endregion

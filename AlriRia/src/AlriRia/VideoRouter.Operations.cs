@@ -161,17 +161,16 @@ namespace AlriRia
             get
             {
                 // If no driver exists or the call throws, the result is 0.
-                int tt = 0;
+                int result = 0;
                 try
                 {
-                    int t = nVRm.__MaxInput_Get();
-                    tt = t;
+                    result = nVRm.__MaxInput_Get();
                 }
                 catch (Exception ex)
                 {
                 }
 
-                return tt;
+                return result;
             }
         }
 
@@ -179,17 +178,16 @@ namespace AlriRia
         {
             get
             {
-                int tt = 0;
+                int result = 0;
                 try
                 {
-                    int t = nVRm.__MaxOutput_Get();
-                    tt = t;
+                    result = nVRm.__MaxOutput_Get();
                 }
                 catch (Exception ex)
                 {
                 }
 
-                return tt;
+                return result;
             }
         }
 
@@ -197,19 +195,18 @@ namespace AlriRia
         {
             get
             {
-                int tt = 0;
+                int result = 0;
                 try
                 {
                     // This is read from the model list rather than the driver. An out-of-range
                     // index yields 0.
-                    int t = nVRs.TypeList[nVRs.TypeSelected].MaxPreset;
-                    tt = t;
+                    result = nVRs.TypeList[nVRs.TypeSelected].MaxPreset;
                 }
                 catch (Exception ex)
                 {
                 }
 
-                return tt;
+                return result;
 
             }
         }
