@@ -527,7 +527,10 @@ namespace DeviceManager {
                     oDeviceCommand.Command = "WRITE";
                     oDeviceCommand.Parameters = _TagDetails_ToParameters(G_Device[i].Type, oDetails);
                     bool bShowLog = true;
-                    ExecuteCommand(oDeviceCommand, oCmd, ref bWriteLog, ref bShowLog, oLogCmdNotExecuted, oLogCmdType);
+                    // A retry (a TCP device still connecting) repeats this detail's own WRITE, not the whole tag.
+                    var oDetailCmd = oCmd;
+                    oDetailCmd.sData = ("/DEVICE:" + oDetails.Key)._DoubleQuoteEnclose() + " /COMMAND:WRITE " + ("/PARAM:" + oDeviceCommand.Parameters)._DoubleQuoteEnclose();
+                    ExecuteCommand(oDeviceCommand, oDetailCmd, ref bWriteLog, ref bShowLog, oLogCmdNotExecuted, oLogCmdType);
                     oLogCmdNotExecutedApp.Add(G_Device[i].Description + " : " + oDeviceCommand.Parameters);
                     oLogCmdType.Add(G_Device[i].Type);
                 }

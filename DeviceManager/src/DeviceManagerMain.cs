@@ -604,6 +604,11 @@ namespace DeviceManager {
                             break;
 
                         case WelsaLio._TcpIp.CSend.EnumIpStatus.Open:
+                            if (device.CountRetry != 0) {
+                                var d = device;
+                                d.CountRetry = 0;
+                                G_Device[deviceIndex] = d;
+                            }
                             device.oTcpIp._Send(_SendCommand_ParseString(command.Parameters));
                             break;
                     }

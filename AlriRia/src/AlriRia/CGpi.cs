@@ -1850,14 +1850,18 @@ namespace AlriRia
                                             }
                                             for (index = first - 1; index <= last - 1; index++)
                                             {
+                                                i = 0;
                                                 for (result = 0; result <= 7; result++)
                                                 {
-                                                    // Stops at the end of Bits so a partial last bank
-                                                    // does not read past the array.
-                                                    if (index * 8 + result >= d.Bits.Length) break;
+                                                    // Stops at the last output, so a partial last bank
+                                                    // does not take the inputs that follow in Bits.
+                                                    if (index * 8 + result >= MaxOutput) break;
                                                     if (d.Bits[index * 8 + result] == true) i += (int)Math.Pow(2, result);
                                                 } // All bits
+                                                d.Bytes[index] = i;
                                             }
+                                            // The store below writes the last bank's byte again.
+                                            index = last - 1;
                                             break;
 
                                         default:
@@ -1947,8 +1951,8 @@ namespace AlriRia
                                                 n = index * 8 + result;
                                                 onOff = ((d.Bytes[index] & (int)Math.Pow(2, result)) != 0);
                                                 // Protects the last bank when outputs do not fill
-                                                // all eight bits.
-                                                if (n >= d.Bits.Length) break;
+                                                // all eight bits: the inputs follow in Bits.
+                                                if (n >= MaxOutput) break;
                                                 if (d.Bits[n] != onOff) b_canalstatus = true;
                                                 d.Bits[n] = onOff;
                                             }
@@ -2279,6 +2283,7 @@ namespace AlriRia
                                         bTcp = new byte[1];
                                         bTcp[0] = 91; // '['
                                         g_WriteSerial(bTcp, false);
+                                        t.Answer.Restart();
                                         break;
                                     default:
                                         d.Received = string.Empty;

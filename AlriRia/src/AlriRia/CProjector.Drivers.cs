@@ -1087,6 +1087,12 @@ namespace AlriRia
                             vStage = EnumStage.StatusRunning;
                             pAsyncStatus();
                         }
+                        // A new cycle that cannot start yet goes back to Idle, where a queued
+                        // write is taken first.
+                        else if (vStage == EnumStage.StatusReady)
+                        {
+                            vStage = EnumStage.Idle;
+                        }
                         break;
 
                     case EnumStage.StatusDone:
@@ -1586,9 +1592,9 @@ namespace AlriRia
                         try
                         {
                             // A command is acknowledged when the reply starts with the six bytes
-                            // 254,0,0,6,7,255; any other reply is accepted only after the write
+                            // 254,0,0,6,6,255 (checksum 0+0+6); any other reply is accepted only after the write
                             // wait has run out below.
-                            if (Data.vResponse.Count >= 6 && Data.vResponse[0] == 254 && Data.vResponse[1] == 0 && Data.vResponse[5] == 255 && Data.vResponse[2] == 0 && Data.vResponse[3] == 6 && Data.vResponse[4] == 7)
+                            if (Data.vResponse.Count >= 6 && Data.vResponse[0] == 254 && Data.vResponse[1] == 0 && Data.vResponse[5] == 255 && Data.vResponse[2] == 0 && Data.vResponse[3] == 6 && Data.vResponse[4] == 6)
                             {
                                 vResult = true;
                             }

@@ -802,6 +802,7 @@ namespace AlriRia
                 Send_disconnect_request();
                 _Current.Server = server;
             }
+            _Post_time = timer;
             // try restarting the connection if required
             
             return !New_channel || Send_connection_request();

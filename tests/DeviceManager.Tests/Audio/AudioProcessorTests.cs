@@ -171,10 +171,11 @@ namespace DeviceManager.Tests.Audio
         }
 
         [Fact]
-        public void Cp850_WritesCallSetGainSetMuteAndSetCurrentMacro()
+        public void Cp850_WritesCallSetGainSetMuteAndSetCurrentMacro_WaitAfterWriteApart()
         {
             using var fake = Cp850Fake();
             var device = Cp850(fake.HostAndPort);
+            device._WaitAfterWrite = 1000;
             var status = Watch(device);
             Assert.True(device._Open());
             Assert.True(TcpFake.Pump(device, () => Has(status, "CURRENTMACRO", "1")));
@@ -184,6 +185,10 @@ namespace DeviceManager.Tests.Audio
             device._Write("CURRENTMACRO", "0");
 
             string Sent(string operation) => fake.Requests.LastOrDefault(r => r.Operation == operation).Envelope ?? "";
+            Assert.True(TcpFake.Pump(device, () => Sent("setGain") != ""));
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            Assert.True(TcpFake.Pump(device, () => Sent("setMute") != ""));
+            Assert.True(watch.ElapsedMilliseconds >= 900);
             Assert.True(TcpFake.Pump(device, () => Sent("setCurrentMacro") != ""));
             Assert.Contains("<gain>-3.0</gain>", Sent("setGain"));
             Assert.Contains("<shouldBeMuted>false</shouldBeMuted>", Sent("setMute"));

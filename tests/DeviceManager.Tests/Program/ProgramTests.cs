@@ -37,6 +37,8 @@ namespace DeviceManager.Tests.Program
     {
         public readonly ProgramHost Host = new ProgramHost();
         public readonly TcpListener Tcp = new TcpListener(IPAddress.Loopback, 0);
+        public readonly TcpListener TagTcp = new TcpListener(IPAddress.Loopback, 0);
+        public readonly TcpListener DropTcp = new TcpListener(IPAddress.Loopback, 0);
         public readonly UdpClient Udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
         private readonly Process socat;
 
@@ -47,6 +49,8 @@ namespace DeviceManager.Tests.Program
             var closedPort = ((IPEndPoint)closed.LocalEndpoint).Port.ToString();
             closed.Stop();
             Tcp.Start();
+            TagTcp.Start();
+            DropTcp.Start();
             var folder = Host.Folder;
             socat = Process.Start("socat", $"pty,raw,echo=0,link={folder}/pty0 pty,raw,echo=0,link={folder}/pty1");
             for (var i = 0; i < 100 && !File.Exists($"{folder}/pty1"); i++)
@@ -68,7 +72,14 @@ namespace DeviceManager.Tests.Program
                 Device("U1", "Udp", ("Address", "127.0.0.1"), ("Port", ((IPEndPoint)Udp.Client.LocalEndPoint).Port.ToString())) +
                 Device("S1", "Serial", ("Port", $"{folder}/pty1"), ("BaudRate", "9600")) +
                 Device("X1", "Application", ("Exe", "/usr/bin/touch"), ("Arguments", $"{folder}/app")) +
-                Device("G1", "Gpi", ("SubType", "ETH_8O"), ("Port", "1:127.0.0.1")), parameters.ToArray());
+                Device("G1", "Gpi", ("SubType", "ETH_8O"), ("Port", "1:127.0.0.1")) +
+                Device("T3", "Tcp_Ip", ("Address", "127.0.0.1"), ("Port", ((IPEndPoint)TagTcp.LocalEndpoint).Port.ToString())) +
+                Device("T4", "Tcp_Ip", ("Address", "127.0.0.1"), ("Port", ((IPEndPoint)DropTcp.LocalEndpoint).Port.ToString())) +
+                Device("X2", "Application", ("Exe", "/bin/sh"), ("Arguments", $"-c \"echo run >> {folder}/runs\"")) +
+                $"INSERT INTO m_device_tags (ID_UNIVERSAL, DESCRIPTION, ENABLED, ID_INSTANCE) VALUES ({P("BOTH")}, {P("TCP and application")}, 1, @instance);" +
+                $"SET @tag = LAST_INSERT_ID(); INSERT INTO m_device_tag_details (ID_TAG, ID_DETAIL, KEY1, VALUESTRING) VALUES" +
+                $" (@tag, 1, {P("Key")}, {P("X2")}), (@tag, 2, {P("Key")}, {P("T3")}), (@tag, 2, {P("TcpIp_Command")}, {P("TAG[13]")});",
+                parameters.ToArray());
             Host.License();
         }
 
@@ -76,6 +87,8 @@ namespace DeviceManager.Tests.Program
         {
             Host.Dispose();
             Tcp.Stop();
+            TagTcp.Stop();
+            DropTcp.Stop();
             Udp.Dispose();
             socat.Kill();
         }
@@ -123,11 +136,27 @@ namespace DeviceManager.Tests.Program
             Assert.Contains("\"/PARAM:LAMP=ON\"", StatusWith("PJ1", "LAMP=ON"));
         }
 
+        /// <summary>The text of the next count bytes that the link brings.</summary>
+        private static string Read(TcpClient client, int count)
+        {
+            client.ReceiveTimeout = 5000;
+            var buffer = new byte[count];
+            var read = 0;
+            while (read < buffer.Length)
+                read += client.GetStream().Read(buffer, read, buffer.Length - read);
+            return Encoding.ASCII.GetString(buffer);
+        }
+
         [Fact]
         public void StatusAndRemoteIsActive_AreAnswered()
         {
             Assert.Contains("<Device Key=\"VR1\"", Answer("/COMMAND:STATUS", "<DeviceManager"));
-            Assert.Contains("/PORT_TO_SEND:" + Host.Port, Answer("/COMMAND:REMOTE_IS_ACTIVE", "/COMMAND:REMOTE_ACTIVE"));
+            var active = Answer("/COMMAND:REMOTE_IS_ACTIVE", "/COMMAND:REMOTE_ACTIVE");
+            Assert.Contains("/PORT_TO_SEND:" + Host.Port, active);
+            // Bound to any address, the program names an address of this machine.
+            var host = IPAddress.Parse(Regex.Match(active, "/HOST_TO_SEND:([0-9.]+)").Groups[1].Value);
+            Assert.Contains(host, System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()
+                .SelectMany(i => i.GetIPProperties().UnicastAddresses).Select(a => a.Address));
         }
 
         [Fact]
@@ -150,12 +179,35 @@ namespace DeviceManager.Tests.Program
         {
             Host.Send("/COMMAND:WRITE \"/DEVICE:T1\" \"/PARAM:HELLO[13]\"");
             using var client = program.Tcp.AcceptTcpClient();
-            client.ReceiveTimeout = 5000;
-            var buffer = new byte[6];
-            var read = 0;
-            while (read < buffer.Length)
-                read += client.GetStream().Read(buffer, read, buffer.Length - read);
-            Assert.Equal("HELLO\r", Encoding.ASCII.GetString(buffer));
+            Assert.Equal("HELLO\r", Read(client, 6));
+        }
+
+        [Fact]
+        public void ATagWithATcpDetail_RunsEachDetailOnce()
+        {
+            Host.Send("\"/TAGS:BOTH\"");
+            using var client = program.TagTcp.AcceptTcpClient();
+            Assert.Equal("TAG\r", Read(client, 4));
+            Thread.Sleep(1000);
+            Assert.Equal(new[] { "run" }, File.ReadAllLines($"{Host.Folder}/runs"));
+            Assert.Equal(0, client.Available);
+        }
+
+        [Fact]
+        public void TcpWrite_AfterThePeerClosedTheLink_ReconnectsForTheNextCommand()
+        {
+            Host.Send("/COMMAND:WRITE \"/DEVICE:T4\" \"/PARAM:ONE[13]\"");
+            using (var first = program.DropTcp.AcceptTcpClient())
+                Assert.Equal("ONE\r", Read(first, 4));
+            WelsaLio._TcpIp.CSend Link() => ((List<modGeneral.S_Device>)Host.Field("G_Device")).First(d => d.Key == "T4").oTcpIp;
+            for (var i = 0; i < 50 && Link()._Status != WelsaLio._TcpIp.CSend.EnumIpStatus.Closed; i++)
+                Thread.Sleep(100);
+
+            Host.Send("/COMMAND:WRITE \"/DEVICE:T4\" \"/PARAM:TWO[13]\"");
+            var accept = program.DropTcp.AcceptTcpClientAsync();
+            Assert.True(accept.Wait(5000));
+            using var second = accept.Result;
+            Assert.Equal("TWO\r", Read(second, 4));
         }
 
         [Fact]

@@ -11,7 +11,7 @@ namespace DeviceManager.Tests.ProjectorGpi
 {
     public class BarcoTests : IDisposable
     {
-        private static readonly byte[] Ack = { 254, 0, 0, 6, 7, 255 };
+        private static readonly byte[] Ack = { 254, 0, 0, 6, 6, 255 };
         private readonly TcpFake fake = new TcpFake();
         private readonly ConcurrentDictionary<string, string> status = new ConcurrentDictionary<string, string>();
         private readonly ConcurrentQueue<CProjector.EnumError> errors = new ConcurrentQueue<CProjector.EnumError>();

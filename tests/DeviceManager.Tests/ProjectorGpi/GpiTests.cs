@@ -33,18 +33,38 @@ namespace DeviceManager.Tests.ProjectorGpi
             return gpi;
         }
 
+        /// <summary>Bytes 128–159 too go out and come back as themselves.</summary>
         [Fact]
         public void Eth8O_WritesSendTheBoardsBytes_AndAPollReplyBecomesStatus()
         {
-            Answer(((byte)'[', new byte[] { 0xA5 }));
+            Answer(((byte)'[', new byte[] { 0x85 }));
             var gpi = Start(CGpi.EnumType.ETH_8O, fake.Port);
-            Assert.True(TcpFake.Until(() => outputs == "10100101" && inputs == "", gpi._TimerExecute));
+            Assert.True(TcpFake.Until(() => outputs == "10100001" && inputs == "", gpi._TimerExecute));
 
             gpi._WriteBit(2, true);
             gpi._WriteBit(1, false);
-            gpi._WriteByte(1, 0x0F);
-            Assert.True(TcpFake.Until(() => fake.Got(102) && fake.Got(111) && fake.Got((byte)'\\', 0x0F), gpi._TimerExecute));
+            gpi._WriteByte(1, 0x80);
+            Assert.True(TcpFake.Until(() => fake.Got(102) && fake.Got(111) && fake.Got((byte)'\\', 0x80), gpi._TimerExecute));
             gpi._Close();
+        }
+
+        [Fact]
+        public void Eth8020_ABitWriteKeepsItsBanksByte_ForTheNextByteWrite()
+        {
+            var gpi = Start(CGpi.EnumType.ETH_8020, fake.Port);
+            gpi._WriteBit(9, true);
+            gpi._WriteByte(1, 0x10);
+            Assert.True(TcpFake.Until(() => fake.Got((byte)'#', 0x10, 0x01, 0), gpi._TimerExecute));
+        }
+
+        [Fact]
+        public void Eth8020_AThirdBankByteSetsOnlyTheLastOutputs()
+        {
+            var gpi = Start(CGpi.EnumType.ETH_8020, fake.Port);
+            gpi._WriteByte(3, 0xFF);
+            Assert.True(TcpFake.Until(() => fake.Got((byte)'#', 0, 0, 0xFF) && outputs != null, gpi._TimerExecute));
+            Assert.Equal("00000000000000001111", outputs);
+            Assert.Equal("00000000", inputs);
         }
 
         [Fact]

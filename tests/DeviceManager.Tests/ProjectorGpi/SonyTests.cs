@@ -83,9 +83,20 @@ namespace DeviceManager.Tests.ProjectorGpi
             Assert.Contains("SHOW-B", next);
 
             projector._Write(CProjector.MacroStatusName, "FLAT");
-            // A write waits for the next poll round to end, which starts _TimeoutReadStatus after the last.
             Assert.True(TcpFake.Until(() => status.Contains("S1/MACRO=FLAT"), projector._TimerExecute));
             Assert.Contains(requests, r => r.StartsWith("GET /UIF/ip_control?szCmd=KEY%20set%20&szCategory=macro&szSubCategory=OFF"));
+        }
+
+        [Fact]
+        public void WithoutPolling_AWriteGoesOutAtOnce()
+        {
+            var projector = new CProjector { _Key = "S1", _Type = CProjector.EnumType.SONY, _Port = "80:127.0.0.1", _TimeoutReadStatus = 0 };
+            Assert.True(projector._Open());
+            Assert.True(TcpFake.Until(projector._IsOpen, () => { }));
+            projector._TimerExecute();
+
+            projector._Write(CProjector.MacroStatusName, "FLAT");
+            Assert.True(TcpFake.Until(() => requests.Any(r => r.StartsWith("GET /UIF/ip_control")), projector._TimerExecute, 2000));
         }
 
         [Fact]

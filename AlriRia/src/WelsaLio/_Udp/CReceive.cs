@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -22,8 +23,20 @@ namespace WelsaLio._Udp {
             new Thread(pReceive) { IsBackground=true }.Start();
         }
 
-        /// <summary>The address and port it is bound to.</summary>
-        public IPEndPoint _Local => (IPEndPoint)_Client.Client.LocalEndPoint;
+        /// <summary>The address and port it is bound to; bound to any address, this machine's first
+        /// non-loopback IPv4 address (loopback when it has none) with that port.</summary>
+        public IPEndPoint _Local {
+            get {
+                IPEndPoint g_Bound=(IPEndPoint)_Client.Client.LocalEndPoint;
+                if(!g_Bound.Address.Equals(IPAddress.Any))
+                    return g_Bound;
+                foreach(NetworkInterface g_Interface in NetworkInterface.GetAllNetworkInterfaces())
+                    foreach(UnicastIPAddressInformation g_Address in g_Interface.GetIPProperties().UnicastAddresses)
+                        if(g_Address.Address.AddressFamily==AddressFamily.InterNetwork&&!IPAddress.IsLoopback(g_Address.Address))
+                            return new IPEndPoint(g_Address.Address,g_Bound.Port);
+                return new IPEndPoint(IPAddress.Loopback,g_Bound.Port);
+            }
+        }
 
         void pReceive() {
             IPEndPoint g_From=null;
