@@ -1592,8 +1592,8 @@ namespace AlriRia
                         try
                         {
                             // A command is acknowledged when the reply starts with the six bytes
-                            // 254,0,0,6,6,255 (checksum 0+0+6); any other reply is accepted only after the write
-                            // wait has run out below.
+                            // 254,0,0,6,6,255 (checksum 0+0+6); any other reply is accepted only
+                            // after the write wait has run out below.
                             if (Data.vResponse.Count >= 6 && Data.vResponse[0] == 254 && Data.vResponse[1] == 0 && Data.vResponse[5] == 255 && Data.vResponse[2] == 0 && Data.vResponse[3] == 6 && Data.vResponse[4] == 6)
                             {
                                 vResult = true;
