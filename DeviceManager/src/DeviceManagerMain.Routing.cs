@@ -339,9 +339,9 @@ namespace DeviceManager
                 }
             }
 
-            // Encoding.Default is the platform default encoding, so characters from 128 to 255 may
-            // not come out as single bytes of the same value.
-            v_Ret = Encoding.Default.GetBytes(Value);
+            // Latin-1 turns each character from 0 to 255 into the byte of the same value, so "[200]"
+            // goes out as byte 200.
+            v_Ret = Encoding.Latin1.GetBytes(Value);
             return v_Ret;
         }
 

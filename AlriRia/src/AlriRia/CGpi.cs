@@ -2028,8 +2028,8 @@ namespace AlriRia
                     else
                     {
                         // Reached only when a write is pending but the wait window has not
-                        // elapsed. No poll runs on such a tick.
-                        System.Diagnostics.Debugger.Break();
+                        // elapsed. No poll runs on such a tick; the break stops only a debugger.
+                        if (System.Diagnostics.Debugger.IsAttached) System.Diagnostics.Debugger.Break();
                     }
 
                 }
@@ -2204,8 +2204,8 @@ namespace AlriRia
                 try
                 {
                     // Runs on the SerialPort event thread and appends whatever bytes are waiting
-                    // at that moment.
-                    d.SerialReceived.AddRange(g_ReadBytes());
+                    // at that moment, under the list's lock like the status request's clear.
+                    lock (d.SerialReceived) d.SerialReceived.AddRange(g_ReadBytes());
                 }
                 catch (Exception)
                 {
@@ -2278,7 +2278,7 @@ namespace AlriRia
                                         // receive list is cleared. Only bytes arriving after this
                                         // request count as its answer.
                                         g_ReadString();
-                                        d.SerialReceived.Clear();
+                                        lock (d.SerialReceived) d.SerialReceived.Clear();
                                         bTcp = null;
                                         bTcp = new byte[1];
                                         bTcp[0] = 91; // '['

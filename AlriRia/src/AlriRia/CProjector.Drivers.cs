@@ -195,7 +195,7 @@ namespace AlriRia
                         // still returns the Response element.
                         if (faultElement != null && string.Compare(faultElement.Value, "detail", true) == 0) // SOAP fault
                         {
-                            detailElement = Module1.ParseXElement(Module1.ParseXElement(contentElement, "detail", responsens), "LOGIN_ERROR", responsens);
+                            detailElement = Module1.ParseXElement(Module1.ParseXElement(Module1.ParseXElement(bodyElement, "Fault", responsens), "detail", responsens), "LOGIN_ERROR", responsens);
                             if (detailElement != null && detailElement.Value == "INVALID_USERNAME_OR_PASSWORD") // Invalid Credentials
                             {
                                 responsens = string.Empty;
@@ -634,6 +634,8 @@ namespace AlriRia
                 }
                 catch (Exception)
                 {
+                    // A request that cannot start ends the cycle like a failed one.
+                    vStage = EnumStage.StatusError;
                 }
             }
 

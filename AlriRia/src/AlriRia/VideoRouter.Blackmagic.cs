@@ -508,7 +508,9 @@ namespace AlriRia
                                 }, StringSplitOptions.None);
                                 headerDone = false;
                                 index = 0;
-                                while (index <= lines.Length - 1 && !headerDone)
+                                // The last element is the text after the last line break, an
+                                // unfinished line, so it waits for the next call.
+                                while (index < lines.Length - 1 && !headerDone)
                                 {
                                     line = lines[index];
                                     if (line == u.ib(-1556850459))
@@ -611,8 +613,9 @@ namespace AlriRia
                             else if (state.WaitAfterWrite == 0L || !state.WriteTimer.IsRunning || state.WriteTimer.ElapsedMilliseconds >= state.WaitAfterWrite)
                             {
                                 // A new write goes out only after WaitAfterWrite ms since the last
-                                // send. A value of 0 or a stopped timer lets it go at once.
-                                state.WriteTimer.Reset();
+                                // send. A value of 0 or a stopped timer lets it go at once. The
+                                // timer restarts here, so a write that is not sent still times out.
+                                state.WriteTimer.Restart();
                                 ready = true;
                             }
                         }

@@ -523,7 +523,7 @@ namespace AlriRia
               {
                 this.ReadExisting();
                 // Clearing here means any bytes in Received afterwards belong to this request.
-                this.sStatus.Received.Clear();
+                lock (this.sStatus.Received) this.sStatus.Received.Clear();
                 buffer = new byte[this.sStatus.Header.Length + 2 + 1];
                 for (index = 0; index <= this.sStatus.Header.Length - 1; index++)
                 {
@@ -555,7 +555,7 @@ namespace AlriRia
               bool changed;
               VideoRouter.S_OutputInput output;
               bool valid = false;
-              buffer = this.sStatus.Received.ToArray();
+              lock (this.sStatus.Received) buffer = this.sStatus.Received.ToArray();
               offset = 0;
               // A valid reply frame is OutputCount + 7 bytes long. If exactly 7 extra bytes
               // arrived ahead of it, the frame starts at offset 7. With 16 outputs, 30 received
@@ -658,7 +658,8 @@ namespace AlriRia
       {
         try
         {
-          this.sStatus.Received.AddRange((System.Collections.Generic.IEnumerable<byte>)this.ReadBytes());
+          // The serial event thread appends under the list's lock, as the poll clears and copies it.
+          lock (this.sStatus.Received) this.sStatus.Received.AddRange((System.Collections.Generic.IEnumerable<byte>)this.ReadBytes());
         }
         catch (System.Exception)
         {

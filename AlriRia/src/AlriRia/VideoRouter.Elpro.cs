@@ -514,7 +514,7 @@ namespace AlriRia
                             {
                                 //  清缓冲和将把写入内容清空
                                 Port_Clear();
-                                settings.list_receive_byte.Clear();
+                                lock (settings.list_receive_byte) settings.list_receive_byte.Clear();
                                 readState.list_receive.Clear();
 
                                 //  发送状态查询指令
@@ -534,7 +534,7 @@ namespace AlriRia
                         if (readState.eWriteMode == EnumWriteMode.Read)
                         {
                             strSend = new byte[0];
-                            strSend = settings.list_receive_byte.ToArray();
+                            lock (settings.list_receive_byte) strSend = settings.list_receive_byte.ToArray();
                             // The reply is handled only once a CR (13) has arrived. Until then the
                             // partial bytes stay in list_receive_byte.
                             num = Array.FindIndex(array: strSend, match: (byte c) => c == 13);
@@ -550,9 +550,11 @@ namespace AlriRia
                                     readState.list_receive.RemoveRange(num, readState.list_receive.Count - num);
 
                                     //  仅仅保留最近能用的数据
-                                    if (readState.list_receive.Count > (InputCount + OutputCount) * 2)
+                                    // The reply holds two digits of video and two of audio per
+                                    // output, so the last OutputCount * 4 bytes are kept.
+                                    if (readState.list_receive.Count > OutputCount * 4)
                                     {
-                                        readState.list_receive.RemoveRange(0, readState.list_receive.Count - ((InputCount + OutputCount) * 2));
+                                        readState.list_receive.RemoveRange(0, readState.list_receive.Count - (OutputCount * 4));
                                     }
                                 }
                                 catch (Exception ex)
@@ -656,8 +658,8 @@ namespace AlriRia
                 try
                 {
                     // This runs on the port's receive event, outside the polling thread, and
-                    // appends whatever bytes are waiting.
-                    settings.list_receive_byte.AddRange(Port_Read());
+                    // appends whatever bytes are waiting, under the list's lock like the poll.
+                    lock (settings.list_receive_byte) settings.list_receive_byte.AddRange(Port_Read());
                 }
                 catch (Exception ex)
                 {

@@ -127,9 +127,10 @@ namespace AlriRia
                     Log(u.ib(-1556849535));
                     string line;
                     // Blocks until the device sends a non-empty line, then discards anything else
-                    // buffered so the first reply read belongs to the first request.
+                    // buffered so the first reply read belongs to the first request. A link closed
+                    // before that fails the attempt.
                     do {
-                        line = connection.Reader.ReadLine();
+                        line = connection.Reader.ReadLine() ?? throw new System.IO.EndOfStreamException();
                     }
                     while (string.IsNullOrEmpty(line));
                     connection.Reader.DiscardBufferedData();

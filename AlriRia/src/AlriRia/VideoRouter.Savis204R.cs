@@ -494,7 +494,7 @@ namespace AlriRia
                                 // request goes out, so the parser only sees bytes that arrived
                                 // after this request.
                                 ReadExisting();
-                                settings.Received.Clear();
+                                lock (settings.Received) settings.Received.Clear();
                                 statusRequest.Buffer.Clear();
                                 data = new byte[3]
                                 {1, 66, 67};
@@ -509,7 +509,7 @@ namespace AlriRia
                         if (statusRequest.Step == PollStep.Wait)
                         {
 
-                            data = settings.Received.ToArray();
+                            lock (settings.Received) data = settings.Received.ToArray();
                             if (data.Length != 0)
                             {
                                 statusRequest.Buffer.AddRange(data);
@@ -603,9 +603,9 @@ namespace AlriRia
                 try
                 {
                     // This handler runs on the serial port's event thread while RequestStatus
-                    // reads settings.Received on the caller's thread. Exceptions are swallowed so a
-                    // read failure never escapes the event.
-                    settings.Received.AddRange(ReadBytes());
+                    // reads settings.Received on the caller's thread, so both take the list's lock.
+                    // Exceptions are swallowed so a read failure never escapes the event.
+                    lock (settings.Received) settings.Received.AddRange(ReadBytes());
                 }
                 catch (Exception)
                 {

@@ -450,8 +450,18 @@ namespace AlriRia
 
 								case _Cleaver_Enum.Write:
 									// Before the send succeeds the head stays a Write and is
-									// retried on later ticks.
-									_Perform = this._Port_Write(Item);
+									// retried on later ticks. A value that cannot be built into a
+									// frame leaves the queue, so later writes go on.
+									try
+									{ // Begin try-catch logic
+										_Perform = this._Port_Write(Item);
+									}
+									catch (System.Exception Exec)
+									{ // Begin try exception logic
+										this._vBroadcast._Routes_Cleaver.RemoveAt(0);
+										this._evError?.Invoke(EnumError.Write, Exec.Message);
+										break;
+									} // End try-catch logic
 									// With an always-on link the item moves on even if the send
 									// failed, so one failing write cannot block the queue.
 									if (_Perform || this._AlwaysConnected)
@@ -788,8 +798,8 @@ namespace AlriRia
 							} // End switch-case statement
 							else if (Param_Upper == _Lib_Base._UDLS_16884 || Param_Upper == _Lib_Base._UDLS_9650 || Param_Upper == _Lib_Base._UDLS_9654)
 							{ // Begin switch-case statement
-								// A value that is not a number throws FormatException, which the
-								// caller's tick-level catch swallows.
+								// A value that is not a number throws FormatException, and the
+								// tick drops that write.
 								r_Level += (char)((ushort)Convert.ToInt32(value) + 247);
 							} // End switch-case statement
 							break;

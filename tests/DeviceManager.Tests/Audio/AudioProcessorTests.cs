@@ -54,6 +54,8 @@ namespace DeviceManager.Tests.Audio
             device._TimeoutReadStatus = 0;
             Assert.True(device._Open());
 
+            // A level that is not a number is dropped and does not hold up the writes after it.
+            device._Write(_Lib_Base._UDLS_16884, "x");
             device._Write(_Lib_Base._UDLS_16884, "3");
             device._Write(_Lib_Base._UDLS_21627, _Lib_Base._UDLS_11745);
 

@@ -220,10 +220,10 @@ namespace DeviceManager.Tests.Program
         [Fact]
         public void UdpWrite_ReachesTheSocket()
         {
-            Host.Send("/COMMAND:WRITE \"/DEVICE:U1\" \"/PARAM:PING[10]\"");
+            Host.Send("/COMMAND:WRITE \"/DEVICE:U1\" \"/PARAM:PING[200][10]\"");
             program.Udp.Client.ReceiveTimeout = 5000;
             IPEndPoint from = null;
-            Assert.Equal("PING\n", Encoding.ASCII.GetString(program.Udp.Receive(ref from)));
+            Assert.Equal(new byte[] { 80, 73, 78, 71, 200, 10 }, program.Udp.Receive(ref from));
         }
 
         [Fact]

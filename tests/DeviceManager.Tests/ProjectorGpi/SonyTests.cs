@@ -17,6 +17,8 @@ namespace DeviceManager.Tests.ProjectorGpi
     {
         private readonly HttpListener listener = new HttpListener();
         private readonly ConcurrentQueue<string> requests = new ConcurrentQueue<string>();
+        /// <summary>When set, the body of every ip_control reply.</summary>
+        private volatile string controlReply;
 
         public SonyTests()
         {
@@ -53,7 +55,8 @@ namespace DeviceManager.Tests.ProjectorGpi
                     requests.Enqueue(context.Request.HttpMethod + " " + context.Request.RawUrl);
                     if (context.Request.Url.AbsolutePath == "/UIF/system_login")
                         context.Response.SetCookie(new Cookie("SID", "1", "/"));
-                    var body = Encoding.UTF8.GetBytes("<Body><Response>" + Reply(context.Request.Url.AbsolutePath) + "</Response></Body>");
+                    var body = Encoding.UTF8.GetBytes(controlReply != null && context.Request.Url.AbsolutePath == "/UIF/ip_control"
+                        ? "<Body>" + controlReply + "</Body>" : "<Body><Response>" + Reply(context.Request.Url.AbsolutePath) + "</Response></Body>");
                     context.Response.OutputStream.Write(body, 0, body.Length);
                     context.Response.Close();
                 }
@@ -97,6 +100,18 @@ namespace DeviceManager.Tests.ProjectorGpi
 
             projector._Write(CProjector.MacroStatusName, "FLAT");
             Assert.True(TcpFake.Until(() => requests.Any(r => r.StartsWith("GET /UIF/ip_control")), projector._TimerExecute, 2000));
+        }
+
+        [Fact]
+        public void AWriteAnsweredWithALoginFault_ClosesTheSession()
+        {
+            controlReply = "<Fault><faultcode>detail</faultcode><detail><LOGIN_ERROR>INVALID_USERNAME_OR_PASSWORD</LOGIN_ERROR></detail></Fault>";
+            var projector = new CProjector { _Key = "S1", _Type = CProjector.EnumType.SONY, _Port = "80:127.0.0.1", _TimeoutReadStatus = 0 };
+            Assert.True(projector._Open());
+            Assert.True(TcpFake.Until(projector._IsOpen, () => { }));
+
+            projector._Write(CProjector.MacroStatusName, "FLAT");
+            Assert.True(TcpFake.Until(() => !projector._IsOpen(), projector._TimerExecute));
         }
 
         [Fact]

@@ -61,6 +61,13 @@ namespace DeviceManager.Tests.Video
 
         public bool Open() => PumpUntil(() => Router._Open());
 
+        /// <summary>Calls _TimerExecute for the given time.</summary>
+        public void Pump(int milliseconds)
+        {
+            var watch = Stopwatch.StartNew();
+            PumpUntil(() => watch.ElapsedMilliseconds >= milliseconds);
+        }
+
         /// <summary>The hidden-string placeholder, as the drivers see it.</summary>
         public static string Token(int n)
         {
@@ -103,6 +110,9 @@ namespace DeviceManager.Tests.Video
                 }
             }) { IsBackground = true }.Start();
         }
+
+        /// <summary>Sends text to the connected driver.</summary>
+        public void Send(string text) => client.GetStream().Write(System.Text.Encoding.UTF8.GetBytes(text));
 
         /// <summary>The driver's port text: "port:address".</summary>
         public string Port => ((IPEndPoint)listener.LocalEndpoint).Port + ":127.0.0.1";

@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using AlriRia;
 using Xunit;
 
@@ -67,6 +70,62 @@ namespace DeviceManager.Tests.Video
             Assert.NotNull(status);
             Assert.Equal((2, 2), (status[1].Video, status[1].Audio));
             Assert.Equal(1, status[16].Video);
+        }
+
+        [Fact]
+        public void Blackmagic_AGreetingCutAfterItsBlockName_StillFindsTheDevice()
+        {
+            string T(int n) => RouterHarness.Token(n);
+            using var fake = new FakeTcpRouter(Encoding.UTF8.GetBytes(T(-1556850459) + "\n"), data => Encoding.UTF8.GetBytes(T(-1556850613) + "\n"));
+            var vr = new RouterHarness(VideoRouter.EnumType.BLACKMAGIC_VHM16, fake.Port, 0);
+            Assert.True(vr.Open());
+            vr.Pump(500);
+            fake.Send(T(-1556850529).PadRight(16) + T(-1556850519) + "\n\n");
+
+            vr.Router._WriteVideo(5, 3);
+            Assert.True(vr.PumpUntil(() => fake.Received.Count > 0));
+        }
+
+        [Fact]
+        public void Blackmagic_AWriteWhileTheLinkIsDown_DoesNotHoldUpTheWritesAfterIt()
+        {
+            string T(int n) => RouterHarness.Token(n);
+            var greeting = Encoding.UTF8.GetBytes(T(-1556850459) + "\n" + T(-1556850529).PadRight(16) + T(-1556850519) + "\n\n");
+            var first = new FakeTcpRouter(greeting, null);
+            var vr = new RouterHarness(VideoRouter.EnumType.BLACKMAGIC_VHM16, first.Port, 0);
+            vr.Router._WaitAfterWrite = 200;
+            Assert.True(vr.Open());
+            vr.Pump(500);
+            first.Dispose();
+            Assert.True(vr.PumpUntil(() => !vr.Router._IsOpen()));
+            vr.Router._WriteVideo(5, 3);
+            vr.Pump(500);
+
+            using var second = new FakeTcpRouter(greeting, null);
+            vr.Router._Port = second.Port;
+            Assert.True(vr.Open());
+            vr.Router._WriteVideo(6, 4);
+            string sent = "";
+            Assert.True(vr.PumpUntil(() =>
+            {
+                while (second.Received.TryTake(out var data))
+                    sent += Encoding.UTF8.GetString(data);
+                return sent.Contains("\n3" + T(-1556853249) + "5\n");
+            }));
+        }
+
+        [Fact]
+        public void Kanex_APeerThatClosesBeforeItsGreeting_FailsTheOpen()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            listener.AcceptTcpClientAsync().ContinueWith(accept => accept.Result.Dispose());
+            var vr = new RouterHarness(VideoRouter.EnumType.KANEX_PROHDMX42, ((IPEndPoint)listener.LocalEndpoint).Port + ":127.0.0.1", 0);
+
+            var open = Task.Run(() => vr.Router._Open());
+            Assert.True(open.Wait(5000));
+            Assert.False(open.Result);
+            listener.Stop();
         }
 
         [Fact]
